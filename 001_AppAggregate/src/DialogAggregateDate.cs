@@ -342,12 +342,12 @@ namespace App.Aggregate
                     }
 
                     // 薬品種類列
-                    if (setting.DataTypeCd == DataTypeCode.DataTypeString)
+                    if (setting.DataTypeCd == DataTypeCode.DrugType)
                     {
                         kindColumnIndex = setting.ColumnIndex;
                     }
                     // 操業度列
-                    if (setting.DataTypeCd == DataTypeCode.DataTypeInteger)
+                    if (setting.DataTypeCd == DataTypeCode.Count)
                     {
                         opeColumnIndex = setting.ColumnIndex;
                     }                    
@@ -649,12 +649,12 @@ namespace App.Aggregate
                 // with an empty message and no result lists.
                 if (this._errExitFlg == true)
                 {                    
-                    smlArg.Result = ResultCode.Error;
+                    smlArg.Result = ResultCode.Failure;
                     smlArg.Message = this._errMsg;
                 }
                 else if (this._canceled == false)
                 {
-                    smlArg.Result = ResultCode.OK;
+                    smlArg.Result = ResultCode.Success;
                     smlArg.Message = "計算完了";
                     // These hand over the live collections, not copies. The dialog does not touch
                     // them after this point.
@@ -666,14 +666,14 @@ namespace App.Aggregate
                 }
                 else
                 {
-                    smlArg.Result = ResultCode.Error;
+                    smlArg.Result = ResultCode.Failure;
                     smlArg.Message = string.Empty;
                 }
                 
             }
             catch(Exception ex)
             {
-                smlArg.Result = ResultCode.Error;
+                smlArg.Result = ResultCode.Failure;
                 smlArg.Message = ex.Message;
 
                 App.Lib.AppLibrary.ErrLog(System.Windows.Forms.Application.ProductName, this.Name + "_backGroundWorker1_RunWorkerCompleted", ex.Message);

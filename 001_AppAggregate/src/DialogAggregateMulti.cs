@@ -268,14 +268,14 @@ namespace App.Aggregate
 
 					// If several columns have this type, the last one wins. If none has it, the
 					// index stays 0 and column 0 is read as the flag.
-					if (colName.DataTypeCd == DataTypeCode.Flag)
+					if (colName.DataTypeCd == DataTypeCode.DrugType)
 					{
 						loseKgIndex = colName.ColumnIndex;
 					}
 					
 					// If several columns have this type, the last one wins. If none has it, column
 					// 0 is passed to Aggregate as the second value.
-					if (colName.DataTypeCd == DataTypeCode.Serial)
+					if (colName.DataTypeCd == DataTypeCode.Count)
 					{
 						loseKgIndex2 = colName.ColumnIndex;
 					}
@@ -542,14 +542,14 @@ namespace App.Aggregate
                 // with an empty message, which is how the caller can tell it apart from an error.
                 if (this.cancelFlg)
                 {
-                    result.Result = ResultCode.Failed;
+                    result.Result = ResultCode.Failure;
                     result.Message = this.cancelMessage;
                 }
                 else
                 {
                     if (!this.isCancelled)
                     {
-                        result.Result = ResultCode.Successed;
+                        result.Result = ResultCode.Success;
                         result.Message = string.Empty;
 
                         result.CsvRowList = this._csvRowList;
@@ -561,14 +561,14 @@ namespace App.Aggregate
                     }
                     else
                     {
-                        result.Result = ResultCode.Failed;
+                        result.Result = ResultCode.Failure;
                         result.Message = string.Empty;
                     }
                 }
             }
             catch (Exception err)
             {
-                result.Result = ResultCode.Failed;
+                result.Result = ResultCode.Failure;
                 result.Message = err.Message;
                 Lib.AppLibrary.ErrLog("error", this.Name + " backWork_RunWorkerCompleted", err.Message);
             }

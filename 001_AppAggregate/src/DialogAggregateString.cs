@@ -283,12 +283,12 @@ namespace App.Aggregate
 						this.m_useDayColumnIndex[this.m_useDayColumnIndex.Length - 1] = info.ColumnIndex;
 					}
 
-					if (info.DataTypeCd == DataTypeCode.劇毒薬)
+					if (info.DataTypeCd == DataTypeCode.DrugType)
 					{
 						spriceColNum = info.ColumnIndex;
 					}
 
-					if (info.DataTypeCd == DataTypeCode.合計)
+					if (info.DataTypeCd == DataTypeCode.Count)
 					{
 						iHin = info.ColumnIndex;
 					}
@@ -595,13 +595,13 @@ namespace App.Aggregate
 				if (this.m_ErrorFlg)
 				{
 					// エラー
-					para.Result = ResultCode.False;
+					para.Result = ResultCode.Failure;
 					para.Message = m_errStr;
 				}
 				else if (this.m_CancelFlg == false)
 				{
 					// 正常
-					para.Result = ResultCode.True;						// Return値設定
+					para.Result = ResultCode.Success;						// Return値設定
 					para.Message = string.Empty;							// メッセージ設定
 					para.CsvRowList = this.m_csvRowList;				// CSVデータを処理完了イベントパラメタに通知
 					para.DicIndex = this.m_groupByResultArray;				// 集約結果を処理完了イベントパラメタに通知
@@ -611,14 +611,14 @@ namespace App.Aggregate
 				else
 				{
 					// 中断
-					para.Result = ResultCode.False;
+					para.Result = ResultCode.Failure;
 					para.Message = string.Empty;
 				}
 			}
 			catch (Exception ex)
 			{
 				// 異常
-				para.Result = ResultCode.False;
+				para.Result = ResultCode.Failure;
 				para.Message = ex.Message;
 
 				// ログ出力

@@ -207,7 +207,7 @@ namespace App.Aggregate
                     }
                     // colVal stays empty for any other aggregate type, so such a drill matches
                     // only when cColumnKey is also empty.
-                    if (AggregateSettingInfo.AggregateTypeCd == FunctionCode.Weekly)
+                    if (AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_DATE)
                     {
                         if(keyColumnIndex >= 0)
                         {
@@ -223,7 +223,7 @@ namespace App.Aggregate
                         }
                     }
                     //ケース4.5対応
-                    else if (AggregateSettingInfo.AggregateTypeCd == FunctionCode.HourDay)
+                    else if (AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_STRING)
                     {
                         if (keyColumnIndex >= 0)
                         {
@@ -314,17 +314,17 @@ namespace App.Aggregate
                 // hands over the matched rows and key indexes.
                 if (exception ==  true)
                 {
-                    completeExecuteLoadingEventArgs.Result = ResultCode.Fail;
+                    completeExecuteLoadingEventArgs.Result = ResultCode.Failure;
                     completeExecuteLoadingEventArgs.Message = exceptionMessage;
                 }
                 else if (cancelRequest == true)
                 {
-                    completeExecuteLoadingEventArgs.Result = ResultCode.Fail;
+                    completeExecuteLoadingEventArgs.Result = ResultCode.Failure;
                     completeExecuteLoadingEventArgs.Message = string.Empty;
                 }
                 else
                 {
-                    completeExecuteLoadingEventArgs.Result = ResultCode.Sucess;
+                    completeExecuteLoadingEventArgs.Result = ResultCode.Success;
                     completeExecuteLoadingEventArgs.Message = AppDefs.DLD_TITLE_DRILLTHROUGH_PROGRESS_TEXT_COMPLETE_ENDMSG_MESSAGE;
                     
                     completeExecuteLoadingEventArgs.CsvRowList = this.write_CsvRowList;
@@ -334,7 +334,7 @@ namespace App.Aggregate
             }
             catch (Exception ex)
             {
-                completeExecuteLoadingEventArgs.Result = ResultCode.Fail;
+                completeExecuteLoadingEventArgs.Result = ResultCode.Failure;
                 completeExecuteLoadingEventArgs.Message = ex.Message;
                 //エラーログ処理
                 AppLibrary.ErrLog(AppDefs.LOGTYPE, this.Name + "_BackgroundWorker_RunWorkerCompleted", ex.Message);

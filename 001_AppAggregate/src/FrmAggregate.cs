@@ -273,7 +273,7 @@ namespace App.Aggregate {
                 ///////////////////////////////////////////
                 // 縦軸項目によって、ダイアログを開き分ける
                 switch (this.AggregateSettingInfo.AggregateTypeCd) {
-                    case FunctionCode.Ymd:
+                    case FunctionCode.AGGREGATE_DATE:
                         // 営業日出力の場合
                         // 年/月のコンボボックスを使用する為ダイアログ表示は一番先頭にする
                         // 執行日集計ダイアログ
@@ -306,7 +306,7 @@ namespace App.Aggregate {
 
                         break;
 
-                    case FunctionCode.Literal:
+                    case FunctionCode.AGGREGATE_STRING:
                         // 文字列集計ダイアログ
                         DialogAggregateString dlgAggregateString = new DialogAggregateString();
                         dlgAggregateString.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoadingIsDataCharacter);
@@ -314,7 +314,7 @@ namespace App.Aggregate {
                         dlgAggregateString.Dispose();
                         break;
 
-                    case FunctionCode.Multi:
+                    case FunctionCode.AGGREGATE_MULTI:
                     default:
                         // マルチ集計ダイアログ
                         DialogAggregateMulti dlgAggregateMulti = new DialogAggregateMulti();
@@ -465,7 +465,7 @@ namespace App.Aggregate {
                                 //出力対象列リスト(集計結果用)
                                 ColumnSettingInfo c = new ColumnSettingInfo();
                                 c.ColumnName = dgvtc.HeaderText;
-                                c.DataTypeCd = DataTypeCode.Nummber;
+                                c.DataTypeCd = DataTypeCode.Numeric;
                                 this.ExportToColumnList.Add(c);
                             }
                         }
@@ -479,7 +479,7 @@ namespace App.Aggregate {
 
                         // 集計項目メニューのClickイベント設定
                         this.MenuAggregateClickList(new EventHandler(this.OnChangeAggregateDate));
-                    } else if (cele.Result == ResultCode.Warning && cele.Message.Length > 0) {
+                    } else if (cele.Result == ResultCode.Failure && cele.Message.Length > 0) {
                         MessageBox.Show(this, cele.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
@@ -627,7 +627,7 @@ namespace App.Aggregate {
                         }
 
                         ////////////////////////////////////////
-                        if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.Multi) {
+                        if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_MULTI) {
                             foreach (ColumnSettingInfo columnSettingInfo in this.AggregateSettingInfo.ColumnSettingInfoList) {
                                 //集計列設定のON/OFF
                                 if (columnSettingInfo.AggregateColumnFlg == true) {
@@ -658,7 +658,7 @@ namespace App.Aggregate {
                                     //出力対象列リスト(集計結果用)
                                     ColumnSettingInfo c = new ColumnSettingInfo();
                                     c.ColumnName = dgvtc.HeaderText;
-                                    c.DataTypeCd = DataTypeCode.Nummber;
+                                    c.DataTypeCd = DataTypeCode.Numeric;
                                     this.ExportToColumnList.Add(c);
 
                                     // 集計種別ごとの列を追加
@@ -693,7 +693,7 @@ namespace App.Aggregate {
                                     //出力対象列リスト(集計結果用)
                                     ColumnSettingInfo c = new ColumnSettingInfo();
                                     c.ColumnName = dgvtc.HeaderText;
-                                    c.DataTypeCd = DataTypeCode.Nummber;
+                                    c.DataTypeCd = DataTypeCode.Numeric;
                                     this.ExportToColumnList.Add(c);
                                 }
                             }
@@ -708,7 +708,7 @@ namespace App.Aggregate {
                         ////////////////////////
 
                         this.data.DataSource = this.TargetCsvRowList;
-                    } else if (cele.Result == ResultCode.Warning && cele.Message.Length > 0) {
+                    } else if (cele.Result == ResultCode.Failure && cele.Message.Length > 0) {
                         MessageBox.Show(this, cele.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
@@ -786,7 +786,7 @@ namespace App.Aggregate {
             // 出力列情報
             ColumnSettingInfo c = new ColumnSettingInfo();
             c.ColumnName = dgvtc.HeaderText;
-            c.DataTypeCd = DataTypeCode.Nummber;
+            c.DataTypeCd = DataTypeCode.Numeric;
             this.ExportToColumnList.Add(c);
 
             // 集計区分列の数だけ回る
@@ -840,7 +840,7 @@ namespace App.Aggregate {
 
             // 選択した集計種別のチェックのみ切り替える
             this.SetAggregateType(tagType, true);
-            if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.Cross) {
+            if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_MULTI) {
                 this.GetAggregateType();
             }
 
@@ -964,7 +964,7 @@ namespace App.Aggregate {
                                     //出力対象列リスト(集計結果用)
                                     ColumnSettingInfo c = new ColumnSettingInfo();
                                     c.ColumnName = dgvtc.HeaderText;
-                                    c.DataTypeCd = DataTypeCode.Nummber;
+                                    c.DataTypeCd = DataTypeCode.Numeric;
                                     this.ExportToColumnList.Add(c);
                                 }
 
@@ -992,7 +992,7 @@ namespace App.Aggregate {
                             //出力対象列リスト(集計結果用)
                             ColumnSettingInfo c2 = new ColumnSettingInfo();
                             c2.ColumnName = dgvtc2.HeaderText;
-                            c2.DataTypeCd = DataTypeCode.Nummber;
+                            c2.DataTypeCd = DataTypeCode.Numeric;
                             this.ExportToColumnList.Add(c2);
                         }
 
@@ -1004,7 +1004,7 @@ namespace App.Aggregate {
                         this.MenuAggregateClickList(new EventHandler(this.OnChangeAggregateLiteral));
                         #endregion
 
-                    } else if (cele.Result == ResultCode.Warning && cele.Message.Length > 0) {
+                    } else if (cele.Result == ResultCode.Failure && cele.Message.Length > 0) {
                         MessageBox.Show(this, cele.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
@@ -1301,7 +1301,7 @@ namespace App.Aggregate {
                     byKey = byKey + this.TargetCsvRowList[e.RowIndex].ColVal[i].ToString() + AppValue.COLUMN_SEPARATOR;
                 }
 
-                if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.Ymd) {
+                if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_DATE) {
                     foreach (ColumnSettingInfo columnSettingInfo in this.AggregateSettingInfo.ColumnSettingInfoList) {
                         if (columnSettingInfo.AggregateGroupByHorizontal) {
                             if (CollectionHelper.IsNotNullAndEmpty(this.YearList)) {
@@ -1322,7 +1322,7 @@ namespace App.Aggregate {
                             break;
                         }
                     }
-                } else if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.Literal) {
+                } else if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_STRING) {
                     // In text aggregation the last column is the total column, added after all
                     // category columns. A double-click there passes every category header as a
                     // key.
@@ -1417,7 +1417,7 @@ namespace App.Aggregate {
             AppLibrary.WriteLog(MsgConst.TEXT_ERROR_TITLE, this.Name + " :印刷情報", "集計結果印刷", "CSVファイル出力");
             // The grouped display rows are exported with the visibility-marked column list. This
             // output is not a copy of the raw file.
-            dlgExportCsv.BeginDialog(this , FileDialogType.AggregateResultCsv, this.TargetCsvRowList, this.ExportToColumnList, false, LocalizedText.bm(695544288), string.Empty);
+            dlgExportCsv.BeginDialog(this , FileDialogType.EXPORT_AGGREGATE, this.TargetCsvRowList, this.ExportToColumnList, false, LocalizedText.bm(695544288), string.Empty);
             dlgExportCsv.Dispose();
 
             return;
@@ -1441,7 +1441,7 @@ namespace App.Aggregate {
             // Excel出力ダイアログを開く
             DialogExportXlsx dlgExportXlsx = new DialogExportXlsx();
             AppLibrary.WriteLog(MsgConst.TEXT_ERROR_TITLE, this.Name + " :印刷情報", "集計結果印刷", "CSVファイル出力");
-            dlgExportXlsx.BeginDialog(this , FileDialogType.AggregateResultCsv, this.TargetCsvRowList, this.ExportToColumnList);
+            dlgExportXlsx.BeginDialog(this , FileDialogType.EXPORT_AGGREGATE, this.TargetCsvRowList, this.ExportToColumnList);
             dlgExportXlsx.Dispose();
 
             return;
@@ -1455,7 +1455,7 @@ namespace App.Aggregate {
         private void HelpButton_Click(object sender, EventArgs e) {
             Help.FrmHelp form = new Help.FrmHelp();
             // The help form is disposed right after BeginForm returns.
-            form.BeginForm(MdiParent, App.Help.HelpCode.F_TE01010, App.Help.OpenMode.Single);
+            form.BeginForm(MdiParent, App.Help.HelpCode.AggregateOutput, App.Help.OpenMode.POPUP);
             form.Dispose();
         }
         #endregion

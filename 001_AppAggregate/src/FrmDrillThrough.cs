@@ -152,7 +152,7 @@ namespace App.Aggregate
                         // by the number of rows shown. For example, "1000 行が取得されました。表示件数:12 件".
                         this.toolStripStatusCLISTA.Text = this.AnalysisFileResult.Count.ToString() + " 行が取得されました。表示件数:" + this.DrillThroughResult.Count.ToString() + " 件";
                     }
-                    else if (args.Result == ResultCode.Failuer)
+                    else if (args.Result == ResultCode.Failure)
                     {
                         // A failure that comes with an empty message shows nothing to the user.
                         if (args.Message.Length > 0)
@@ -283,7 +283,7 @@ namespace App.Aggregate
             DialogExportCsv diaExportCsv = new DialogExportCsv();
             // Only the rows currently shown are exported, in their current sort order, using the
             // column settings of the aggregate.
-            diaExportCsv.BeginDialog(this, FileDialogType.CsvFileExport, this.DrillThroughResult, this.AggregateSetting.ColumnSettingInfoList, false, "アグリゲーション情報", string.Empty);
+            diaExportCsv.BeginDialog(this, FileDialogType.EXPORT_AGGREGATE, this.DrillThroughResult, this.AggregateSetting.ColumnSettingInfoList, false, "アグリゲーション情報", string.Empty);
             diaExportCsv.Dispose();
         }
 
@@ -295,8 +295,8 @@ namespace App.Aggregate
         private void FrmDrillThrough_menuExportXlsx_Click(object sender, EventArgs e)
         {
             DialogExportXlsx diaExportXlsx = new DialogExportXlsx();
-            // The Excel export also passes FileDialogType.CsvFileExport.
-            diaExportXlsx.BeginDialog(this, FileDialogType.CsvFileExport, this.DrillThroughResult, this.AggregateSetting.ColumnSettingInfoList);
+            // The Excel export also passes FileDialogType.EXPORT_AGGREGATE.
+            diaExportXlsx.BeginDialog(this, FileDialogType.EXPORT_AGGREGATE, this.DrillThroughResult, this.AggregateSetting.ColumnSettingInfoList);
             diaExportXlsx.Dispose();
         }
         #endregion

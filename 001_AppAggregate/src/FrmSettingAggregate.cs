@@ -362,11 +362,11 @@ namespace App.Aggregate
         private void SelectAggregateFile_Click(object sender, EventArgs e)
         {
             // ファイル設定(集計元)
-            FunctionCode functionCode = FunctionCode.PreparationAggregateFile;
-            FileDialogType dialogType = FileDialogType.OpenAggregateFile;
+            FunctionCode functionCode = FunctionCode.AGGREGATE;
+            FileDialogType dialogType = FileDialogType.IMPORT_AGGREGATE;
 
             var wizard = new DialogFileWizard();
-            wizard.BeginDialog(this, functionCode, dialogType, FileTypeCode.None, true);
+            wizard.BeginDialog(this, functionCode, dialogType, FileTypeCode.UNKNOWN, true);
 
             if (wizard.DialogResult == DialogResult.OK)
             {
@@ -376,7 +376,7 @@ namespace App.Aggregate
                 this.SetSheetName(wizard.SheetName);
 
                 //CSV一覧行作成
-                this.PreLoadingCsv(FunctionCode.PreparationAggregateFile);
+                this.PreLoadingCsv(FunctionCode.AGGREGATE);
             }
             wizard.Dispose();
         }
@@ -384,8 +384,8 @@ namespace App.Aggregate
         private void SelectSameFile_Click(object sender, EventArgs e)
         {
             // ファイル設定(集計元指定一致避け先)
-            FunctionCode functionCode = FunctionCode.PreparationSetGetName;
-            FileDialogType dialogType = FileDialogType.OpenAggregateSameFile;
+            FunctionCode functionCode = FunctionCode.AGGREGATE_RELOAD;
+            FileDialogType dialogType = FileDialogType.IMPORT_AGGREGATE;
 
             var wizard = new DialogFileWizard();
             wizard.BeginDialog(this, functionCode, dialogType, this.GetAggregateFileType(), this.GetIsFirstRowHeader());
@@ -398,7 +398,7 @@ namespace App.Aggregate
                 this.SetSheetName(wizard.SheetName);
 
                 //CSV一覧行作成
-                this.PreLoadingCsv(FunctionCode.PreparationSetGetName);
+                this.PreLoadingCsv(FunctionCode.AGGREGATE_RELOAD);
             }
             wizard.Dispose();
         }
@@ -419,7 +419,7 @@ namespace App.Aggregate
                         this.SetFileList(evArgs.CsvRowList, true, true);
                         this.dataGridView.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView_CellValueChanged);
                     }
-                    else if (evArgs.Result == ResultCode.Error && evArgs.Message.Length > 0)
+                    else if (evArgs.Result == ResultCode.Failure && evArgs.Message.Length > 0)
                     {
                         MessageBox.Show(this, evArgs.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
@@ -469,7 +469,7 @@ namespace App.Aggregate
                             MessageBox.Show(this, LocalizedText.bm(695542895), LocalizedText.bm(695542908), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
-                    else if (evArgs.Result == ResultCode.Error && evArgs.Message.Length > 0)
+                    else if (evArgs.Result == ResultCode.Failure && evArgs.Message.Length > 0)
                     {
                         MessageBox.Show(this, evArgs.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
@@ -735,13 +735,13 @@ namespace App.Aggregate
             FileTypeCode fileType;
 
             AggregateSettingInfo settingInfo = this.GetAggregateSettingInfo();
-            fileType = FileTypeCode.AggregateSetting;
+            fileType = FileTypeCode.AGGREGATE_CFG;
             if (this.GetIsUseDay())
             {
-                fileType = FileTypeCode.AggregateSettingUseDay;
+                fileType = FileTypeCode.AGGREGATE_DAY_CFG;
             }
 
-            var dialogResult = AppLibrary.SaveFileDialog(this, FileDialogType.SaveFile, fileType, string.Empty);
+            var dialogResult = AppLibrary.SaveFileDialog(this, FileDialogType.SAVE_AGGREGATE, fileType, string.Empty);
             if (dialogResult.ResultCode == ResultCode.Success)
             {
                 var filePath = dialogResult.Value;
@@ -774,7 +774,7 @@ namespace App.Aggregate
             {
                 settingInfo.AggregateFileStart = 0;
             }
-            settingInfo.AggregateTypeCd = FunctionCode.AggregateData;
+            settingInfo.AggregateTypeCd = FunctionCode.AGGREGATE_SINGL;
 
             for (int x = 0; x <= this.dataGridView.Columns.Count - 1; x++)
             {
@@ -788,9 +788,9 @@ namespace App.Aggregate
                 if (this.dataGridView[x, 2].Value != null && (bool)this.dataGridView[x, 2].Value)
                 {
                     targetCount++;
-                    if (targetCount > 1 && settingInfo.AggregateTypeCd == FunctionCode.AggregateData)
+                    if (targetCount > 1 && settingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_SINGL)
                     {
-                        settingInfo.AggregateTypeCd = FunctionCode.AggregateDataMulti;
+                        settingInfo.AggregateTypeCd = FunctionCode.AGGREGATE_MULTI;
                     }
                 }
 
@@ -799,12 +799,12 @@ namespace App.Aggregate
                 {
                     if (this.dataGridView[x, 5].Value.ToString() == LocalizedText.bm(695544689))
                     {
-                        settingInfo.AggregateTypeCd = FunctionCode.AggregateUsageDTime;
+                        settingInfo.AggregateTypeCd = FunctionCode.AGGREGATE_DATE;
                         continue;
                     }
                     else
                     {
-                        settingInfo.AggregateTypeCd = FunctionCode.AggregateDispAgg;
+                        settingInfo.AggregateTypeCd = FunctionCode.AGGREGATE_STRING;
                         continue;
                     }
                 }
@@ -821,14 +821,14 @@ namespace App.Aggregate
         /// <param name="e">イベントハンドラ</param>
         private void FileOpen_Click(object sender, EventArgs e)
         {
-            FileTypeCode fileType = FileTypeCode.AggregateSetting;
+            FileTypeCode fileType = FileTypeCode.AGGREGATE_CFG;
 
             if (this.GetIsUseDay())
             {
-                fileType = FileTypeCode.AggregateSettingUseDay;
+                fileType = FileTypeCode.AGGREGATE_DAY_CFG;
             }
 
-            var dialogResult = AppLibrary.OpenFileDialog(this, FileDialogType.OpenFile, fileType);
+            var dialogResult = AppLibrary.OpenFileDialog(this, FileDialogType.LOAD_AGGREGATE, fileType);
             if (dialogResult.ResultCode == ResultCode.Success)
             {
                 string settingFilePath = dialogResult.Value;
@@ -933,13 +933,13 @@ namespace App.Aggregate
             columnSetting.ColumnHeaderName = columnHeader;
             columnSetting.ColumnName = columnHeader;
             columnSetting.ColumnIndex = newIndex;
-            columnSetting.ColumnTypeCd = ColumnTypeCode.ColumnName;
+            columnSetting.ColumnTypeCd = ColumnTypeCode.Aggregate;
             columnSetting.DataTypeCd = DataTypeCode.String;
             columnSetting.DataTypeName = LocalizedText.bm(695543392);
             columnSetting.AggregateColumnFlg = false;
 
             //先頭50行から列型を判定する
-            dataType = DataTypeCode.HHMM | DataTypeCode.Number | DataTypeCode.String;
+            dataType = DataTypeCode.HHMM | DataTypeCode.Numeric | DataTypeCode.String;
             for (int rowIndex = 1; rowIndex < this.GetCsvRowList().Count; rowIndex++)
             {
                 CsvRow csvRow = this.GetCsvRowList()[rowIndex];
@@ -967,9 +967,9 @@ namespace App.Aggregate
                 columnSetting.DataTypeCd = DataTypeCode.HHMM;
                 columnSetting.DataTypeName = LocalizedText.bm(695544689);
             }
-            else if ((dataType & DataTypeCode.Number) == DataTypeCode.Number && !isAllEmpty)
+            else if ((dataType & DataTypeCode.Numeric) == DataTypeCode.Numeric && !isAllEmpty)
             {
-                columnSetting.DataTypeCd = DataTypeCode.Number;
+                columnSetting.DataTypeCd = DataTypeCode.Numeric;
                 columnSetting.DataTypeName = LocalizedText.bm(695543379);
             }
             else
@@ -1076,7 +1076,7 @@ namespace App.Aggregate
                 columnSetting = AppLibrary.DeserializeXml<ColumnSettingInfo>(listColumnSetting);
 
                 columnSetting.ColumnIndex = colIndex;
-                columnSetting.ColumnTypeCd = ColumnTypeCode.ColumnName;
+                columnSetting.ColumnTypeCd = ColumnTypeCode.Aggregate;
 
                 if (this.dataGridView[colIndex, 0].Value != null)
                 {
@@ -1129,7 +1129,7 @@ namespace App.Aggregate
                     }
                     else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543379))
                     {
-                        columnSetting.DataTypeCd = DataTypeCode.Number;
+                        columnSetting.DataTypeCd = DataTypeCode.Numeric;
                         columnSetting.DataTypeName = LocalizedText.bm(695543379);
                     }
                     else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543392))
@@ -1285,7 +1285,7 @@ namespace App.Aggregate
                     if (MessageBox.Show(this, LocalizedText.bm(695543744), LocalizedText.bm(695543575), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         //集計元ファイル設定
-                        this.PreLoadingCsv(FunctionCode.PreparationAggregateFile);
+                        this.PreLoadingCsv(FunctionCode.AGGREGATE);
                     }
                 }
 
@@ -1366,11 +1366,11 @@ namespace App.Aggregate
         {
             switch (this.GetAggregateFileType())
             {
-                case FileTypeCode.Csv:
+                case FileTypeCode.CSV:
                     {
                         //CSV
                         DialogLoadCsv loadForm = new DialogLoadCsv();
-                        if (fnction == FunctionCode.PreparationSetGetName)
+                        if (fnction == FunctionCode.AGGREGATE_RELOAD)
                         {
                             loadForm.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.CompleteLoadingSameFile;
                         }
@@ -1383,11 +1383,11 @@ namespace App.Aggregate
                         break;
                     }
 
-                case FileTypeCode.Tsv:
+                case FileTypeCode.CSV_TAB:
                     {
                         //TSV
                         DialogLoadCsv loadForm = new DialogLoadCsv();
-                        if (fnction == FunctionCode.PreparationSetGetName)
+                        if (fnction == FunctionCode.AGGREGATE_RELOAD)
                         {
                             loadForm.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.CompleteLoadingSameFile;
                         }
@@ -1399,11 +1399,11 @@ namespace App.Aggregate
                         loadForm.Dispose();
                         break;
                     }
-                case FileTypeCode.EfTxt:
+                case FileTypeCode.EF_FILE:
                     {
                         //EFファイル
                         DialogLoadEFfile efLoadForm = new DialogLoadEFfile();
-                        if (fnction == FunctionCode.PreparationSetGetName)
+                        if (fnction == FunctionCode.AGGREGATE_RELOAD)
                         {
                             efLoadForm.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.CompleteLoadingSameFile;
                         }
@@ -1416,12 +1416,12 @@ namespace App.Aggregate
                         break;
                     }
 
-                case FileTypeCode.Xlsx:
+                case FileTypeCode.XLSX:
 
                     {
                         //xlsx
                         DialogLoadXlsx xlsxLoadForm = new DialogLoadXlsx();
-                        if (fnction == FunctionCode.PreparationSetGetName)
+                        if (fnction == FunctionCode.AGGREGATE_RELOAD)
                         {
                             xlsxLoadForm.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.CompleteLoadingSameFile;
                         }
@@ -1542,7 +1542,7 @@ namespace App.Aggregate
 
             if (File.Exists(this.GetAggregateFilePath()) == false && this.IsContinueFlg == false)
             {
-                result.ResultCode = ResultCode.Error;
+                result.ResultCode = ResultCode.Failure;
                 result.Message += LocalizedText.bm(695543564);
             }
 
@@ -1560,7 +1560,7 @@ namespace App.Aggregate
                     }
                     else
                     {
-                        result.ResultCode = ResultCode.Error;
+                        result.ResultCode = ResultCode.Failure;
                         dataGridView[x, 0].Style.BackColor = AppColor.ErrorBg;
                     }
                 }
@@ -1592,7 +1592,7 @@ namespace App.Aggregate
                 }
             }
 
-            if (result.ResultCode == ResultCode.Error)
+            if (result.ResultCode == ResultCode.Failure)
             {
                 result.Message += LocalizedText.bm(695543641);
                 result.Message += LocalizedText.bm(695541928);
@@ -1601,20 +1601,20 @@ namespace App.Aggregate
             if (hasGroupBy == false)
             {
                 //集計軸チェック
-                result.ResultCode = ResultCode.Error;
+                result.ResultCode = ResultCode.Failure;
                 result.Message += LocalizedText.bm(695542007);
             }
 
             if (targetCount == 0)
             {
                 //対象データ列チェック
-                result.ResultCode = ResultCode.Error;
+                result.ResultCode = ResultCode.Failure;
                 result.Message += LocalizedText.bm(695541822);
             }
             else if (hasHorizontal == true && targetCount > 1)
             {
                 //対象データ列チェック
-                result.ResultCode = ResultCode.Error;
+                result.ResultCode = ResultCode.Failure;
                 result.Message += LocalizedText.bm(695541887);
             }
 
@@ -1623,7 +1623,7 @@ namespace App.Aggregate
                 //使用時分列使用チェック
                 if (hasUseDay == false)
                 {
-                    result.ResultCode = ResultCode.Error;
+                    result.ResultCode = ResultCode.Failure;
                     result.Message += LocalizedText.bm(695542198);
                 }
 
@@ -1632,7 +1632,7 @@ namespace App.Aggregate
                 {
                     if (!(hourCount == 0 && minuteCount == 0))
                     {
-                        result.ResultCode = ResultCode.Error;
+                        result.ResultCode = ResultCode.Failure;
                         result.Message += LocalizedText.bm(695542149);
                     }
                 }
@@ -1648,7 +1648,7 @@ namespace App.Aggregate
             //ヘルプ表示対応
             using (var helpForm = new App.Help.FrmHelp())
             {
-                helpForm.BeginForm(this, HelpCode.Aggregate, OpenMode.Dialog);
+                helpForm.BeginForm(this, HelpCode.AggregateSetting, OpenMode.POPUP);
             }
         }
         #endregion

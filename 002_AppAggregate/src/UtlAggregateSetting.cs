@@ -150,7 +150,7 @@ namespace App.Aggregate
         private void btnHelpRequire_Click(object sender, EventArgs e)
         {
             FrmHelp frm = new FrmHelp();
-            frm.BeginForm(_owner, HelpCode.EF3_aggregateSetting_WHAT, OpenMode.Dialog);
+            frm.BeginForm(_owner, HelpCode.AggregateEF, OpenMode.POPUP);
             // The help window opens as a dialog, so it is disposed as soon as it is closed.
             frm.Dispose();
         }
@@ -171,7 +171,7 @@ namespace App.Aggregate
         private void btnHelpFileSelect_Click(object sender, EventArgs e)
         {
             FrmHelp frm = new FrmHelp();
-            frm.BeginForm(_owner, HelpCode.EF3_aggregateSetting_HOWTO, OpenMode.Dialog);
+            frm.BeginForm(_owner, HelpCode.AggregateReload, OpenMode.POPUP);
             frm.Dispose();
         }
         #endregion
@@ -190,7 +190,7 @@ namespace App.Aggregate
         private void btnDetail_Click(object sender, EventArgs e)
         {
             FrmHelp frm = new FrmHelp();
-            frm.BeginForm(_owner, HelpCode.EF3_aggregateSetting_DETERIL, OpenMode.Dialog);
+            frm.BeginForm(_owner, HelpCode.AggregateSetting, OpenMode.POPUP);
             frm.Dispose();
         }
 

@@ -20,7 +20,7 @@ namespace App.Analysis
         /// <summary>呼出Form</summary>
         private Form ownerForm = null;
         /// <summary>分析元ファイルの判定コード</summary>
-        private FunctionCode funcCode = FunctionCode.None;
+        private FunctionCode funcCode = FunctionCode.INIT;
         /// <summary>コンテナー</summary>
         private IContainer components = null;
         /// <summary>参照ファイル名表示ラベル</summary>
@@ -82,12 +82,12 @@ namespace App.Analysis
             switch (functionCode)
             {
                 // Only the source-file panel shows the join check box.
-                case FunctionCode.AnalysisMain:
+                case FunctionCode.ANALYSIS_L:
                     btnHelpAnalysisRow.Visible = true;
                     checkBoxJoin.Visible = true;
                     break;
 
-                case FunctionCode.AnalysisSub:
+                case FunctionCode.ANALYSIS_R:
                     btnHelpAnalysisColumn.Visible = true;
                     checkBoxJoin.Visible = false;
                     break;
@@ -198,13 +198,13 @@ namespace App.Analysis
                     // name.
                     pasteColumnInfo.ColumnName = dgvAnalysisData.Columns[nColNo].HeaderText;
 
-                    if (funcCode == FunctionCode.AnalysisMain)
+                    if (funcCode == FunctionCode.ANALYSIS_L)
                     {
-                        pasteColumnInfo.ColumnTypeCd = ColumnTypeCode.BaseData;
+                        pasteColumnInfo.ColumnTypeCd = ColumnTypeCode.Analysis;
                     }
-                    else if (funcCode == FunctionCode.AnalysisSub)
+                    else if (funcCode == FunctionCode.ANALYSIS_R)
                     {
-                        pasteColumnInfo.ColumnTypeCd = ColumnTypeCode.RefData;
+                        pasteColumnInfo.ColumnTypeCd = ColumnTypeCode.Master;
                     }
 
                     // The label text goes in as it is, including its initial text when no file has
@@ -219,7 +219,7 @@ namespace App.Analysis
                     // Every type flag starts set, and each non-empty value narrows the set through
                     // GetColumnTypeCode. If no value is examined, all flags stay set and the
                     // result is Number.
-                    DataTypeCode dataTypeCode = DataTypeCode.Number | DataTypeCode.Date | DataTypeCode.Varchar;
+                    DataTypeCode dataTypeCode = DataTypeCode.Numeric | DataTypeCode.Date | DataTypeCode.String;
 
                     // The loop starts at grid row 1, so the value in the first shown row never
                     // takes part in the type check.
@@ -236,7 +236,7 @@ namespace App.Analysis
                             dataTypeCode = AppLibrary.GetColumnTypeCode(dataTypeCode, strColumnValues[nDataCode]);
 
                             // 行の値に文字型が設定されたらbreak
-                            if (dataTypeCode == DataTypeCode.Varchar)
+                            if (dataTypeCode == DataTypeCode.String)
                             {
                                 // Once only Varchar remains, no later value can change the result,
                                 // so the scan stops.
@@ -247,9 +247,9 @@ namespace App.Analysis
                     }
 
                     // 結果を「データ型」プロパティにセット
-                    if ((dataTypeCode & DataTypeCode.Number) == DataTypeCode.Number)
+                    if ((dataTypeCode & DataTypeCode.Numeric) == DataTypeCode.Numeric)
                     {
-                        pasteColumnInfo.DataTypeCd = DataTypeCode.Number;
+                        pasteColumnInfo.DataTypeCd = DataTypeCode.Numeric;
                         pasteColumnInfo.DataTypeName = ResString.NUMBER;
                     }
                     else if ((dataTypeCode & DataTypeCode.Date) == DataTypeCode.Date)
@@ -259,7 +259,7 @@ namespace App.Analysis
                     }
                     else
                     {
-                        pasteColumnInfo.DataTypeCd = DataTypeCode.Varchar;
+                        pasteColumnInfo.DataTypeCd = DataTypeCode.String;
                         pasteColumnInfo.DataTypeName = ResString.VARCHR;
                     }
 
@@ -348,7 +348,7 @@ namespace App.Analysis
         private void btnHelpAnalysisRow_Click(object sender, EventArgs e)
         {
             FrmHelp frmHelp = new FrmHelp();
-            frmHelp.BeginForm(this.ownerForm, HelpCode.FunctionAnalysisMainHelp, OpenMode.CommonUse);
+            frmHelp.BeginForm(this.ownerForm, HelpCode.AnalysisAddColumn, OpenMode.POPUP);
             // The help form is disposed as soon as BeginForm returns.
             frmHelp.Dispose();
         }
@@ -359,7 +359,7 @@ namespace App.Analysis
         private void btnHelpAnalysisColumn_Click(object sender, EventArgs e)
         {
             FrmHelp frmHelp = new FrmHelp();
-            frmHelp.BeginForm(this.ownerForm, HelpCode.FunctionAnalysisSubHelp, OpenMode.CommonUse);
+            frmHelp.BeginForm(this.ownerForm, HelpCode.AnalysisJoinMaster, OpenMode.POPUP);
             frmHelp.Dispose();
         }
 

@@ -339,7 +339,7 @@ namespace App.Analysis
     private void BtnHelp_Click(object sender, EventArgs e)
     {
       FrmHelp frmHelp = new FrmHelp();
-      frmHelp.BeginForm(this.OwnerForm, HelpCode.EXCEPTIONS, OpenMode.EXCEPTIONS);
+      frmHelp.BeginForm(this.OwnerForm, HelpCode.AnalysisAddException, OpenMode.POPUP);
       // BeginForm is expected to return only after the help page is closed, since the form is
       // disposed at once after it.
       frmHelp.Dispose();

@@ -145,6 +145,7 @@ namespace App.Class
     /// <summary>
     /// データ型enum
     /// </summary>
+    [Flags]
     public enum DataTypeCode
     {
         /// <summary>日付</summary>
@@ -157,6 +158,20 @@ namespace App.Class
         [System.Xml.Serialization.XmlEnum("DrugType")] DrugType = 8,
         /// <summary>行為回数</summary>
         [System.Xml.Serialization.XmlEnum("Count")] Count = 16,
+        /// <summary>整数</summary>
+        Integer = 32,
+        /// <summary>小数</summary>
+        Double = 64,
+        /// <summary>時分(HHMM)</summary>
+        HHMM = 128,
+        /// <summary>時(HH)</summary>
+        HH = 256,
+        /// <summary>分(MM)</summary>
+        MM = 512,
+        /// <summary>計算式に利用できる列</summary>
+        BIT = 1024,
+        /// <summary>未判定（全ての型の候補）</summary>
+        Unknown = Date | Numeric | String | Integer | Double | HHMM,
     }
 
     /// <summary>
@@ -321,7 +336,13 @@ namespace App.Class
         /// <summary>ウィザードページ前後に利用(XLSXチェックページ)</summary>
         WIZARD_XLSX,
         /// <summary>テスト</summary> 
-        TEST
+        TEST,
+        /// <summary>データ表示グリッド</summary>
+        Viewer,
+        /// <summary>稼働状態</summary>
+        Function_State,
+        /// <summary>停止理由</summary>
+        Function_StopReason,
     }
 
     /// <summary>
@@ -356,6 +377,18 @@ namespace App.Class
         AUD,
         /// <summary>DOT</summary>
         DOT,
+        /// <summary>合計</summary>
+        Total,
+        /// <summary>平均</summary>
+        Average,
+        /// <summary>最大</summary>
+        Max,
+        /// <summary>最小</summary>
+        Min,
+        /// <summary>件数</summary>
+        Count,
+        /// <summary>重複を除いた件数</summary>
+        DistinctCount,
     }
 
     /// <summary>実行結果状態0正常1異常2中断 enum</summary>

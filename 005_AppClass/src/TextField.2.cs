@@ -2,12 +2,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Microsoft.VisualBasic.FileIO;
-using Common;
 
 namespace App.Class
 {
     /// <summary>CSVを列挙するメソッドの実装</summary>
-    public static class TextField
+    public static partial class TextField
     {
         /// <summary>データRowを列挙</summary>
         /// <param name="assembly">スキーマ格納先Assembly</param>

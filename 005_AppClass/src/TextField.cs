@@ -1,4 +1,3 @@
-using Microsoft.VisualBasic.FileIO;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -9,7 +8,7 @@ namespace App.Class
 	/// <summary>
 	/// Mimicking <see cref="Microsoft.VisualBasic.FileIO.TextFieldParser"/>
 	/// </summary>
-	static public class TextField
+	static public partial class TextField
 	{
 		/// <summary>
 		/// 指定したファイルのストリーム
@@ -26,24 +25,7 @@ namespace App.Class
 		/// <returns>CSV行の列挙</returns>
 		static public IEnumerable<CsvRow> Context(string path, string separator = ",", Encoding encoding = (Encoding)null)
 		{
-			// The true argument turns on byte-order-mark detection; the encoding parameter is not
-			// used.
-			using (StreamReader sr = new StreamReader(path, true))
-			using (TextFieldReader csv = new TextFieldReader(sr, false, false))
-			{
-				// A null separator falls back to a comma.
-				csv.SetDelimiter(separator ?? ",");
-				// Whitespace around fields is kept as read.
-				csv.TrimWhiteSpace = false;
-
-				// Rows are yielded lazily, so the file stays open until enumeration finishes or
-				// the enumerator is disposed.
-				while (!csv.EndOfData)
-				{
-					var values = csv.ReadFields();
-					yield return new CsvRow() { ColVal = values };
-				}
-			}
+			return EnumRow(path, encoding, separator ?? ",");
 		}
 
 		/// <summary>
@@ -68,22 +50,7 @@ namespace App.Class
 		/// <returns>CSV行の列挙</returns>
 		static public IEnumerable<CsvRow> AssenmblyContext(string path, string separator = ",", Encoding encoding = (Encoding)null, Assembly mainResouce = (Assembly)null)
 		{
-			// mainResouce defaults to null, so callers must pass an assembly; a missing resource
-			// name gives a null stream.
-			using (var stream = mainResouce.GetManifestResourceStream(path))
-			using (StreamReader sr = new StreamReader(stream, true))
-			using (TextFieldReader csv = new TextFieldReader(sr, false, false))
-			{
-				// A null separator falls back to a comma, as in Context.
-				csv.SetDelimiter(separator ?? ",");
-				csv.TrimWhiteSpace = false;
-
-				while (!csv.EndOfData)
-				{
-					var values = csv.ReadFields();
-					yield return new CsvRow() { ColVal = values };
-				}
-			}
+			return EnumRow(mainResouce, path, encoding, separator ?? ",");
 		}
 
 		/// <summary>
@@ -101,21 +68,7 @@ namespace App.Class
 		/// <returns>CSV行の列挙</returns>
 		static public IEnumerable<CsvRow> StreamContext(Stream stream, string separator = ",", Encoding encoding = (Encoding)null)
 		{
-			// Disposing the reader also closes the caller's stream once enumeration ends.
-			using (StreamReader sr = new StreamReader(stream, true))
-			using (TextFieldReader csv = new TextFieldReader(sr, false, false))
-			{
-				// A null separator falls back to a comma.
-				csv.SetDelimiter(separator ?? ",");
-				csv.TrimWhiteSpace = false;
-
-				// Rows are read lazily, one at a time, as the caller enumerates.
-				while (!csv.EndOfData)
-				{
-					var values = csv.ReadFields();
-					yield return new CsvRow() { ColVal = values };
-				}
-			}
+			return EnumRow(stream, encoding, separator ?? ",");
 		}
 
 	}

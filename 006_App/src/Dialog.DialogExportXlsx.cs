@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
+using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 
@@ -224,7 +225,7 @@ namespace App
 
 
 			// <名前を付けて保存>ダイアログ表示
-			var Result = AppLibrary.SaveFileDialog( ownerForm, fileDialog, FileTypeCode.Excel, string.Empty);
+			var Result = AppLibrary.SaveFileDialog( ownerForm, fileDialog, FileTypeCode.XLSX, string.Empty);
 
 			// If the save dialog does not return Success, no worker starts and the dialog is never
 			// shown, so CompleteEvent does not fire.
@@ -319,7 +320,7 @@ namespace App
 						// ColVal.
 						dicAggregate.Add( i0, true );
 					}
-					if ((DataTypeCode)c.DataTypeCd == DataTypeCode.Num)
+					if ((DataTypeCode)c.DataTypeCd == DataTypeCode.Numeric)
 					{
 						// Numeric marking is independent of OutputFlg, so a hidden column can also
 						// be numeric; the key is the SettingInfo position.
@@ -476,7 +477,7 @@ namespace App
 				if (this.IsErr == true)
 				{
 					//エラーが発生していたら処理中止
-					args.Result = ResultCode.Error;
+					args.Result = ResultCode.Failure;
 					args.Message = this.ExceptionMessage;
 					this.labelTitle.Text = AppLibrary.MessageSeqGetWord( F.MsgF0754 ) ;
 				}
@@ -499,7 +500,7 @@ namespace App
 					else
 					{
 						//処理中止
-						args.Result = ResultCode.Error;
+						args.Result = ResultCode.Failure;
 						args.Message = string.Empty;
 						this.labelTitle.Text = "処理が中止されました。";
 						// On cancel the dialog closes itself without waiting for OK.
@@ -509,7 +510,7 @@ namespace App
 			}
 			catch (Exception ex)
 			{
-				args.Result = ResultCode.Error;
+				args.Result = ResultCode.Failure;
 				args.Message = ex.Message;
 			}
 			// This runs on every path, including when building the result throws, so the caller

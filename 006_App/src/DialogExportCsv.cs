@@ -36,7 +36,7 @@ namespace App
         {
             this.InitializeComponent();
             //タイトル設定
-            this.Text = string.Format(Message.GetMessagetext("D01", "1008"), this.Text);
+            this.Text = string.Format(Class.Message.GetMessagetext("D01", "1008"), this.Text);
             this.CompleteEvent = new CompleteExecuteLoadingEventClass();
             _cancelFlag = false;
         }
@@ -163,7 +163,7 @@ namespace App
             this.SetAddProp(add);
             this.SetSurroundProp(surround);
             //保存ファイル選択ダイアログを表示
-            Result<string> fileStates = AppLibrary.SaveFileDialog(ownerForm, fileDialog, FileTypeCode.csv, defaultFileName);
+            Result<string> fileStates = AppLibrary.SaveFileDialog(ownerForm, fileDialog, FileTypeCode.CSV, defaultFileName);
             // If the save dialog is not a success, nothing is written and CompleteEvent is never
             // raised.
             if (fileStates.ResultCode == ResultCode.Success)
@@ -333,7 +333,7 @@ namespace App
                     this.proBarProgression.Maximum = ((ProgressInfo)e.UserState).DataMaxCnt;
                     this.proBarProgression.Value = ((ProgressInfo)e.UserState).DataCnt;
                     this.lblState.Text = ((ProgressInfo)e.UserState).ProgressText;
-                    this.lblExeCnt.Text = ((ProgressInfo)e.UserState).DataCnt.ToString() + Message.GetMessagetext("D01", "1005");
+                    this.lblExeCnt.Text = ((ProgressInfo)e.UserState).DataCnt.ToString() + Class.Message.GetMessagetext("D01", "1005");
 
                     // Percentage 0 is used only for the first report, which comes before the file
                     // is opened, so the dialog is repainted once at the start.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
 using App.Class;
-using App.Data;
 using App.Lib;
 
 namespace App
@@ -98,12 +97,12 @@ namespace App
 		/// <param name="dialogType">オープンファイルダイアログ</param>
 		/// <param name="limitCode">ファイル形式制御(0：制御なし　2:CSVファイル　3:TSVファイル　5:EFファイル)</param>
 		/// <param name="defaultFirstRow">１行目に見出し付加(初期値)</param>
-		public void BeginDialog(Form ownerForm, FunctionCode originalFunction, FileDialogType dialogType, FileTypeCode limitCode = FileTypeCode.Code_ALL, bool defaultFirstRow = true)
+		public void BeginDialog(Form ownerForm, FunctionCode originalFunction, FileDialogType dialogType, FileTypeCode limitCode = FileTypeCode.UNKNOWN, bool defaultFirstRow = true)
 		{
 			// --------------------------
 			// 実行処理の初期化
 			// --------------------------
-			this.ExecuteLoadFunction = FunctionCode.Function_NONE;
+			this.ExecuteLoadFunction = FunctionCode.INIT;
 			this.OriginalExecuteFunction = originalFunction;
 			this.OpenFileDialogType = dialogType;
 			this.LimitFileTypeCode = limitCode;
@@ -175,12 +174,12 @@ namespace App
 			Result<string> fileResult = Lib.AppLibrary.OpenFileDialog(this, this.OpenFileDialogType, this.SettingFileType);
 			// If the file dialog is cancelled or fails, the wizard stays on the current page with
 			// nothing changed.
-			if (fileResult.ResultCode == ResultCode.ResultCode_Success)
+			if (fileResult.ResultCode == ResultCode.Success)
 			{
 				// ファイルパスを設定
 				this.OpenFilePath = fileResult.Value;
 
-				if (this.SettingFileType == FileTypeCode.Code_EXCEL)
+				if (this.SettingFileType == FileTypeCode.XLSX)
 				{
 					// --------------------------
 					// XLSX
@@ -206,7 +205,7 @@ namespace App
 					utlXlsxSetting.chkFirstRowHeader.Checked = this.IsFirstRowHeader;
 					// When the caller fixes the file type, the header option shown is the caller's
 					// default and cannot be changed.
-					if (this.LimitFileTypeCode != FileTypeCode.Code_ALL)
+					if (this.LimitFileTypeCode != FileTypeCode.UNKNOWN)
 					{
 						// ファイル形式固定
 						utlXlsxSetting.chkFirstRowHeader.Enabled = false;
@@ -223,8 +222,8 @@ namespace App
 					this.btnBack.Visible = true;
 					this.btnOpenFile.Visible = false;
 				}
-				else if (this.SettingFileType == FileTypeCode.Code_CSV
-					|| this.SettingFileType == FileTypeCode.Code_TSV)
+				else if (this.SettingFileType == FileTypeCode.CSV
+					|| this.SettingFileType == FileTypeCode.CSV_TAB)
 				{
 					// --------------------------
 					// CSV/TSV
@@ -246,14 +245,14 @@ namespace App
 					};
 					// 先頭行見出しチェック
 					utlCsvSetting.chkFirstRowHeader.Checked = this.IsFirstRowHeader;
-					if (this.LimitFileTypeCode != FileTypeCode.Code_ALL)
+					if (this.LimitFileTypeCode != FileTypeCode.UNKNOWN)
 					{
 						// ファイル形式固定
 						utlCsvSetting.chkFirstRowHeader.Enabled = false;
 						// With a fixed type the tab checkbox is locked; it is forced on for TSV
 						// and otherwise keeps its initial state.
 						utlCsvSetting.chkTab.Enabled = false;
-						if (this.LimitFileTypeCode == FileTypeCode.Code_TSV)
+						if (this.LimitFileTypeCode == FileTypeCode.CSV_TAB)
 						{
 							utlCsvSetting.chkTab.Checked = true;
 						}
@@ -301,7 +300,7 @@ namespace App
 			// --------------------------
 			// 実行処理
 			// --------------------------
-			FileTypeCode retVal = FileTypeCode.Code_CSV;
+			FileTypeCode retVal = FileTypeCode.CSV;
 			List<Control> controlColl;
 			// The panel holds at most one child at a time, so only one of the three Find lookups
 			// below can match; the later blocks override retVal when their control is present.
@@ -316,7 +315,7 @@ namespace App
 				if (panelDispControl.rdoFileTypeEf.Checked)
 				{
 					// ★EFファイルの形式を選択★
-					retVal = FileTypeCode.Code_EF;
+					retVal = FileTypeCode.EF_FILE;
 					// Operation data always treats the first row as a header, whatever the caller
 					// passed as defaultFirstRow.
 					this.IsFirstRowHeader = true;
@@ -324,17 +323,17 @@ namespace App
 				else if (panelDispControl.rdoFileTypeXlsx.Checked)
 				{
 					// XLSXファイルの形式を選択
-					retVal = FileTypeCode.Code_EXCEL;
+					retVal = FileTypeCode.XLSX;
 				}
 				else if (panelDispControl.rdoFileTypeCsv.Checked)
 				{
 					// CSVファイルの形式を選択
-					retVal = FileTypeCode.Code_CSV;
+					retVal = FileTypeCode.CSV;
 				}
 				else
 				{
 					// ★マスタファイルの形式を選択★
-					retVal = FileTypeCode.Code_MASTER;
+					retVal = FileTypeCode.MASTER;
 				}
 			}
 
@@ -350,12 +349,12 @@ namespace App
 				if (panelDispControl.chkTab.Checked)
 				{
 					// タブ採用の場合はTSV
-					retVal = FileTypeCode.Code_TSV;
+					retVal = FileTypeCode.CSV_TAB;
 				}
 				else
 				{
 					// タブ未採用の場合はCSV
-					retVal = FileTypeCode.Code_CSV;
+					retVal = FileTypeCode.CSV;
 				}
 				// 見出し
 				this.IsFirstRowHeader = panelDispControl.chkFirstRowHeader.Checked;
@@ -370,7 +369,7 @@ namespace App
 				var panelDispControl = (UtlFileTypeXlsxSetting)controlColl[0];
 				// The XLSX settings panel also supplies the sheet name; SheetName is left
 				// unchanged on every other path.
-				retVal = FileTypeCode.Code_EXCEL;
+				retVal = FileTypeCode.XLSX;
 				//　見出し
 				this.IsFirstRowHeader = panelDispControl.chkFirstRowHeader.Checked;
 				// シート名
@@ -400,7 +399,7 @@ namespace App
 				Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right)
 			};
 			// 指定したボタンを表示
-			if (OriginalExecuteFunction == FunctionCode.Function_EF)
+			if (OriginalExecuteFunction == FunctionCode.ANALYSIS_R)
 			{
 				// ●[EF]運転管理
 				utlFileTypeSelect.lblFileTypeMaster.Visible = true;
@@ -428,7 +427,7 @@ namespace App
 			}
 
 			// 指定したボタンを選択する
-			if (this.LimitFileTypeCode == FileTypeCode.Code_ALL)
+			if (this.LimitFileTypeCode == FileTypeCode.UNKNOWN)
 			{
 				// ----------------
 				// 制御なし
@@ -465,23 +464,23 @@ namespace App
 				{
 					// CSV and TSV share one radio button; the distinction is made later by the tab
 					// checkbox.
-					case FileTypeCode.Code_CSV:
-					case FileTypeCode.Code_TSV:
+					case FileTypeCode.CSV:
+					case FileTypeCode.CSV_TAB:
 						utlFileTypeSelect.lblFileTypeCsv.Enabled = true;
 						utlFileTypeSelect.rdoFileTypeCsv.Enabled = true;
 						utlFileTypeSelect.rdoFileTypeCsv.Checked = true;
 						break;
-					case FileTypeCode.Code_EXCEL:
+					case FileTypeCode.XLSX:
 						utlFileTypeSelect.lblFileTypeXlsx.Enabled = true;
 						utlFileTypeSelect.rdoFileTypeXlsx.Enabled = true;
 						utlFileTypeSelect.rdoFileTypeXlsx.Checked = true;
 						break;
-					case FileTypeCode.Code_EF:
+					case FileTypeCode.EF_FILE:
 						utlFileTypeSelect.lblFileTypeEf.Enabled = true;
 						utlFileTypeSelect.rdoFileTypeEf.Enabled = true;
 						utlFileTypeSelect.rdoFileTypeEf.Checked = true;
 						break;
-					case FileTypeCode.Code_MASTER:
+					case FileTypeCode.MASTER:
 						utlFileTypeSelect.lblFileTypeMaster.Enabled = true;
 						utlFileTypeSelect.rdoFileTypeMaster.Enabled = true;
 						utlFileTypeSelect.rdoFileTypeMaster.Checked = true;

@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using App.Class;
-using App.Data;
 using App.Lib;
 
 namespace App
@@ -239,7 +238,7 @@ namespace App
 					//  ----------
 					// エラー
 					//  ----------
-					re.Result = ResultCode.ResultCode_Error;
+					re.Result = ResultCode.Failure;
 					re.Message = ErrorMessage_;
 				}
 				else if (!CancelFlg)
@@ -247,7 +246,7 @@ namespace App
 					//  -------------
 					//  取込OK
 					//  -------------
-					re.Result = ResultCode.ResultCode_Success;
+					re.Result = ResultCode.Success;
 					re.Message = new Class.Message().G("N906006169");
 					re.FileName = FilePath;
 					re.CsvRowList = CsvRowList;
@@ -257,7 +256,7 @@ namespace App
 					//  -------------
 					//  取込キャンセル
 					//  -------------
-					re.Result = ResultCode.ResultCode_Error;
+					re.Result = ResultCode.Failure;
 					// Cancellation is reported as an error with an empty message so the caller can
 					// tell it apart from a real failure.
 					re.Message = string.Empty;
@@ -265,7 +264,7 @@ namespace App
 			}
 			catch (Exception ex)
 			{
-				re.Result = ResultCode.ResultCode_Error;
+				re.Result = ResultCode.Failure;
 				re.Message = ex.Message;
 				// エラーログ
 				Lib.AppLibrary.ErrLog((new Class.Message().G("A906010511")), (this.Name + (new Class.Message().G("A906005858"))), ex.Message);

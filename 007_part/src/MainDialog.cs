@@ -46,13 +46,13 @@ public sealed partial class MainDialog : BaseDialog
 		{
 			// Each LoadFileList call catches and reports its own errors, so one failing list does
 			// not stop the rest from loading.
-			this.LoadFileList(FileTypeCode.Csv01_AutoAnalysis);
-			this.LoadFileList(FileTypeCode.Csv02_AutoAggregate);
-			this.LoadFileList(FileTypeCode.Csv03_AutoCollection);
-			this.LoadFileList(FileTypeCode.Csv04_AutoCollectionUseDay);
-			this.LoadFileList(FileTypeCode.Csv05_AutoMacro);
-			this.LoadFileList(FileTypeCode.Csv06_AutoMacroBackup);
-			this.LoadFileList(FileTypeCode.Csv07_ScheduledFile);
+			this.LoadFileList(FileTypeCode.ANALYSIS_CFG);
+			this.LoadFileList(FileTypeCode.AGGREGATE_CFG);
+			this.LoadFileList(FileTypeCode.AGGREGATE_DAY_CFG);
+			this.LoadFileList(FileTypeCode.CALCULATION_AUD_CFG);
+			this.LoadFileList(FileTypeCode.CALCULATION_DOT_CFG);
+			this.LoadFileList(FileTypeCode.CALCULATION_ETC_CFG);
+			this.LoadFileList(FileTypeCode.CONTINUE_CFG);
 			// Index 3 is the fourth page added to tabControl, the master-server page. Changing the
 			// Controls.Add order in InitializeComponent changes which page opens first.
 			this.tabControl.SelectedIndex = 3;
@@ -109,8 +109,8 @@ public sealed partial class MainDialog : BaseDialog
 				}
 				// Lists are reloaded after the job so newly written files appear. This runs even
 				// when no job started.
-				this.LoadFileList(FileTypeCode.Csv01_AutoAnalysis);
-				this.LoadFileList(FileTypeCode.Csv07_ScheduledFile);
+				this.LoadFileList(FileTypeCode.ANALYSIS_CFG);
+				this.LoadFileList(FileTypeCode.CONTINUE_CFG);
 				break;
 			case "cy":
 				if(this.aggregateLatestRadioButton.Checked)
@@ -136,8 +136,8 @@ public sealed partial class MainDialog : BaseDialog
 						this.aggregateFileComboBox.Focus();
 					}
 				}
-				this.LoadFileList(FileTypeCode.Csv02_AutoAggregate);
-				this.LoadFileList(FileTypeCode.Csv07_ScheduledFile);
+				this.LoadFileList(FileTypeCode.AGGREGATE_CFG);
+				this.LoadFileList(FileTypeCode.CONTINUE_CFG);
 				break;
 			case "cn":
 				if(this.collectionPreviousRadioButton.Checked)
@@ -163,8 +163,8 @@ public sealed partial class MainDialog : BaseDialog
 						this.collectionFileComboBox.Focus();
 					}
 				}
-				this.LoadFileList(FileTypeCode.Csv03_AutoCollection);
-				this.LoadFileList(FileTypeCode.Csv07_ScheduledFile);
+				this.LoadFileList(FileTypeCode.AGGREGATE_DAY_CFG);
+				this.LoadFileList(FileTypeCode.CONTINUE_CFG);
 				break;
 			case "cd":
 				//Masterサーバの設定
@@ -185,7 +185,7 @@ public sealed partial class MainDialog : BaseDialog
 				{
 					//直近の1ヶ月前マクロデータを更新
 					FrmSettingCalculation frmCalculation = new FrmSettingCalculation();
-					frmCalculation.BeginForm(this, assembly, FileTypeCode.Csv10_AutoMacroBackupUpdate, string.Empty);
+					frmCalculation.BeginForm(this, assembly, FileTypeCode.CALCULATION_AUD_CFG, string.Empty);
 					frmCalculation.Dispose();
 				}
 				else if(this.macroPreviousBookRadioButton.Checked)
@@ -195,7 +195,7 @@ public sealed partial class MainDialog : BaseDialog
 					if(conboBoxFile != null)
 					{
 						FrmSettingCalculation frmCalculation = new FrmSettingCalculation();
-						frmCalculation.BeginForm(this, assembly, FileTypeCode.Csv10_AutoMacroBackupUpdate, conboBoxFile.Path);
+						frmCalculation.BeginForm(this, assembly, FileTypeCode.CALCULATION_AUD_CFG, conboBoxFile.Path);
 						frmCalculation.Dispose();
 					}
 					else
@@ -208,7 +208,7 @@ public sealed partial class MainDialog : BaseDialog
 				{
 					//過去の1ヶ月前マクロデータを選択
 					FrmSettingCalculation frmCalculation = new FrmSettingCalculation();
-					frmCalculation.BeginForm(this, assembly, FileTypeCode.Csv11_AutoMacroBackupSelect, string.Empty);
+					frmCalculation.BeginForm(this, assembly, FileTypeCode.CALCULATION_DOT_CFG, string.Empty);
 					frmCalculation.Dispose();
 				}
 				else if(this.macroPastBookRadioButton.Checked)
@@ -218,7 +218,7 @@ public sealed partial class MainDialog : BaseDialog
 					if(conboBoxFile != null)
 					{
 						FrmSettingCalculation frmCalculation = new FrmSettingCalculation();
-						frmCalculation.BeginForm(this, assembly, FileTypeCode.Csv11_AutoMacroBackupSelect, conboBoxFile.Path);
+						frmCalculation.BeginForm(this, assembly, FileTypeCode.CALCULATION_DOT_CFG, conboBoxFile.Path);
 						frmCalculation.Dispose();
 					}
 					else
@@ -228,15 +228,15 @@ public sealed partial class MainDialog : BaseDialog
 					}
 				}
 				// Reloads the two lists shown by this page's book combos.
-				this.LoadFileList(FileTypeCode.Csv04_AutoCollectionUseDay);
-				this.LoadFileList(FileTypeCode.Csv05_AutoMacro);
+				this.LoadFileList(FileTypeCode.CALCULATION_AUD_CFG);
+				this.LoadFileList(FileTypeCode.CALCULATION_DOT_CFG);
 				break;
 			case "be":
 				if(this.cameraScheduleRadioButton.Checked)
 				{
 					//カメラプログラムを予約する
 					FrmSettingCalculation frmCalculation = new FrmSettingCalculation();
-					frmCalculation.BeginForm(this, assembly, FileTypeCode.Csv14_ScheduledMacroDaily, string.Empty);
+					frmCalculation.BeginForm(this, assembly, FileTypeCode.CALCULATION_ETC_CFG, string.Empty);
 					frmCalculation.Dispose();
 				}
 				else if(this.cameraFileRadioButton.Checked)
@@ -246,7 +246,7 @@ public sealed partial class MainDialog : BaseDialog
 					if(conboBoxFile != null)
 					{
 						FrmSettingCalculation frmCalculation = new FrmSettingCalculation();
-						frmCalculation.BeginForm(this, assembly, FileTypeCode.Csv14_ScheduledMacroDaily, conboBoxFile.Path);
+						frmCalculation.BeginForm(this, assembly, FileTypeCode.CALCULATION_ETC_CFG, conboBoxFile.Path);
 						frmCalculation.Dispose();
 					}
 					else
@@ -256,7 +256,7 @@ public sealed partial class MainDialog : BaseDialog
 					}
 				}
 				// Csv06 is the list behind cameraFileComboBox.
-				this.LoadFileList(FileTypeCode.Csv06_AutoMacroBackup);
+				this.LoadFileList(FileTypeCode.CALCULATION_ETC_CFG);
 				break;
 		    }
 		}
@@ -433,13 +433,13 @@ public sealed partial class MainDialog : BaseDialog
         // Draws the dialog before the help form opens, so it is not left half-painted behind it.
         this.Refresh();
         FrmHelp help = new FrmHelp();
-        help.BeginForm(this, HelpCode.k_01_webview, OpenMode.m_04_temp);
+        help.BeginForm(this, HelpCode.TOP_MENU, OpenMode.POPUP);
         help.Dispose();
 	}
 	private void HelpButton_Click(object sender, EventArgs e)
 	{
         FrmHelp help = new FrmHelp();
-        help.BeginForm(this, HelpCode.k_01_webview, OpenMode.m_04_temp);
+        help.BeginForm(this, HelpCode.TOP_MENU, OpenMode.POPUP);
         help.Dispose();
 	}
 	/// <summary>
@@ -452,8 +452,8 @@ public sealed partial class MainDialog : BaseDialog
 			Result<FileInfo[]> result = new Result<FileInfo[]>();
 			switch(fileTypeCode)
 			{
-			case FileTypeCode.Csv01_AutoAnalysis:
-				result = AppLibrary.GetFileInfo(FileDialogType.e_00exist, FileTypeCode.Csv01_AutoAnalysis);
+			case FileTypeCode.ANALYSIS_CFG:
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_ANALYSIS, FileTypeCode.ANALYSIS_CFG);
                 // Each list is cleared and rebuilt. Plain entries come first, then labelled
                 // entries from AddScheduledFile. If any call throws, the catch below reports it
                 // and the list stays cleared or partly filled.
@@ -463,42 +463,42 @@ public sealed partial class MainDialog : BaseDialog
 					this.linkFileComboBox.Items.Add(
 							new ConboBoxFile(fileInfo.FullName));
 				}
-                result = AppLibrary.GetFileInfo(FileDialogType.e_14autoHalfUpper, FileTypeCode.Csv01_AutoAnalysis);
+                result = AppLibrary.GetFileInfo(FileDialogType.DEFAULT_ANALYSIS, FileTypeCode.ANALYSIS_CFG);
 				foreach (FileInfo fileInfo in result.Value)
 				{
 					this.AddScheduledFile(ref this.linkFileComboBox, fileInfo.FullName);
 				}
 				break;
-			case FileTypeCode.Csv02_AutoAggregate:
-				result = AppLibrary.GetFileInfo(FileDialogType.e_02save, FileTypeCode.Csv02_AutoAggregate);
+			case FileTypeCode.AGGREGATE_CFG:
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_AGGREGATE, FileTypeCode.AGGREGATE_CFG);
                 this.aggregateFileComboBox.Items.Clear();
                 foreach (FileInfo fileInfo in result.Value)
 				{
 					this.aggregateFileComboBox.Items.Add(
 							new ConboBoxFile(fileInfo.FullName));
 				}
-                result = AppLibrary.GetFileInfo(FileDialogType.e_15setupAggregatePath, FileTypeCode.Csv02_AutoAggregate);
+                result = AppLibrary.GetFileInfo(FileDialogType.DEFAULT_AGGREGATE, FileTypeCode.AGGREGATE_CFG);
 				foreach (FileInfo fileInfo in result.Value)
 				{
 					this.AddScheduledFile(ref this.aggregateFileComboBox, fileInfo.FullName);
 				}
 				break;
-			case FileTypeCode.Csv03_AutoCollection:
-				result = AppLibrary.GetFileInfo(FileDialogType.e_02save, FileTypeCode.Csv03_AutoCollection);
+			case FileTypeCode.AGGREGATE_DAY_CFG:
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_AGGREGATE, FileTypeCode.AGGREGATE_DAY_CFG);
                 this.collectionFileComboBox.Items.Clear();
                 foreach (FileInfo fileInfo in result.Value)
 				{
 					this.collectionFileComboBox.Items.Add(
 							new ConboBoxFile(fileInfo.FullName));
 				}
-                result = AppLibrary.GetFileInfo(FileDialogType.e_15setupAggregatePath, FileTypeCode.Csv03_AutoCollection);
+                result = AppLibrary.GetFileInfo(FileDialogType.DEFAULT_AGGREGATE, FileTypeCode.AGGREGATE_DAY_CFG);
 				foreach (FileInfo fileInfo in result.Value)
 				{
 					this.AddScheduledFile(ref this.collectionFileComboBox, fileInfo.FullName);
 				}
 				break;
-			case FileTypeCode.Csv04_AutoCollectionUseDay:
-				result = AppLibrary.GetFileInfo(FileDialogType.e_04useDay, FileTypeCode.Csv04_AutoCollectionUseDay);
+			case FileTypeCode.CALCULATION_AUD_CFG:
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_CALCULATION, FileTypeCode.CALCULATION_AUD_CFG);
                 this.macroPreviousBookComboBox.Items.Clear();
                 foreach (FileInfo fileInfo in result.Value)
 				{
@@ -506,8 +506,8 @@ public sealed partial class MainDialog : BaseDialog
 							new ConboBoxFile(fileInfo.FullName));
 				}
 				break;
-			case FileTypeCode.Csv05_AutoMacro:
-				result = AppLibrary.GetFileInfo(FileDialogType.e_04useDay, FileTypeCode.Csv05_AutoMacro);
+			case FileTypeCode.CALCULATION_DOT_CFG:
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_CALCULATION, FileTypeCode.CALCULATION_DOT_CFG);
                 this.macroPastBookComboBox.Items.Clear();
                 foreach (FileInfo fileInfo in result.Value)
 				{
@@ -515,8 +515,8 @@ public sealed partial class MainDialog : BaseDialog
 							new ConboBoxFile(fileInfo.FullName));
 				}
 				break;
-			case FileTypeCode.Csv06_AutoMacroBackup:
-				result = AppLibrary.GetFileInfo(FileDialogType.e_04useDay, FileTypeCode.Csv06_AutoMacroBackup);
+			case FileTypeCode.CALCULATION_ETC_CFG:
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_CALCULATION, FileTypeCode.CALCULATION_ETC_CFG);
                 this.cameraFileComboBox.Items.Clear();
                 foreach (FileInfo fileInfo in result.Value)
 				{
@@ -524,16 +524,16 @@ public sealed partial class MainDialog : BaseDialog
 							new ConboBoxFile(fileInfo.FullName));
 				}
 				break;
-			case FileTypeCode.Csv07_ScheduledFile:
+			case FileTypeCode.CONTINUE_CFG:
 				// The schedule combo draws on the same two Csv01 sources as the link-file combo.
-				result = AppLibrary.GetFileInfo(FileDialogType.e_00exist, FileTypeCode.Csv01_AutoAnalysis);
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_ANALYSIS, FileTypeCode.ANALYSIS_CFG);
                 this.masterScheduleComboBox.Items.Clear();
                 foreach (FileInfo fileInfo in result.Value)
 				{
 					this.masterScheduleComboBox.Items.Add(
 							new ConboBoxFile(fileInfo.FullName));
 				}
-                result = AppLibrary.GetFileInfo(FileDialogType.e_14autoHalfUpper, FileTypeCode.Csv01_AutoAnalysis);
+                result = AppLibrary.GetFileInfo(FileDialogType.DEFAULT_ANALYSIS, FileTypeCode.ANALYSIS_CFG);
 				foreach (FileInfo fileInfo in result.Value)
 				{
 					this.AddScheduledFile(ref this.masterScheduleComboBox, fileInfo.FullName);
@@ -544,9 +544,9 @@ public sealed partial class MainDialog : BaseDialog
 				// Targets merge aggregate and collection saves, sorted by file name rather than
 				// full path, so files from both folders interleave.
 				List<FileInfo> list = new List<FileInfo>();
-				result = AppLibrary.GetFileInfo(FileDialogType.e_02save, FileTypeCode.Csv02_AutoAggregate);
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_AGGREGATE, FileTypeCode.AGGREGATE_CFG);
 				list.AddRange(result.Value.ToList());
-				result = AppLibrary.GetFileInfo(FileDialogType.e_02save, FileTypeCode.Csv03_AutoCollection);
+				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_AGGREGATE, FileTypeCode.AGGREGATE_DAY_CFG);
 				list.AddRange(result.Value.ToList());
 				foreach (FileInfo fileInfo in list.OrderBy(x=>x.Name).ToArray())
 				{
@@ -557,9 +557,9 @@ public sealed partial class MainDialog : BaseDialog
 				// The list is reused for the second merge, so it must be cleared first or the
 				// first batch would be added twice.
 				list.Clear();
-				result = AppLibrary.GetFileInfo(FileDialogType.e_15setupAggregatePath, FileTypeCode.Csv02_AutoAggregate);
+				result = AppLibrary.GetFileInfo(FileDialogType.DEFAULT_AGGREGATE, FileTypeCode.AGGREGATE_CFG);
 				list.AddRange(result.Value.ToList());
-				result = AppLibrary.GetFileInfo(FileDialogType.e_15setupAggregatePath, FileTypeCode.Csv03_AutoCollection);
+				result = AppLibrary.GetFileInfo(FileDialogType.DEFAULT_AGGREGATE, FileTypeCode.AGGREGATE_DAY_CFG);
 				list.AddRange(result.Value.ToList());
 				foreach (FileInfo fileInfo in list.OrderBy(x=>x.Name).ToArray())
 				{

@@ -15,7 +15,7 @@ namespace App.Lib
   /// <summary>
     /// OpenXmlライブラリ
     /// </summary>
-    public class OpenXmlLibrary
+    public partial class OpenXmlLibrary
     {
      /// <summary>
         /// 正規表現
@@ -244,7 +244,7 @@ namespace App.Lib
         /// <param name="skipRows"></param>
         /// <param name="dataCols"></param>
         /// <returns></returns>
-        private static IEnumerable<Row> ReadRowsFromFile(string xlsxFileName,string sheetName,int skipRows,int dataCols)
+        private static IEnumerable<Row> ReadRowsFromFileSkipRows(string xlsxFileName,string sheetName,int skipRows,int dataCols)
         {
                 // This is an iterator: the file is opened on the first MoveNext and stays open
                 // until enumeration ends or the enumerator is disposed. The Row objects belong to
@@ -643,7 +643,7 @@ namespace App.Lib
 
                     result = new XlsxResult<List<CsvRow>>();
                     result.SheetName = sheetName;
-                    result.Csv = csvCellList;
+                    result.Value = csvCellList;
 
                     yield return result;
                 }

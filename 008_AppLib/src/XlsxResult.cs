@@ -19,7 +19,7 @@ namespace App.Lib
         {
             // Defaults to OK with empty strings, so a caller only sets fields on failure. Value
             // stays default(T) until it is assigned.
-            ResultCode = ResultCode.OK;
+            ResultCode = ResultCode.Success;
 
             Message = string.Empty;
             SheetName = string.Empty;

@@ -199,30 +199,30 @@ namespace App.Special
                             string value;
                             switch (column.CalculationMathTypeCd)
                             {
-                                case MathTypeCode.Addition:
+                                case MathTypeCode.Plus:
                                     // The operand is scaled by the patient value before it is
                                     // applied. Example: column 10, value 2, patients 3 gives 10 +
                                     // 2*3 = 16.
                                     result = columnValue + calculationValue * this.CalculationSetting.CalculationPatientVal;
                                     value = AppLibrary.ConvertDoubleString(result, 3);
                                     break;
-                                case MathTypeCode.Subtraction:
+                                case MathTypeCode.Minus:
                                     result = columnValue - calculationValue * this.CalculationSetting.CalculationPatientVal;
                                     value = AppLibrary.ConvertDoubleString(result, 3);
                                     break;
-                                case MathTypeCode.Multiplication:
+                                case MathTypeCode.Multiply:
                                     // Example: column 10, value 2, patients 3 gives 10*2*3 = 60.
                                     result = columnValue * calculationValue * this.CalculationSetting.CalculationPatientVal;
                                     value = AppLibrary.ConvertDoubleString(result, 3);
                                     break;
-                                case MathTypeCode.Division:
+                                case MathTypeCode.Divided:
                                     // Only the quotient is scaled. Example: column 10, value 2,
                                     // patients 3 gives 10/2*3 = 15. A zero divisor yields infinity
                                     // or NaN rather than an exception.
                                     result = columnValue / calculationValue * this.CalculationSetting.CalculationPatientVal;
                                     value = AppLibrary.ConvertDoubleString(result, 3);
                                     break;
-                                case MathTypeCode.Ddd:
+                                case MathTypeCode.AUD:
                                     // When a DDD column is configured and its cell parses, the
                                     // source is divided by it too. Example: 10/5/2*3 = 3, rounded
                                     // to 2 places.
@@ -243,7 +243,7 @@ namespace App.Special
                                         value = AppLibrary.ConvertDoubleString(result, 2);
                                     }
                                     break;
-                                case MathTypeCode.Rate:
+                                case MathTypeCode.DOT:
                                     result = columnValue / calculationValue * this.CalculationSetting.CalculationPatientVal;
                                     value = AppLibrary.ConvertDoubleString(result, 2);
                                     break;
@@ -339,7 +339,7 @@ namespace App.Special
                 // message, and no rows are returned to the caller.
                 if (this.ErrorFlg)
                 {
-                    args.Result = ResultCode.Error;
+                    args.Result = ResultCode.Failure;
                     args.Message = this.ErrorMessage;
                 }
                 else if (!this.CancelFlg)
@@ -350,13 +350,13 @@ namespace App.Special
                 }
                 else
                 {
-                    args.Result = ResultCode.Error;
+                    args.Result = ResultCode.Failure;
                     args.Message = string.Empty;
                 }
             }
             catch (Exception ex)
             {
-                args.Result = ResultCode.Error;
+                args.Result = ResultCode.Failure;
                 args.Message = ex.Message;
                 AppLibrary.ErrLog(StringLookup.bh(1642988462), this.Name + StringLookup.bh(1642988148), ex.Message);
             }

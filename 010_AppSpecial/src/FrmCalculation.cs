@@ -423,7 +423,7 @@ namespace App.Special {
                         // データ反映
                         this.dataGridView_List.DataSource = this.OutputCsvRowList;
 
-                    } else if (currentEvents.Result == ResultCode.Warning && currentEvents.Message.Length > 0) {
+                    } else if (currentEvents.Result == ResultCode.Failure && currentEvents.Message.Length > 0) {
 
                         // メッセージ
                         MessageBox.Show(this
@@ -542,7 +542,7 @@ namespace App.Special {
             // both are still empty or null if loading failed.
             dialog.BeginDialog(
                 this
-                , FileDialogType.CalculationExport
+                , FileDialogType.EXPORT_CALCULATION
                 , this.OutputCsvRowList
                 , this.ColumnSettingInfoList
                 , false
@@ -569,7 +569,7 @@ namespace App.Special {
 
             dialog.BeginDialog(
                 this
-                , FileDialogType.CalculationExport
+                , FileDialogType.EXPORT_CALCULATION
                 , this.OutputCsvRowList
                 , this.ColumnSettingInfoList
             );

@@ -55,11 +55,11 @@ namespace App.Special
             // neither.
             switch (this.fileTypeCode)
             {
-                case FileTypeCode.DpsIncome:
+                case FileTypeCode.CALCULATION_AUD_CFG:
                     btnBrowserHelp.Visible = true;
                     break;
 
-                case FileTypeCode.DpsJurist:
+                case FileTypeCode.CALCULATION_DOT_CFG:
                     btnExplainCalc.Visible = true;
                     break;
 
@@ -124,19 +124,19 @@ namespace App.Special
         {
             // Income and corporate files get their own help pages; any other type falls back to
             // this general one.
-            HelpCode helpCode = HelpCode.ManualProductSelect; //デフォルトの説明
+            HelpCode helpCode = HelpCode.CalculationEtcOutput; //デフォルトの説明
 
             FrmHelp frmHelp = new FrmHelp();
-            if (fileTypeCode == FileTypeCode.DpsIncome)
+            if (fileTypeCode == FileTypeCode.CALCULATION_AUD_CFG)
             {
-                helpCode = HelpCode.IncomeManualProductSelect;
+                helpCode = HelpCode.CalculationAudOutput;
             }
-            else if (fileTypeCode == FileTypeCode.DpsJurist)
+            else if (fileTypeCode == FileTypeCode.CALCULATION_DOT_CFG)
             {
-                helpCode = HelpCode.JuristManualProductSelect;
+                helpCode = HelpCode.CalculationDotOutput;
             }
             // The dialog form is opened modally, so it is disposed right after the user closes it.
-            frmHelp.BeginForm(ownerForm, helpCode, OpenMode.Dialog);
+            frmHelp.BeginForm(ownerForm, helpCode, OpenMode.POPUP);
             frmHelp.Dispose();
         }
 
@@ -147,18 +147,18 @@ namespace App.Special
         /// <param name="e">税区分の簡易検索手順を案内する説明画面を呼び出す</param>
         private void btnSearchProduct_Click(object sender, EventArgs e)
         {
-            HelpCode helpCode = HelpCode.ProductSetting; //デフォルトの説明
+            HelpCode helpCode = HelpCode.CalculationEtcSetting; //デフォルトの説明
 
             FrmHelp frmHelp = new FrmHelp();
-            if (fileTypeCode == FileTypeCode.DpsIncome)
+            if (fileTypeCode == FileTypeCode.CALCULATION_AUD_CFG)
             {
-                helpCode = HelpCode.IncomeProductSetting;
+                helpCode = HelpCode.CalculationAudSetting;
             }
-            else if (fileTypeCode == FileTypeCode.DpsJurist)
+            else if (fileTypeCode == FileTypeCode.CALCULATION_DOT_CFG)
             {
-                helpCode = HelpCode.JuristProductSetting;
+                helpCode = HelpCode.CalculationDotSetting;
             }
-            frmHelp.BeginForm(ownerForm, helpCode, OpenMode.Dialog);
+            frmHelp.BeginForm(ownerForm, helpCode, OpenMode.POPUP);
             frmHelp.Dispose();
         }
 
@@ -170,7 +170,7 @@ namespace App.Special
         private void btnBrowserHelp_Click(object sender, EventArgs e)
         {
             FrmHelp frmHelp = new FrmHelp();
-            frmHelp.BeginForm(ownerForm, HelpCode.IncomeCalcResultDetail, OpenMode.Dialog);
+            frmHelp.BeginForm(ownerForm, HelpCode.CalculationAud, OpenMode.POPUP);
             frmHelp.Dispose();
         }
 
@@ -182,7 +182,7 @@ namespace App.Special
         private void btnHelpExplainCalc_Click(object sender, EventArgs e)
         {
             FrmHelp frmHelp = new FrmHelp();
-            frmHelp.BeginForm(ownerForm, HelpCode.JuristCalcExplain, OpenMode.Dialog);
+            frmHelp.BeginForm(ownerForm, HelpCode.CalculationDot, OpenMode.POPUP);
             frmHelp.Dispose();
         }
         #endregion

@@ -135,7 +135,7 @@ namespace App.Analysis
                     {
                         // The key index for the analysis file and the lookup index for the master
                         // file are swapped depending on which file the join column refers to.
-                        if (info.ColumnRefFuncCd == FunctionCode.Master)
+                        if (info.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                         {
                             joinIndex = info.JoinColumnIndex;
                             refIndex = info.ColumnRefIndex;
@@ -153,7 +153,7 @@ namespace App.Analysis
                 // 結果列部数式設定
                 foreach (ColumnSettingInfo info in _analysisSettingInfo.ColumnSettingInfoList)
                 {
-                    if (info.ColumnTypeCd == ColumnTypeCode.Calc)
+                    if (info.ColumnTypeCd == ColumnTypeCode.Math)
                     {
                         columnTable.Columns[info.ColumnHeaderName].Expression = info.ColumnException;
                     }
@@ -221,14 +221,14 @@ namespace App.Analysis
                                 }
 
                                 // 左結合以外でマスタファイル結合行が取取出来ない場合は次の行へ
-                                if (_analysisSettingInfo.JoinTypeCd == JoinTypeCode.OnConnect && joinMasterLine < 0 && joinIndex >= 0)
+                                if (_analysisSettingInfo.JoinTypeCd == JoinTypeCode.INNER_JOIN && joinMasterLine < 0 && joinIndex >= 0)
                                 {
                                     joinFlg = false;
                                     break;
                                 }
 
                                 // 結果データ取得
-                                if (info.ColumnTypeCd == ColumnTypeCode.Calc)
+                                if (info.ColumnTypeCd == ColumnTypeCode.Math)
                                 {   // 結果列作成
                                     // One row is filled with every column's numeric input. An
                                     // unmatched master row or an empty cell gives 0, and
@@ -241,7 +241,7 @@ namespace App.Analysis
                                     {
                                         int colColumnRefIndex = columnInfo.ColumnRefIndex;
                                         double tmpVal = 0;
-                                        if (columnInfo.ColumnRefFuncCd == FunctionCode.Master)
+                                        if (columnInfo.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                                         {   // マスタファイル列
                                             if (joinMasterLine < 0)
                                             {
@@ -260,7 +260,7 @@ namespace App.Analysis
                                                 dr[columnIndex] = Double.NaN;
                                             }
                                         }
-                                        else if (columnInfo.ColumnRefFuncCd == FunctionCode.Csv)
+                                        else if (columnInfo.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
                                         {   // 分析ファイル列
                                             if (_csvRowList[i].ColVal.Length > colColumnRefIndex && double.TryParse(_csvRowList[i].ColVal[colColumnRefIndex].ToString(), out tmpVal))
                                             {
@@ -312,7 +312,7 @@ namespace App.Analysis
                                 }
                                 else
                                 {   // 通常列
-                                    if (info.ColumnRefFuncCd == FunctionCode.Master)
+                                    if (info.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                                     {   // マスタファイル列
                                         if (info.AnonymousFlg)
                                         {
@@ -433,7 +433,7 @@ namespace App.Analysis
                 // only when neither occurred.
                 if (errFlg)
                 {
-                    evt.Result = ResultCode.Error;
+                    evt.Result = ResultCode.Failure;
                     evt.Message = errMsg;
                 }
                 else if (!cancel)
@@ -444,13 +444,13 @@ namespace App.Analysis
                 }
                 else
                 {
-                    evt.Result = ResultCode.Error;
+                    evt.Result = ResultCode.Failure;
                     evt.Message = "";
                 }
             }
             catch (Exception err)
             {
-                evt.Result = ResultCode.Error;
+                evt.Result = ResultCode.Failure;
                 evt.Message = err.Message;
                 AppLibrary.ErrLog("ana", "DialogAnalysis", err.Message);
             }

@@ -208,7 +208,7 @@ namespace App.Analysis
             //--------------------------------------------------
             // ファイル指定（EFファイル対応）
             //--------------------------------------------------
-            dlg.BeginDialog(this, FunctionCode.Analysis, FileDialogType.Input_Analysis, info.AnalysisFileTypeLeft, true);
+            dlg.BeginDialog(this, FunctionCode.ANALYSIS_L, FileDialogType.IMPORT_ANALYSIS, info.AnalysisFileTypeLeft, true);
 
             if (dlg.DialogResult == DialogResult.OK)
             {
@@ -222,7 +222,7 @@ namespace App.Analysis
                 // This must finish before the analysis dialog. Its completion handler
                 // (DelegateCompleteExecuteLoadingEvent2) replaces AnalysisCsvRowList, and that
                 // list is what gets passed on the dialog call below.
-                this.ExecuteLoadingAnalysisFile(FunctionCode.Analysis, fileType, filePath, info.AnalysisFile_SheetNameLeft);
+                this.ExecuteLoadingAnalysisFile(FunctionCode.ANALYSIS_L, fileType, filePath, info.AnalysisFile_SheetNameLeft);
 
                 dlgAnalysis = new DialogAnalysis();
                 dlgAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent;
@@ -258,7 +258,7 @@ namespace App.Analysis
             //--------------------------------------------------
             // ファイル指定（EFファイル対応）
             //--------------------------------------------------
-            dlg.BeginDialog(this, FunctionCode.Analysis, FileDialogType.Input_Analysis, info.AnalysisFileTypeLeft, true);
+            dlg.BeginDialog(this, FunctionCode.ANALYSIS_L, FileDialogType.IMPORT_ANALYSIS, info.AnalysisFileTypeLeft, true);
 
             if (dlg.DialogResult == DialogResult.OK)
             {
@@ -271,7 +271,7 @@ namespace App.Analysis
 
                 // The new file is loaded before the old results are dropped. If this load reports
                 // NG, AnalysisCsvRowList keeps the previous data.
-                this.ExecuteLoadingAnalysisFile(FunctionCode.Analysis, fileType, filePath, info.AnalysisFile_SheetNameLeft);
+                this.ExecuteLoadingAnalysisFile(FunctionCode.ANALYSIS_L, fileType, filePath, info.AnalysisFile_SheetNameLeft);
 
                 // The grid is unbound before the list is cleared, so it does not keep showing a
                 // list that is being emptied.
@@ -362,7 +362,7 @@ namespace App.Analysis
                     {
                         CompleteExecuteLoadingEventArgs evArgs = e as CompleteExecuteLoadingEventArgs;
 
-                        if (evArgs.Result == ResultCode.OK)
+                        if (evArgs.Result == ResultCode.Success)
                         {
                             int index = 0;
 
@@ -408,7 +408,7 @@ namespace App.Analysis
 
                             this.ResultGridView.DataSource = this.AnalysisCsvResultRowList;
                         }
-                        else if (evArgs.Result == ResultCode.NG && evArgs.Message.Length > 0)
+                        else if (evArgs.Result == ResultCode.Failure && evArgs.Message.Length > 0)
                         {
                             MessageBox.Show(this, evArgs.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
@@ -438,13 +438,13 @@ namespace App.Analysis
                     {
                         CompleteExecuteLoadingEventArgs evArgs = e as CompleteExecuteLoadingEventArgs;
 
-                        if (evArgs.Result == ResultCode.OK)
+                        if (evArgs.Result == ResultCode.Success)
                         {
                             // The loaded rows replace the working list; they are not appended to
                             // it. Only the analysis results accumulate.
                             this.AnalysisCsvRowList = evArgs.CsvRowList;
                         }
-                        else if (evArgs.Result == ResultCode.NG && evArgs.Message.Length > 0)
+                        else if (evArgs.Result == ResultCode.Failure && evArgs.Message.Length > 0)
                         {
                             MessageBox.Show(this, evArgs.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
@@ -557,7 +557,7 @@ namespace App.Analysis
             DialogExportCsv dlg = new DialogExportCsv();
             // The export gets the accumulated result rows and the column settings, and offers
             // LineAnalysisWizard.csv as the default file name.
-            dlg.BeginDialog(this, FileDialogType.Export_Analysis, this.AnalysisCsvResultRowList, this.AnalysisSettingInfo.ColumnSettingInfoList, false, @"LineAnalysisWizard.csv", string.Empty);
+            dlg.BeginDialog(this, FileDialogType.EXPORT_ANALYSIS, this.AnalysisCsvResultRowList, this.AnalysisSettingInfo.ColumnSettingInfoList, false, @"LineAnalysisWizard.csv", string.Empty);
             dlg.Dispose();
         }
 
@@ -573,7 +573,7 @@ namespace App.Analysis
             DialogExportXlsx dlg = new DialogExportXlsx();
             // Like the CSV export, this uses the column settings from the stored
             // AnalysisSettingInfo, which the add and reload copies never change.
-            dlg.BeginDialog(this, FileDialogType.Export_Analysis, this.AnalysisCsvResultRowList, this.AnalysisSettingInfo.ColumnSettingInfoList);
+            dlg.BeginDialog(this, FileDialogType.EXPORT_ANALYSIS, this.AnalysisCsvResultRowList, this.AnalysisSettingInfo.ColumnSettingInfoList);
             dlg.Dispose();
         }
 
@@ -613,7 +613,7 @@ namespace App.Analysis
                     }
                     break;
 
-                case FileTypeCode.TSV:
+                case FileTypeCode.CSV_TAB:
                     {
                         DialogLoadCsv dlg = new DialogLoadCsv();
 
@@ -625,7 +625,7 @@ namespace App.Analysis
                     }
                     break;
 
-                case FileTypeCode.EFBACKUP:
+                case FileTypeCode.EF_FILE:
                     {
                         DialogLoadEFfile dlg = new DialogLoadEFfile();
 

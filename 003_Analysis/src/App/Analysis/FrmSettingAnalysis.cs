@@ -256,14 +256,14 @@ namespace App.Analysis
         private void MenuFileLoadAnalysis_Click(object sender, EventArgs e)
         {
             DialogFileWizard dialogFileWizard = new DialogFileWizard();
-            dialogFileWizard.BeginDialog(this, FunctionCode.Analysis, Class.FileDialogType.DataRead, FileTypeCode.Undefined, true);
+            dialogFileWizard.BeginDialog(this, FunctionCode.ANALYSIS_L, Class.FileDialogType.IMPORT_ANALYSIS, FileTypeCode.UNKNOWN, true);
             if (dialogFileWizard.DialogResult == DialogResult.OK)
             {
                 this._outAnalysisFileTypeCode = dialogFileWizard.SettingFileType;
                 this._outAnalysisIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
                 this._outAnalysisFileName = dialogFileWizard.OpenFilePath;
                 this._outAnalysisSheetName = dialogFileWizard.SheetName;
-                PrepareDataImport(FunctionCode.Analysis, this._outAnalysisFileTypeCode, this._outAnalysisFileName, this._outAnalysisSheetName);
+                PrepareDataImport(FunctionCode.ANALYSIS_L, this._outAnalysisFileTypeCode, this._outAnalysisFileName, this._outAnalysisSheetName);
             }
             dialogFileWizard.Dispose();
         }
@@ -275,14 +275,14 @@ namespace App.Analysis
         private void MenuFileLoadMaster_Click(object sender, EventArgs e)
         {
             DialogFileWizard dialogFileWizard = new DialogFileWizard();
-            dialogFileWizard.BeginDialog(this, FunctionCode.Master, Class.FileDialogType.DataRead, FileTypeCode.Undefined, true);
+            dialogFileWizard.BeginDialog(this, FunctionCode.ANALYSIS_R, Class.FileDialogType.IMPORT_ANALYSIS, FileTypeCode.UNKNOWN, true);
             if (dialogFileWizard.DialogResult == DialogResult.OK)
             {
                 this._inpAnalysisFileTypeCode = dialogFileWizard.SettingFileType;
                 this._inpAnalysisIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
                 this._inpAnalysisFileName = dialogFileWizard.OpenFilePath;
                 this._inpAnalysisSheetName = dialogFileWizard.SheetName;
-                PrepareDataImport(FunctionCode.Master, this._inpAnalysisFileTypeCode, this._inpAnalysisFileName, this._inpAnalysisSheetName);
+                PrepareDataImport(FunctionCode.ANALYSIS_R, this._inpAnalysisFileTypeCode, this._inpAnalysisFileName, this._inpAnalysisSheetName);
             }
         }
         /// <summary>
@@ -308,7 +308,7 @@ namespace App.Analysis
                             PrepareModified(loadingE.CsvRowList, loadingE.FileName);
                         }
                     }
-                    else if (loadingE.Result == ResultCode.Warning && loadingE.Message.Length > 0)
+                    else if (loadingE.Result == ResultCode.Failure && loadingE.Message.Length > 0)
                     {
                         MessageBox.Show(this, loadingE.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
@@ -356,8 +356,8 @@ namespace App.Analysis
                         // Cross-file join: the target keeps its own setting, and the dropped
                         // column is recorded as its join partner in rows 4 and 8.
                         if (columnSetting.ColumnRefFuncCd != dropColumnInfo.DragStartGridView &&
-                            (columnSetting.ColumnRefFuncCd == FunctionCode.Analysis ||
-                            columnSetting.ColumnRefFuncCd == FunctionCode.Master))
+                            (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_L ||
+                            columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_R))
                         {
                             // Only one join pair is kept at a time. Every other column's join name
                             // and index are cleared, and -1 marks "none".
@@ -646,7 +646,7 @@ namespace App.Analysis
                                     ((DataGridView)ctrl[0]).Rows[x].DefaultCellStyle = null;
                                 }
                             }
-                            if (cs.ColumnRefFuncCd == FunctionCode.Analysis)
+                            if (cs.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
                             {
                                 ctrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("utlDataGridView", true));
                                 // The index is checked against the grid's column count, so
@@ -659,7 +659,7 @@ namespace App.Analysis
                                     ((DataGridView)ctrl[0]).Columns[cs.ColumnRefIndex].DefaultCellStyle.BackColor = AppColor.SelectCol;
                                 }
                             }
-                            else if (cs.ColumnRefFuncCd == FunctionCode.Master)
+                            else if (cs.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                             {
                                 ctrl = new List<Control>(panelAnalysisData.Panel2.Controls.Find("utlDataGridView", true));
                                 if (ctrl != null &&
@@ -671,13 +671,13 @@ namespace App.Analysis
                             }
                             // Join columns also highlight their partner column in the other file's
                             // grid.
-                            if (cs.ColumnTypeCd == ColumnTypeCode.JoinColumn)
+                            if (cs.ColumnTypeCd == ColumnTypeCode.Join)
                             {
-                                if (cs.ColumnRefFuncCd == FunctionCode.Analysis)
+                                if (cs.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
                                 {
                                     ctrl = new List<Control>(panelAnalysisData.Panel2.Controls.Find("utlDataGridView", true));
                                 }
-                                else if (cs.ColumnRefFuncCd == FunctionCode.Master)
+                                else if (cs.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                                 {
                                     ctrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("utlDataGridView", true));
                                 }
@@ -688,7 +688,7 @@ namespace App.Analysis
                                     ((DataGridView)ctrl[0]).Columns[cs.JoinColumnIndex].DefaultCellStyle.BackColor = AppColor.SelectCol;
                                 }
                             }
-                            else if (cs.ColumnTypeCd == ColumnTypeCode.Exception)
+                            else if (cs.ColumnTypeCd == ColumnTypeCode.Math)
                             {
                                 dgvAnalysisData.FirstDisplayedScrollingColumnIndex = e.ColumnIndex;
                                 // Clicking the delete button on an outlier column closes the
@@ -786,8 +786,8 @@ namespace App.Analysis
 
             columnSetting.ColumnHeaderName = OpenXmlLibrary.GetColumnName(_csId);
             columnSetting.ColumnName = _dgvAnalysisData.Columns[colIndex].HeaderText;
-            columnSetting.ColumnTypeCd = ColumnTypeCode.File;
-            columnSetting.ColumnRefFuncCd = FunctionCode.Analysis;
+            columnSetting.ColumnTypeCd = ColumnTypeCode.Analysis;
+            columnSetting.ColumnRefFuncCd = FunctionCode.ANALYSIS_L;
             columnSetting.ColumnRefFileName = Path.GetFileName(_outAnalysisFileName);
             columnSetting.ColumnRefIndex = colIndex;
             columnSetting.ColumnException = string.Empty;
@@ -806,7 +806,7 @@ namespace App.Analysis
                 {
                     workDataType = AppLibrary.GetColumnTypeCode(workDataType, txtCsv[txtIndex]);
                     //数字文字混在判定：早期break（テキストと確定したら速やかに判定から抜ける）
-                    if (workDataType == DataTypeCode.Character)
+                    if (workDataType == DataTypeCode.String)
                     {
                         break;
                     }
@@ -826,7 +826,7 @@ namespace App.Analysis
             }
             else
             {
-                columnSetting.DataTypeCd = DataTypeCode.Character;
+                columnSetting.DataTypeCd = DataTypeCode.String;
                 columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_CHARACTER;
             }
             AddColumnSettingInfo(columnSetting);
@@ -864,9 +864,9 @@ namespace App.Analysis
 
             columnSetting.ColumnHeaderName = OpenXmlLibrary.GetColumnName(_csId);
             columnSetting.ColumnName = _dgvAnalysisData.Columns[colIndex].HeaderText;
-            columnSetting.ColumnTypeCd = ColumnTypeCode.JoinKey;
+            columnSetting.ColumnTypeCd = ColumnTypeCode.Master;
             columnSetting.ColumnRefFileName = Path.GetFileName(_inpAnalysisFileName);
-            columnSetting.ColumnRefFuncCd = FunctionCode.Master;
+            columnSetting.ColumnRefFuncCd = FunctionCode.ANALYSIS_R;
             columnSetting.ColumnRefIndex = colIndex;
             columnSetting.ColumnException = string.Empty;
             DataTypeCode workDataType = DataTypeCode.Unknown;
@@ -879,7 +879,7 @@ namespace App.Analysis
                 {
                     workDataType = AppLibrary.GetColumnTypeCode(workDataType, txtCsv[txtIndex]);
                     //数字文字混在判定：早期break（テキストと確定したら速やかに判定から抜ける）
-                    if (workDataType == DataTypeCode.Character)
+                    if (workDataType == DataTypeCode.String)
                     {
                         break;
                     }
@@ -897,7 +897,7 @@ namespace App.Analysis
             }
             else
             {
-                columnSetting.DataTypeCd = DataTypeCode.Character;
+                columnSetting.DataTypeCd = DataTypeCode.String;
                 columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_CHARACTER;
             }
             AddColumnSettingInfo(columnSetting);
@@ -977,7 +977,7 @@ namespace App.Analysis
                     {
                         AnalysisRowList = loadingE.CsvRowList;
                     }
-                    else if (loadingE.Result == ResultCode.Warning && loadingE.Message.Length > 0)
+                    else if (loadingE.Result == ResultCode.Failure && loadingE.Message.Length > 0)
                     {
                         MessageBox.Show(this, loadingE.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
@@ -1020,14 +1020,14 @@ namespace App.Analysis
                 if (((UtlExceptionTxt)ctrl[0]).EditColumnIndex < 0)
                 {
                     ColumnSettingInfo columnSetting = new ColumnSettingInfo();
-                    columnSetting.ColumnRefFuncCd = FunctionCode.Exception;
+                    columnSetting.ColumnRefFuncCd = FunctionCode.MATH;
                     // Outlier columns have no source file or source index, so -1 keeps them out of
                     // the source-grid lookups.
                     columnSetting.ColumnRefFileName = "Viewer";
                     columnSetting.ColumnRefIndex = -1;
                     columnSetting.ColumnHeaderName = OpenXmlLibrary.GetColumnName(_csId);
                     columnSetting.ColumnName = ((UtlExceptionTxt)ctrl[0]).utlColumnName.Text;
-                    columnSetting.ColumnTypeCd = ColumnTypeCode.Exception;
+                    columnSetting.ColumnTypeCd = ColumnTypeCode.Math;
                     columnSetting.DataTypeCd = DataTypeCode.Double;
                     columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_DOUBLE;
                     columnSetting.ColumnException = ((UtlExceptionTxt)ctrl[0]).rtbOperationString.Text;
@@ -1055,7 +1055,7 @@ namespace App.Analysis
             AnalysisSettingInfo utlSetting;
             StreamWriter sw;
             XmlSerializer serializer;
-            result = AppLibrary.SaveFileDialog(this, FileDialogType.SettingSave, FileTypeCode.Setting, string.Empty);
+            result = AppLibrary.SaveFileDialog(this, FileDialogType.SAVE_ANALYSIS, FileTypeCode.ANALYSIS_CFG, string.Empty);
             if (result.ResultCode == ResultCode.Success)
             {
                 saveFileName = result.Value;
@@ -1081,7 +1081,7 @@ namespace App.Analysis
         {
             Result<string> result;
             string settingFileName;
-            result = AppLibrary.OpenFileDialog(this, FileDialogType.SettingLoad, FileTypeCode.Setting);
+            result = AppLibrary.OpenFileDialog(this, FileDialogType.LOAD_ANALYSIS, FileTypeCode.ANALYSIS_CFG);
             if (result.ResultCode == ResultCode.Success)
             {
                 settingFileName = result.Value;
@@ -1108,11 +1108,11 @@ namespace App.Analysis
             {
                 if (((CheckBox)ctrl[0]).Checked == true)
                 {
-                    result.JoinTypeCd = JoinTypeCode.OuterJoin;
+                    result.JoinTypeCd = JoinTypeCode.LEFT_JOIN;
                 }
                 else
                 {
-                    result.JoinTypeCd = JoinTypeCode.InnerJoin;
+                    result.JoinTypeCd = JoinTypeCode.INNER_JOIN;
                 }
             }
             // The data start row is 1 when the file has a header row, and 0 otherwise.
@@ -1172,7 +1172,7 @@ namespace App.Analysis
                     global::ana.Properties.Resources.STR_Confirm,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    PrepareDataImport(FunctionCode.Analysis, this._outAnalysisFileTypeCode, this._outAnalysisFileName, this._outAnalysisSheetName);
+                    PrepareDataImport(FunctionCode.ANALYSIS_L, this._outAnalysisFileTypeCode, this._outAnalysisFileName, this._outAnalysisSheetName);
                 }
 
                 if (File.Exists(this._inpAnalysisFileName) && this.IsContinueFlg == false &&
@@ -1180,12 +1180,12 @@ namespace App.Analysis
                     global::ana.Properties.Resources.STR_Confirm,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    PrepareDataImport(FunctionCode.Master, this._inpAnalysisFileTypeCode, this._inpAnalysisFileName, this._inpAnalysisSheetName);
+                    PrepareDataImport(FunctionCode.ANALYSIS_R, this._inpAnalysisFileTypeCode, this._inpAnalysisFileName, this._inpAnalysisSheetName);
                 }
                 var ctrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("chkOuterJoin", true));
                 if (ctrl != null)
                 {
-                    if (utlSetting.JoinTypeCd == JoinTypeCode.InnerJoin)
+                    if (utlSetting.JoinTypeCd == JoinTypeCode.INNER_JOIN)
                     {
                         ((CheckBox)ctrl[0]).Checked = false;
                     }
@@ -1350,7 +1350,7 @@ namespace App.Analysis
             //[0]列名称
             dgvAnalysisData[colIndex, 0].ReadOnly = false;
             //[1]データ型
-            if (columnSetting.ColumnTypeCd == ColumnTypeCode.Exception)
+            if (columnSetting.ColumnTypeCd == ColumnTypeCode.Math)
             {
                 dgvAnalysisData[colIndex, 1].ReadOnly = true;
                 dgvAnalysisData[colIndex, 1].Style.BackColor = AppColor.Disabled;
@@ -1462,7 +1462,7 @@ namespace App.Analysis
                 this.Refresh();
             }
             Help.FrmHelp frmHelp = new global::App.Help.FrmHelp();
-            frmHelp.BeginForm(this, HelpCode.AnalysisSettingAnalysisCmp, OpenMode.Support);
+            frmHelp.BeginForm(this, HelpCode.AnalysisColumnSort, OpenMode.POPUP);
             frmHelp.Dispose();
         }
 
@@ -1474,7 +1474,7 @@ namespace App.Analysis
         private void menuHelpException_Click(object sender, EventArgs e)
         {
             Help.FrmHelp frmHelp = new global::App.Help.FrmHelp();
-            frmHelp.BeginForm(this, HelpCode.AnalysisSettingOutlierList, OpenMode.Support);
+            frmHelp.BeginForm(this, HelpCode.AnalysisAddException, OpenMode.POPUP);
             frmHelp.Dispose();
         }
 
@@ -1486,7 +1486,7 @@ namespace App.Analysis
         private void menuHelpslalm_Click(object sender, EventArgs e)
         {
             Help.FrmHelp frmHelp = new global::App.Help.FrmHelp();
-            frmHelp.BeginForm(this, HelpCode.AnalysisSettingOutlier, OpenMode.Support);
+            frmHelp.BeginForm(this, HelpCode.AnalysisWhatException, OpenMode.POPUP);
             frmHelp.Dispose();
         }
 
@@ -1527,11 +1527,11 @@ namespace App.Analysis
                     if (dgvAnalysisData[colIndex, 9].Value != null)
                     {
                         ColumnSettingInfo columnSetting = GetColumnSettingInfo(colIndex);
-                        if (columnSetting.ColumnRefFuncCd == FunctionCode.Analysis)
+                        if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
                         {
                             lCtrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("utlDataGridView", true));
                         }
-                        else if (columnSetting.ColumnRefFuncCd == FunctionCode.Master)
+                        else if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                         {
                             lCtrl = new List<Control>(panelAnalysisData.Panel2.Controls.Find("utlDataGridView", true));
                         }
@@ -1540,13 +1540,13 @@ namespace App.Analysis
                         {
                             ((DataGridView)lCtrl[0]).Columns[columnSetting.ColumnRefIndex].HeaderCell.Style.BackColor = AppColor.SelectRow;
                         }
-                        if (columnSetting.ColumnTypeCd == ColumnTypeCode.JoinColumn)
+                        if (columnSetting.ColumnTypeCd == ColumnTypeCode.Join)
                         {
-                            if (columnSetting.ColumnRefFuncCd == FunctionCode.Analysis)
+                            if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
                             {
                                 lCtrl = new List<Control>(panelAnalysisData.Panel2.Controls.Find("utlDataGridView", true));
                             }
-                            else if (columnSetting.ColumnRefFuncCd == FunctionCode.Master)
+                            else if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                             {
                                 lCtrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("utlDataGridView", true));
                             }
@@ -1597,7 +1597,7 @@ namespace App.Analysis
                     }
                     else if (dgvAnalysisData[colIndex, 1].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_CHARACTER)
                     {
-                        columnSetting.DataTypeCd = DataTypeCode.Character;
+                        columnSetting.DataTypeCd = DataTypeCode.String;
                         columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_CHARACTER;
                     }
                     // Rows 2 and 3 must hold bools. AddColumnSettingInfo and SetColumnSettingInfo
@@ -1611,7 +1611,7 @@ namespace App.Analysis
                         // join check below runs afterwards and can override this.
                         if (columnSetting.ColumnException != string.Empty)
                         {
-                            columnSetting.ColumnTypeCd = ColumnTypeCode.Exception;
+                            columnSetting.ColumnTypeCd = ColumnTypeCode.Math;
                         }
                     }
                     if (dgvAnalysisData[colIndex, 4].Value != null)
@@ -1625,17 +1625,17 @@ namespace App.Analysis
                             // A join index of 0 or more takes precedence over every other type.
                             // Without one, the type falls back to File or JoinKey depending on the
                             // source file.
-                            columnSetting.ColumnTypeCd = ColumnTypeCode.JoinColumn;
+                            columnSetting.ColumnTypeCd = ColumnTypeCode.Join;
                         }
                         else
                         {
-                            if (columnSetting.ColumnRefFuncCd == FunctionCode.Analysis)
+                            if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
                             {
-                                columnSetting.ColumnTypeCd = ColumnTypeCode.File;
+                                columnSetting.ColumnTypeCd = ColumnTypeCode.Analysis;
                             }
-                            else if (columnSetting.ColumnRefFuncCd == FunctionCode.Master)
+                            else if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                             {
-                                columnSetting.ColumnTypeCd = ColumnTypeCode.JoinKey;
+                                columnSetting.ColumnTypeCd = ColumnTypeCode.Master;
                             }
                         }
                     }
@@ -1725,7 +1725,7 @@ namespace App.Analysis
             // The completion handler is chosen before the dialog runs, so CompleteExecuteLoad
             // sends the rows to the analysis panel or the master panel. Each load replaces the
             // previous choice.
-            if (functionCode == FunctionCode.Analysis)
+            if (functionCode == FunctionCode.ANALYSIS_L)
             {
                 this.PrepareModified = new LoadCompletedHandler(PrepareModifiedDataAnalysis);
             }
@@ -1735,7 +1735,7 @@ namespace App.Analysis
             }
             switch (dataFileType)
             {
-                case FileTypeCode.Comma:
+                case FileTypeCode.CSV:
                     DialogLoadCsv DialogCsv = new DialogLoadCsv();
                     DialogCsv.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
                     // Comma and tab files share one loader and differ only in the separator passed
@@ -1743,19 +1743,19 @@ namespace App.Analysis
                     DialogCsv.BeginDialog(this, dataFileName, ','.ToString());//CSVファイル読込実行
                     DialogCsv.Dispose();
                     break;
-                case FileTypeCode.Tab:
+                case FileTypeCode.CSV_TAB:
                     DialogLoadCsv dialogTsv = new DialogLoadCsv();
                     dialogTsv.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
                     dialogTsv.BeginDialog(this, dataFileName, '\t'.ToString());//CSVファイル読込実行
                     dialogTsv.Dispose();
                     break;
-                case FileTypeCode.EF:
+                case FileTypeCode.EF_FILE:
                     DialogLoadEFfile DialogEFfile = new DialogLoadEFfile();
                     DialogEFfile.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
                     DialogEFfile.BeginDialog(this, dataFileName);
                     DialogEFfile.Dispose();
                     break;
-                case FileTypeCode.Encryption:
+                case FileTypeCode.MASTER:
                     DialogLoadEncryption DialogEncryption = new DialogLoadEncryption();
                     DialogEncryption.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
                     // The encrypted-file loader receives the caller's assembly that was passed to
@@ -1763,7 +1763,7 @@ namespace App.Analysis
                     DialogEncryption.BeginDialog(this, dataFileName, _ownerAssembly);
                     DialogEncryption.Dispose();
                     break;
-                case FileTypeCode.Excel_2007:
+                case FileTypeCode.XLSX:
                     DialogLoadXlsx DialogXlsx = new DialogLoadXlsx();
                     DialogXlsx.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
                     DialogXlsx.BeginDialog(this, dataFileName, sheetName);
@@ -1794,7 +1794,7 @@ namespace App.Analysis
             //条件１：分析データファイルの存在をチェック
             if (!File.Exists(this._outAnalysisFileName))
             {
-                result.ResultCode = ResultCode.Warning;
+                result.ResultCode = ResultCode.Failure;
                 result.Message +=
                     string.Format(global::ana.Properties.Resources.STR_WARNING, global::ana.Properties.Resources.STR_DATAFILE_02) +
                     Environment.NewLine;       /* [分析データファイル]表示に失敗しました。 */
@@ -1806,7 +1806,7 @@ namespace App.Analysis
                 // Each reference index must fall inside the current column count of the loaded
                 // grid. Out-of-range columns get the error header colour, and the others are reset
                 // to normal.
-                if (columnSetting.ColumnRefFuncCd == FunctionCode.Analysis)
+                if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
                 {
                     refFlgColumn = true;
                     // 設定した列名称が範囲外かのチェック（分析データファイル）
@@ -1821,12 +1821,12 @@ namespace App.Analysis
                         }
                         else
                         {
-                            result.ResultCode = ResultCode.Warning;
+                            result.ResultCode = ResultCode.Failure;
                             dgvAnalysisData.Columns[colIndex].HeaderCell.Style.BackColor = AppColor.ErrorBg;
                         }
                     }
                 }
-                if (columnSetting.ColumnRefFuncCd == FunctionCode.Master)
+                if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                 {
                     refFlgJoin2 = true;
                     // 設定した列名称が範囲外かのチェック（マスタデータファイル）
@@ -1841,7 +1841,7 @@ namespace App.Analysis
                         }
                         else
                         {
-                            result.ResultCode = ResultCode.Warning;
+                            result.ResultCode = ResultCode.Failure;
                             dgvAnalysisData.Columns[colIndex].HeaderCell.Style.BackColor = AppColor.ErrorBg;
                         }
                     }
@@ -1850,7 +1850,7 @@ namespace App.Analysis
                 // master grid, and master columns join into the analysis grid.
                 if (columnSetting.JoinColumnIndex >= 0)
                 {
-                    if (columnSetting.ColumnRefFuncCd == FunctionCode.Analysis)
+                    if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
                     {
                         lCtrl = new List<Control>(panelAnalysisData.Panel2.Controls.Find("utlDataGridView", true));
                         if (lCtrl != null)
@@ -1863,7 +1863,7 @@ namespace App.Analysis
                             }
                             else
                             {
-                                result.ResultCode = ResultCode.Warning;
+                                result.ResultCode = ResultCode.Failure;
                                 dgvAnalysisData.Columns[colIndex].HeaderCell.Style.BackColor = AppColor.ErrorBg;
                             }
                         }
@@ -1881,14 +1881,14 @@ namespace App.Analysis
                             }
                             else
                             {
-                                result.ResultCode = ResultCode.Warning;
+                                result.ResultCode = ResultCode.Failure;
                                 dgvAnalysisData.Columns[colIndex].HeaderCell.Style.BackColor = AppColor.ErrorBg;
                             }
                         }
                     }
                 }
             }
-            if (result.ResultCode == ResultCode.Warning)
+            if (result.ResultCode == ResultCode.Failure)
             {
                 result.Message +=
                     string.Format(global::ana.Properties.Resources.STR_WARNING, global::ana.Properties.Resources.STR_COLUMN_01) +
@@ -1900,7 +1900,7 @@ namespace App.Analysis
             // covers an empty grid.
             if (!refFlgColumn && !refFlgJoin2)
             {
-                result.ResultCode = ResultCode.Warning;
+                result.ResultCode = ResultCode.Failure;
                 result.Message +=
                     string.Format(global::ana.Properties.Resources.STR_ERROR, global::ana.Properties.Resources.STR_ERROR034) +
                     Environment.NewLine;       /* 分析データファイルが読込まれていません。 */
@@ -1909,7 +1909,7 @@ namespace App.Analysis
             // the master rows cannot be matched.
             if (refFlgJoin2 && !refFlgJoin1)
             {
-                result.ResultCode = ResultCode.Warning;
+                result.ResultCode = ResultCode.Failure;
                 result.Message +=
                     string.Format(global::ana.Properties.Resources.STR_ERROR, global::ana.Properties.Resources.STR_ERROR035) +
                     Environment.NewLine;       /* マスタデータファイルが読込まれていません。 */
@@ -1930,7 +1930,7 @@ namespace App.Analysis
             this._outAnalysisFileName = FileName;
 
             UtlAnalysisSetting utlAnalysisSetting = new UtlAnalysisSetting();
-            utlAnalysisSetting.BeginPanel(this, FunctionCode.Analysis, this._outDataList, this._outAnalysisIsHeaderRow);
+            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_L, this._outDataList, this._outAnalysisIsHeaderRow);
             utlAnalysisSetting.Width = panelAnalysisData.Panel1.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel1.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
@@ -1966,7 +1966,7 @@ namespace App.Analysis
             this._inpAnalysisFileName = FileName;
 
             UtlAnalysisSetting utlAnalysisSetting = new UtlAnalysisSetting();
-            utlAnalysisSetting.BeginPanel(this, FunctionCode.Master, this._inpDataList, this._inpAnalysisIsHeaderRow);
+            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_R, this._inpDataList, this._inpAnalysisIsHeaderRow);
             utlAnalysisSetting.Width = panelAnalysisData.Panel2.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel2.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;

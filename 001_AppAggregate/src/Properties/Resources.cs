@@ -1,0 +1,18 @@
+using System.Drawing;
+
+namespace App.Rsc.Properties
+{
+    /// <summary>
+    /// 画像リソース（画像は空白のプレースホルダ）
+    /// </summary>
+    public static class Resources
+    {
+        /// <summary>
+        /// 情報アイコン
+        /// </summary>
+        public static Bitmap IconInfomation
+        {
+            get { return new Bitmap(16, 16); }
+        }
+    }
+}
