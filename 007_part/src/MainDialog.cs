@@ -295,23 +295,23 @@ public sealed partial class MainDialog : BaseDialog
 			if(list != null)
 			{
 				conboBoxFile = (ConboBoxFile)this.masterTargetComboBox.SelectedItem;
-				// Routing is by substring of the full target path. A path without "Aggregate" runs
-				// nothing further and shows no message.
-				if(conboBoxFile.Path.Contains("Aggregate"))
-				{
-					FrmSettingAggregate frm2 = new FrmSettingAggregate();
-					frm2.IsContinueFlg = true;
-					frm2.DisabledFileOpen(true);
-					frm2.BeginForm(this, assembly, conboBoxFile.Path, list);
-					frm2.Dispose();
-				}
-				else if(conboBoxFile.Path.Contains("AggregateUseDay"))
+				// Routing is by substring of the full target path (the settings folder names the kind).
+				// A path without "Aggregate" runs nothing further and shows no message.
+				if(conboBoxFile.Path.Contains("AggregateUseDay"))
 				{
 					FrmSettingAggregate frm3 = new FrmSettingAggregate();
 					frm3.IsContinueFlg = true;
 					frm3.DisabledFileOpen(true);
 					frm3.BeginFormUseDay(this, assembly, conboBoxFile.Path, list);
 					frm3.Dispose();
+				}
+				else if(conboBoxFile.Path.Contains("Aggregate"))
+				{
+					FrmSettingAggregate frm2 = new FrmSettingAggregate();
+					frm2.IsContinueFlg = true;
+					frm2.DisabledFileOpen(true);
+					frm2.BeginForm(this, assembly, conboBoxFile.Path, list);
+					frm2.Dispose();
 				}
 			}
 			else

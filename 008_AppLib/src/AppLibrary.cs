@@ -83,8 +83,22 @@ namespace App.Lib
             {
                 root = Path.Combine(root, "Default");
             }
-            return Path.Combine(root, fileType.ToString());
+            return Path.Combine(root, SettingFolderNames[fileType]);
         }
+
+        /// <summary>
+        /// 設定ファイル種別ごとのフォルダ名（集計はフォルダ名で通常／使用日を見分ける）
+        /// </summary>
+        private static readonly Dictionary<FileTypeCode, string> SettingFolderNames = new Dictionary<FileTypeCode, string>
+        {
+            { FileTypeCode.ANALYSIS_CFG, "Analysis" },
+            { FileTypeCode.AGGREGATE_CFG, "Aggregate" },
+            { FileTypeCode.AGGREGATE_DAY_CFG, "AggregateUseDay" },
+            { FileTypeCode.CALCULATION_AUD_CFG, "CalculationAud" },
+            { FileTypeCode.CALCULATION_DOT_CFG, "CalculationDot" },
+            { FileTypeCode.CALCULATION_ETC_CFG, "CalculationEtc" },
+            { FileTypeCode.CONTINUE_CFG, "Continue" },
+        };
 
         /// <summary>
         /// 設定ファイルの一覧を取得する
