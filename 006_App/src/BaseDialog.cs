@@ -23,6 +23,7 @@ namespace App
 		{
 			this.statusStrip = new StatusStrip();
 			this.toolStripStatusCLISTA = new ToolStripStatusLabel();
+			this.toolStripStatusCLISTA.Text = "株式会社サンプル";
 			this.statusStrip.Items.Add(this.toolStripStatusCLISTA);
 			this.statusStrip.SizingGrip = false;
 			this.Controls.Add(this.statusStrip);
