@@ -346,7 +346,7 @@ namespace App
 
                     // Sheets are read one at a time as the loop runs, so a cancel takes effect
                     // between sheets, not partway through one.
-                    SheetsCxt = OpenXmlLibrary.GetSheetsContext(_FilePath);
+                    SheetsCxt = OpenXmlLibrary.GetXlsxSheetValues(_FilePath);
 
                     foreach (XlsxResult<List<CsvRow>> rease in SheetsCxt)
                     {

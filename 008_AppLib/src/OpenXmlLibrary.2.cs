@@ -21,7 +21,7 @@ namespace App.Lib
         public static IEnumerable<CsvRow> GetXlsxValues(string path, string sheetName)
         {
             // ワークブックを開く
-            using (SpreadsheetDocument wb = SpreadsheetDocument.Open(path, true))
+            using (SpreadsheetDocument wb = SpreadsheetDocument.Open(path, false))
             {
                 // A workbook with no workbook part, or a sheet name that matches nothing, yields
                 // an empty sequence.
@@ -86,7 +86,7 @@ namespace App.Lib
         public static IEnumerable<XlsxResult<List<CsvRow>>> GetXlsxSheetValues(string path)
         {
             // ワークブックを開く
-            using (SpreadsheetDocument wb = SpreadsheetDocument.Open(path, true))
+            using (SpreadsheetDocument wb = SpreadsheetDocument.Open(path, false))
             {
                 WorkbookPart workbookPart = wb.WorkbookPart;
 
@@ -175,7 +175,7 @@ namespace App.Lib
             // ワークブックを開く
             using (SpreadsheetDocument wb = SpreadsheetDocument.Open(path, false))
             {
-                // The workbook is opened read-only here, unlike the preview methods.
+                // The workbook is opened read-only here, as in the preview methods.
                 WorkbookPart workbookPart = wb.WorkbookPart;
 
                 // 対象となるシート名から、先にSheetを取得
