@@ -133,11 +133,11 @@ namespace App
 			// --------------------------
 			// CSV解析の実行処理
 			// --------------------------
-			// 文字コード
-			Encoding enc = Encoding.GetEncoding(new Class.Message().G("N906006030"));
 			ProgressInfo progressInfo = new ProgressInfo();
 			try
 			{
+				// 文字コード
+				Encoding enc = Encoding.GetEncoding(new Class.Message().G("N906006030"));
 				// -------------
 				// 進捗ダイアログ更新
 				// -------------
@@ -146,9 +146,7 @@ namespace App
 				// The short pause keeps the starting message visible before parsing begins.
 				Thread.Sleep(300);
 
-				// If the file is missing, no rows are read and the result is still reported as
-				// success with an empty list.
-				if (File.Exists(FilePath))
+				// A missing file throws when it is opened and is reported as an error.
 				{
 					// ----------------
 					// ファイル解析

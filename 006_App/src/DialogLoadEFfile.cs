@@ -34,7 +34,7 @@ namespace App
 		{
 			InitializeComponent();
 			// The designer caption contains "{0}", which this format call fills in.
-			this.Text = string.Format(ConstString.ProductName, this.Text);
+			this.Text = string.Format(this.Text, ConstString.ProductName);
 			this.CompleteEvent =new CompleteExecuteLoadingEventClass();
 			this.UserCancel =false;
 		}
@@ -218,9 +218,8 @@ namespace App
 				this.backgroundWorker1.ReportProgress(0, pi);
 				System.Threading.Thread.Sleep(300);
 
-				// A missing file is not an error: the loop is skipped and the run reports success
-				// with no rows and a patient count of zero.
-				if ((File.Exists(this.FileName) == true)){
+				// A missing file throws when it is opened and is reported as an error.
+				{
 					//TextFieldParserでファイルを開く
 					using (IEnumerator<CsvRow> AA= TextField.Context(this.FileName, '\t'.ToString() , enc).GetEnumerator()){
 						//ファイルを1行ずつ読み込む

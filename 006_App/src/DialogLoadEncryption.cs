@@ -32,7 +32,7 @@ namespace App
 		public DialogLoadEncryption()
 		{
 			InitializeComponent();
-			this.Text = string.Format(ConstString.ProductName, this.Text);
+			this.Text = string.Format(this.Text, ConstString.ProductName);
 			this.CompleteEvent =new CompleteExecuteLoadingEventClass();
 			this.UserCancel =false;
 		}
