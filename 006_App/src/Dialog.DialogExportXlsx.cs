@@ -307,7 +307,7 @@ namespace App
 						Cell cell = new Cell
 						{
 							DataType = CellValues.String,
-							CellReference = OpenXmlLibrary.GetColumnName(ExcelRowNo),
+							CellReference = OpenXmlLibrary.GetColumnName(ExcelRowNo) + "1",
 							CellValue = new CellValue(c.ColumnName)
 						};
 						ExcelRow.Append(cell);
@@ -369,13 +369,12 @@ namespace App
 							{
 
 
-								// Data cells are lettered by their position in ColVal, not by
-								// output position, so with a dropped column the letters skip it
-								// and can differ from the header letters.
+								// Data cells are lettered by output position, like the header
+								// cells; data rows start at sheet row 2.
 								Cell cell = new Cell
 								{
 									DataType = tgv,
-									CellReference = OpenXmlLibrary.GetColumnName(i),
+									CellReference = OpenXmlLibrary.GetColumnName(row.ChildElements.Count) + (info.DataCnt + 2),
 									CellValue = new CellValue(r.ColVal[i].ToString())
 								};
 								row.Append(cell);
@@ -387,7 +386,7 @@ namespace App
 							Cell cell = new Cell
 							{
 								DataType = tgv,
-								CellReference = OpenXmlLibrary.GetColumnName(i),
+								CellReference = OpenXmlLibrary.GetColumnName(row.ChildElements.Count) + (info.DataCnt + 2),
 								CellValue = new CellValue(r.ColVal[i].ToString())
 							};
 							row.Append(cell);

@@ -153,9 +153,10 @@ namespace App
         /// <param name="csvRowList">書き込みデータ</param>
         /// <param name="settingInfo">保存REC情報</param>
         /// <param name="add">追記フラグ</param>
+        /// <param name="defaultFileName">初期ファイル名</param>
         /// <param name="surround">囲み文字</param>
         public void BeginDialog(Form ownerForm, FileDialogType fileDialog, List<CsvRow> csvRowList
-            , List<ColumnSettingInfo> settingInfo, bool add, string surround = "\"", string defaultFileName = "")
+            , List<ColumnSettingInfo> settingInfo, bool add, string defaultFileName = "", string surround = "\"")
         {
             this.OwnerForm = ownerForm;
             this.SetCsvRowListProp(csvRowList);
