@@ -1,0 +1,298 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using App.Class;
+using App.Help;
+using App.Lib;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Control = System.Windows.Forms.Control;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>Common forms (006_App, 009_AppHelp) driven through their Begin methods under X.</summary>
+    public class CommonFormsTests : IDisposable
+    {
+        static readonly Encoding Sjis = Encoding.GetEncoding("shift_jis");
+        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cf" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        string Write(string name, string text) { string p = Path.Combine(dir, name); File.WriteAllText(p, text, Sjis); return p; }
+
+        string Csv() { return Write("data.csv", "id,name,city\r\n1,山田太郎,\"Tokyo, Japan\"\r\n2,佐藤花子,大阪\r\n"); }
+
+        /// <summary>EF row: 24 tab-separated columns (0 facility, 1 patient, 2/3 dates, 6 detail, 8 code, 23 day).</summary>
+        static string Ef(string patient, string detail, string code, string day)
+        {
+            string[] c = Enumerable.Range(0, 24).Select(i => "c" + i).ToArray();
+            c[0] = "H01"; c[1] = patient; c[2] = "20240110"; c[3] = "20240101"; c[6] = detail; c[8] = code; c[23] = day;
+            return string.Join("\t", c) + "\r\n";
+        }
+
+        /// <summary>Encrypted master file as README describes: hex of the Shift-JIS bytes XOR (key + line number).</summary>
+        string Encrypted(params string[] lines)
+        {
+            var sb = new StringBuilder();
+            for (int n = 1; n <= lines.Length; n++)
+            {
+                byte[] b = Sjis.GetBytes(lines[n - 1]);
+                sb.Append(string.Concat(b.Select((x, i) => (x ^ (("0000"[i % 4] + n % 201) & 0xFF)).ToString("X2")))).Append("\r\n");
+            }
+            return Write("master.enc", sb.ToString());
+        }
+
+        /// <summary>Two-sheet workbook with inline strings; an empty cell is left out.</summary>
+        string Xlsx()
+        {
+            string path = Path.Combine(dir, "book.xlsx");
+            using (var doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
+            {
+                var wb = doc.AddWorkbookPart();
+                wb.Workbook = new Workbook(new Sheets());
+                AddSheet(wb, 1, "売上", "id,name,amount", "1,山田,1200", "2,,300");
+                AddSheet(wb, 2, "Master", "code,price", "A001,12.5");
+            }
+            return path;
+        }
+
+        static void AddSheet(WorkbookPart wb, uint id, string name, params string[] lines)
+        {
+            var ws = wb.AddNewPart<WorksheetPart>();
+            var data = new SheetData();
+            for (int r = 0; r < lines.Length; r++)
+            {
+                var row = new Row();
+                string[] v = lines[r].Split(',');
+                for (int c = 0; c < v.Length; c++)
+                {
+                    if (v[c] != "") row.Append(new Cell { CellReference = OpenXmlLibrary.GetColumnName(c) + (r + 1), DataType = CellValues.InlineString, InlineString = new InlineString(new Text(v[c])) });
+                }
+                data.Append(row);
+            }
+            ws.Worksheet = new Worksheet(data);
+            wb.Workbook.Sheets.Append(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = id, Name = name });
+        }
+
+        /// <summary>Types the path into the next (Mono, managed) file dialog and accepts it; returns the name it offered.</summary>
+        static Func<string> AcceptFileDialog(string path)
+        {
+            string offered = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName.Contains("CommonDialog"));
+                if (dialog == null) return;
+                timer.Stop();
+                ComboBox name = dialog.Controls.OfType<ComboBox>().First(c => c.Focused);
+                offered = name.Text;
+                name.Text = path;
+                dialog.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            return () => offered;
+        }
+
+        static Control Find(Control parent, string hiddenKey) { return parent.Controls.Find(new App.Class.Message().G(hiddenKey), true)[0]; }
+
+        static CompleteExecuteLoadingEventArgs Run(CompleteExecuteLoadingEventClass complete, Action begin)
+        {
+            CompleteExecuteLoadingEventArgs result = null;
+            complete.CompleteExecuteLoadingEvent += (s, e) => result = (CompleteExecuteLoadingEventArgs)e;
+            begin();
+            return result;
+        }
+
+        [Theory]
+        [InlineData("csv", FileTypeCode.CSV)]
+        [InlineData("tsv", FileTypeCode.CSV_TAB)]
+        [InlineData("xlsx", FileTypeCode.XLSX)]
+        [InlineData("ef", FileTypeCode.EF_FILE)]
+        [InlineData("enc", FileTypeCode.MASTER)]
+        public void WizardPicksEachTypeAndPreviewsIt(string kind, FileTypeCode expected)
+        {
+            string path = kind == "xlsx" ? Xlsx() : kind == "tsv" ? Write("data.tsv", "id\tname\r\n1\t山田 太郎\r\n") : kind == "enc" ? Encrypted("a") : Csv();
+            string preview = null;
+            var wizard = new DialogFileWizard();
+            wizard.Shown += (s, e) =>
+            {
+                var select = (UtlFileTypeSelect)Find(wizard, "A906005334");
+                (kind == "xlsx" ? select.rdoFileTypeXlsx : kind == "ef" ? select.rdoFileTypeEf : kind == "enc" ? select.rdoFileTypeMaster : select.rdoFileTypeCsv).Checked = true;
+                AcceptFileDialog(path);
+                ((Button)Find(wizard, "A906005294")).PerformClick();
+                Button ok = (Button)Find(wizard, "A906005488");
+                if (kind == "csv" || kind == "tsv")
+                {
+                    var page = (UtlFileTypeCsvSetting)Find(wizard, "A906005370");
+                    page.chkTab.Checked = kind == "tsv";
+                    var grid = page.Controls.OfType<DataGridView>().Single();
+                    preview = string.Join("|", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)) + "/" + grid.Rows.Count + "/" + grid.Rows[0].Cells[1].Value;
+                    ok.PerformClick();
+                }
+                else if (kind == "xlsx")
+                {
+                    var page = (UtlFileTypeXlsxSetting)Find(wizard, "A906005663");
+                    page.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += (s2, e2) =>
+                    {
+                        preview = string.Join("|", page.tabControlFile.TabPages.Cast<TabPage>().Select(t => t.Text));
+                        page.tabControlFile.SelectedIndex = 1;
+                        ok.PerformClick();
+                    };
+                }
+            };
+            wizard.BeginDialog(null, FunctionCode.ANALYSIS_R, FileDialogType.IMPORT_ANALYSIS);
+            Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            Assert.Equal(expected, wizard.SettingFileType);
+            Assert.Equal(path, wizard.OpenFilePath);
+            if (kind == "csv") Assert.Equal("id|name|city/2/山田太郎", preview);
+            if (kind == "tsv") Assert.Equal("id|name/1/山田 太郎", preview);
+            if (kind == "xlsx") Assert.Equal("売上|Master", preview);
+            if (kind == "xlsx") Assert.Equal("Master", wizard.SheetName);
+        }
+
+        [Fact]
+        public void EfLoaderKeepsHeaderAndDetailRowsAndCountsPatients()
+        {
+            string path = Write("ef.txt", string.Join("\t", Enumerable.Range(0, 24).Select(i => "列" + i)) + "\r\n"
+                + Ef("P1", "1", "110", "20240102") + Ef("P1", "2", "111", "20240102") + Ef("P2", "会計取消", "110", "20240103") + Ef("P3", "1", "620", "20240104"));
+            var dialog = new DialogLoadEFfile();
+            var r = Run(dialog.CompleteExecuteLoadEvent, () => dialog.BeginDialog(null, path));
+            Assert.Equal(ResultCode.Success, r.Result);
+            Assert.Equal(new[] { "列1", "P1", "P1" }, r.CsvRowList.Select(x => x.ColVal[1]).ToArray());
+            Assert.Equal(3, r.PatientCount);
+        }
+
+        [Fact]
+        public void EncryptedLoaderDecryptsEveryLine()
+        {
+            string path = Encrypted("code,name", "A001,アモキシシリン", "A002,\"セファゾリン, 注\"");
+            var dialog = new DialogLoadEncryption();
+            var r = Run(dialog.CompleteExecuteLoadEvent, () => dialog.BeginDialog(null, path, typeof(CommonFormsTests).Assembly));
+            Assert.Equal(ResultCode.Success, r.Result);
+            Assert.Equal(new[] { "code", "A001", "A002" }, r.CsvRowList.Select(x => x.ColVal[0]).ToArray());
+            Assert.Equal("セファゾリン, 注", r.CsvRowList[2].ColVal[1]);
+        }
+
+        [Fact]
+        public void XlsxLoaderReturnsAllRowsOfTheSheet()
+        {
+            string path = Xlsx();
+            var dialog = new DialogLoadXlsx();
+            var r = Run(dialog.CompleteExecuteLoadEvent, () => dialog.BeginDialog(null, path, "売上"));
+            Assert.Equal(ResultCode.Success, r.Result);
+            Assert.Equal(new[] { "id|name|amount", "1|山田|1200", "2||300" }, r.CsvRowList.Select(x => string.Join("|", x.ColVal)).ToArray());
+        }
+
+        [Fact]
+        public void LoadersReportMissingOrMalformedFilesWithTheirMessage()
+        {
+            string missing = Path.Combine(dir, "missing.txt");
+            var csv = new DialogLoadCsv();
+            // DialogLoadCsv's encoding name is hidden text, so any CSV load stops there; it must still report it.
+            Assert.NotEmpty(Run(csv.CompleteExecuteLoadEvent, () => csv.BeginDialog(null, missing, ",")).Message);
+            var results = new List<CompleteExecuteLoadingEventArgs>();
+            foreach (string path in new[] { missing, Write("short.txt", "h\r\n" + string.Join("\t", Enumerable.Repeat("a", 23)) + "\r\n") })
+            {
+                var ef = new DialogLoadEFfile();
+                results.Add(Run(ef.CompleteExecuteLoadEvent, () => ef.BeginDialog(null, path)));
+            }
+            foreach (string path in new[] { missing, Write("bad.enc", "ZZ\r\n") })
+            {
+                var enc = new DialogLoadEncryption();
+                results.Add(Run(enc.CompleteExecuteLoadEvent, () => enc.BeginDialog(null, path, null)));
+            }
+            foreach (string path in new[] { missing, Write("bad.xlsx", "not a workbook") })
+            {
+                var xlsx = new DialogLoadXlsx();
+                results.Add(Run(xlsx.CompleteExecuteLoadEvent, () => xlsx.BeginDialog(null, path, "売上")));
+            }
+            Assert.All(results, r => Assert.Equal(ResultCode.Failure, r.Result));
+            Assert.All(results, r => Assert.NotEmpty(r.Message));
+            Assert.Equal("ファイルフォーマットが異なります", results[1].Message);
+            Assert.Equal("ファイルフォーマットが異なります", results[3].Message);
+        }
+
+        static List<CsvRow> ExportRows()
+        {
+            return new List<CsvRow> { new CsvRow { ColVal = new[] { "1", "山田太郎", "x", "Tokyo, Japan" } }, new CsvRow { ColVal = new[] { "2", "佐藤花子", "y", "大阪" } } };
+        }
+
+        /// <summary>id (numeric), name, memo (counted only, not output), city.</summary>
+        static List<ColumnSettingInfo> ExportColumns()
+        {
+            var cols = new List<ColumnSettingInfo> { new ColumnSettingInfo("id"), new ColumnSettingInfo("name"), new ColumnSettingInfo("memo", true), new ColumnSettingInfo("city") };
+            cols[0].DataTypeCd = DataTypeCode.Numeric;
+            cols[2].OutputFlg = false;
+            return cols;
+        }
+
+        [Fact]
+        public void CsvExportWritesTheOutputColumnsUnderTheirHeader()
+        {
+            string path = Path.Combine(dir, "out.csv");
+            var dialog = new DialogExportCsv();
+            dialog.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += (s, e) => dialog.Close();
+            var offered = AcceptFileDialog(path);
+            dialog.BeginDialog(null, FileDialogType.EXPORT_ANALYSIS, ExportRows(), ExportColumns(), false, "LineAnalysisWizard.csv");
+            Assert.Equal("LineAnalysisWizard.csv", offered());
+            Assert.Equal(new[] { "id|name|city", "1|山田太郎|Tokyo, Japan", "2|佐藤花子|大阪" },
+                App.Class.TextField.Context(path, ",", Sjis).Select(x => string.Join("|", x.ColVal)).ToArray());
+        }
+
+        [Fact]
+        public void XlsxExportWritesTheOutputColumnsUnderTheirHeader()
+        {
+            string path = Path.Combine(dir, "out.xlsx");
+            var dialog = new DialogExportXlsx();
+            dialog.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += (s, e) => dialog.Close();
+            AcceptFileDialog(path);
+            dialog.BeginDialog(null, FileDialogType.EXPORT_ANALYSIS, ExportRows(), ExportColumns());
+            Assert.Equal(new[] { "id|name|city", "1|山田太郎|Tokyo, Japan", "2|佐藤花子|大阪" },
+                OpenXmlLibrary.GetXlsxValues(path, AppLibrary.MessageSeqGetWord(F.MsgF0849)).Select(x => string.Join("|", x.ColVal)).ToArray());
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                Assert.All(doc.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Cell>(), c => Assert.Matches("^[A-Z]+[0-9]+$", c.CellReference.Value));
+            }
+        }
+
+        [Fact]
+        public void HelpShowsTheTopicImageCentredWithoutOwner()
+        {
+            var help = new FrmHelp();
+            Rectangle bounds = Rectangle.Empty;
+            help.Shown += (s, e) => { bounds = help.Bounds; help.Close(); };
+            help.BeginForm(null, HelpCode.TOP_MENU, OpenMode.POPUP);
+            Rectangle screen = Screen.PrimaryScreen.WorkingArea;
+            Assert.NotNull(help.picHelp.Image);
+            Assert.Equal(screen.Left + (screen.Width - bounds.Width) / 2, bounds.Left);
+            Assert.Equal(screen.Top + (screen.Height - bounds.Height) / 2, bounds.Top);
+        }
+
+        [Fact]
+        public void BaseFormOpensWithItsMenusAndTheVersionBox()
+        {
+            var form = new BaseForm();
+            string version = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                FrmVersion box = Application.OpenForms.OfType<FrmVersion>().FirstOrDefault();
+                if (box == null) return;
+                timer.Stop();
+                version = box.lblProduct.Text;
+                box.Close();
+            };
+            bool helpMenu = false;
+            form.Shown += (s, e) => { helpMenu = form.menuHelp.Visible; timer.Start(); form.menuHelpVer.PerformClick(); form.Close(); };
+            form.ShowDialog();
+            Assert.True(helpMenu);
+            Assert.Contains("Version " + Application.ProductVersion, version);
+        }
+    }
+}
