@@ -5,6 +5,8 @@ using App.Class;
 using App.Lib;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace App.Tests
 {
     public class SharedClassesTests
