@@ -265,7 +265,7 @@ namespace App.Aggregate
 
             bool useDayColumnFlg;
             
-            DrugTypeCode drugType = DrugTypeCode.Other;
+            DrugTypeCode drugType = DrugTypeCode.NONE;
 
             useDayColumnFlg = false;
             
@@ -384,7 +384,7 @@ namespace App.Aggregate
                             // for it, so its key is shorter than the others.
                             keyString = keyString + this.csvRowList[aggStratIndex].ColVal[this._keyColumnIndex[cunt]].ToString() + "\t";
                         }
-                        // rowKey keeps the key without the month part. keyString gets "-MM"
+                        // rowKey keeps the key without the month part. keyString gets "yyyyMM"
                         // appended below, so the group-by dictionary holds one entry per key and
                         // _dicIndex holds one entry per key and month.
                         rowKey = keyString;
@@ -398,33 +398,33 @@ namespace App.Aggregate
 
                         if (this.csvRowList[aggStratIndex].ColVal.Length > horizontalGroupByColumnIndex && DateTime.TryParse(this.csvRowList[aggStratIndex].ColVal[horizontalGroupByColumnIndex].ToString(), out dtValue) == true)
                         {
-                            // _yearList holds each distinct yyyyMM only once, in the order it was
+                            // _yearList holds each distinct yyyy only once, in the order it was
                             // first seen.
-                            if (this._yearList.IndexOf(dtValue.ToString("yyyyMM")) < 0)
+                            if (this._yearList.IndexOf(dtValue.ToString("yyyy")) < 0)
                             {                               
-                                this._yearList.Add(dtValue.ToString("yyyyMM"));
+                                this._yearList.Add(dtValue.ToString("yyyy"));
                             }
                                                        
-                            // For example, "A\tB\t" with a date in March becomes "A\tB\t-03". The
-                            // year is not part of this key.
-                            keyString = keyString + dtValue.ToString("-MM");
+                            // For example, "A\tB\t" with a date in March 2023 becomes
+                            // "A\tB\t202303".
+                            keyString = keyString + dtValue.ToString("yyyyMM");
                             
-                            // _colYear is declared outside the row loop. A row whose date cannot
-                            // be parsed keeps the year from the previous parsed row, or 0 if no
-                            // row has been parsed yet.
-                            int.TryParse(dtValue.ToString("yyyy"), out _colYear);
+                            // _colYear (the month) is declared outside the row loop. A row whose
+                            // date cannot be parsed keeps the month from the previous parsed row,
+                            // or 0 if no row has been parsed yet.
+                            int.TryParse(dtValue.ToString("MM"), out _colYear);
                             
                         }  // 日付型判定 書式指定
                         else if (this.csvRowList[aggStratIndex].ColVal.Length > horizontalGroupByColumnIndex && DateTime.TryParseExact(this.csvRowList[aggStratIndex].ColVal[horizontalGroupByColumnIndex].ToString(), "yyyy/MM/dd HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out dtValue) == true)
                         {
-                            if (this._yearList.IndexOf(dtValue.ToString("yyyyMM")) < 0)
+                            if (this._yearList.IndexOf(dtValue.ToString("yyyy")) < 0)
                             {
-                                this._yearList.Add(dtValue.ToString("yyyyMM"));
+                                this._yearList.Add(dtValue.ToString("yyyy"));
                             }
 
-                            keyString = keyString + dtValue.ToString("-MM");
+                            keyString = keyString + dtValue.ToString("yyyyMM");
 
-                            int.TryParse(dtValue.ToString("yyyy"), out _colYear);
+                            int.TryParse(dtValue.ToString("MM"), out _colYear);
 
                         }
                     }
@@ -450,17 +450,17 @@ namespace App.Aggregate
                         // "確"であれば、薬品種類Indexを2(確認薬)に
                         if (this.csvRowList[aggStratIndex].ColVal[kindColumnIndex].ToString() == "確")
                         {
-                            drugType = DrugTypeCode.ConfisedDrug;
+                            drugType = DrugTypeCode.INTERNAL;
                         }
                         // "G"であれば、薬品種類Indexを0(生物学)に
                         else if (this.csvRowList[aggStratIndex].ColVal[kindColumnIndex].ToString() == "G")
                         {
-                            drugType = DrugTypeCode.Biology;
+                            drugType = DrugTypeCode.INJECTION;
                         }
                         // "生"であれば、薬品種類Indexを1(生物学的製剤)に
                         else if (this.csvRowList[aggStratIndex].ColVal[kindColumnIndex].ToString() == "生")
                         {
-                            drugType = DrugTypeCode.BioLogicalPreparation;
+                            drugType = DrugTypeCode.EXTERNAL;
                         }
                     }                                       
 

@@ -343,15 +343,15 @@ namespace App.Aggregate
 						{
 							if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "MALE")
 							{
-								drugTypeCode = DrugTypeCode.MALE;
+								drugTypeCode = DrugTypeCode.INTERNAL;
 							}
 							else if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "FEMALE")
 							{
-								drugTypeCode = DrugTypeCode.FEMALE;
+								drugTypeCode = DrugTypeCode.INJECTION;
 							}
 							else if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "%")
 							{
-								drugTypeCode = DrugTypeCode.INSURANCE_1;
+								drugTypeCode = DrugTypeCode.EXTERNAL;
 							}
 						}
 

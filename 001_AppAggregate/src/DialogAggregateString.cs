@@ -198,7 +198,7 @@ namespace App.Aggregate
 			int iCol = 0;
 			int KeyCnt = 0;
 			int VCntNum = -1;
-			DrugTypeCode iDrug = DrugTypeCode.その他;
+			DrugTypeCode iDrug = DrugTypeCode.NONE;
 			Dictionary<string, int> dicVerticalCnt = new Dictionary<string, int>();
 
 			int rownum = 0, colnum = 0;
@@ -355,10 +355,10 @@ namespace App.Aggregate
 					{
 						if (this.m_fileRowList[rownum].ColVal.Length > this.m_keyColumnIndex[colnum])
 						{
-							// Each key part ends with "__", so "X","Y" gives "X__Y__". A key
+							// Each key part ends with a tab, so "X","Y" gives "X\tY\t". A key
 							// column missing from a short row is left out of the key instead of
 							// being counted as empty.
-							key2 = key2 + this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString() + "__";
+							key2 = key2 + this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString() + "\t";
 						}
 					}
 
@@ -383,15 +383,15 @@ namespace App.Aggregate
 					{
 						if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "常備")
 						{
-							iDrug = DrugTypeCode.常備品;
+							iDrug = DrugTypeCode.INTERNAL;
 						}
 						else if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "院外")
 						{
-							iDrug = DrugTypeCode.院外;
+							iDrug = DrugTypeCode.INJECTION;
 						}
 						else if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "院内")
 						{
-							iDrug = DrugTypeCode.院内;
+							iDrug = DrugTypeCode.EXTERNAL;
 						}
 					}
 
@@ -415,10 +415,8 @@ namespace App.Aggregate
 								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
 							}
 						}
-						else
 						{
-							// A value whose spread column was not numbered, or any value when
-							// there is no spread column, goes only into the group total below.
+							// Every value also goes into the group total below.
 							aggregateVal = this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString();
 						}
 					}

@@ -198,12 +198,12 @@ namespace App.Aggregate
                 {
                     colGroupVal = string.Empty;
                     colVal = string.Empty;
-                    // The built key is each key column value followed by a comma, so columns 2 and
-                    // 5 holding "A" and "B" give "A,B,". cKey must be passed in this same
-                    // trailing-comma form or no row matches.
+                    // The built key is each key column value followed by a tab, so columns 2 and
+                    // 5 holding "A" and "B" give "A\tB\t". cKey must be passed in this same
+                    // trailing-tab form or no row matches.
                     for (i = 0; i < _KeyIndex.Length; i++)
                     {
-                        colGroupVal = colGroupVal + row.ColVal[_KeyIndex[i]].ToString() + ",";
+                        colGroupVal = colGroupVal + row.ColVal[_KeyIndex[i]].ToString() + "\t";
                     }
                     // colVal stays empty for any other aggregate type, so such a drill matches
                     // only when cColumnKey is also empty.
@@ -213,12 +213,12 @@ namespace App.Aggregate
                         {
                             colVal = row.ColVal[keyColumnIndex].ToString();
                             DateTime dt;
-                            // Weekly dates are normalised to yyyyMMdd so "2024/01/05" and
-                            // "20240105" compare equal to the column key. A value that parses
+                            // Dates are normalised to yyyyMM so "2024/01/05" and "20240105"
+                            // compare equal to the year-month column key. A value that parses
                             // neither way is compared as it stands.
                             if (DateTime.TryParse(colVal, out dt) || DateTime.TryParseExact(colVal, "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out dt))
                             {
-                                colVal = dt.ToString("yyyyMMdd");
+                                colVal = dt.ToString("yyyyMM");
                             }
                         }
                     }
@@ -228,10 +228,10 @@ namespace App.Aggregate
                         if (keyColumnIndex >= 0)
                         {
                             colVal = row.ColVal[keyColumnIndex].ToString();
-                            // Values absent from a non-empty etcDrillDic are folded to the empty
-                            // key, so the catch-all column is drilled with an empty cColumnKey. A
-                            // null or empty dictionary leaves every value as it is.
-                            if (_etcDrillDic != null && _etcDrillDic.Any() && !_etcDrillDic.ContainsKey(colVal))
+                            // A non-empty etcDrillDic (the total column) folds every value to the
+                            // empty key, so the total is drilled with an empty cColumnKey. A null
+                            // or empty dictionary leaves every value as it is.
+                            if (_etcDrillDic != null && _etcDrillDic.Any())
                             {
                                 colVal = string.Empty;
                             }

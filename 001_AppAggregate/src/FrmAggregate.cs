@@ -88,7 +88,7 @@ namespace App.Aggregate {
 
             ////////////////////////
             // 共通部品 透過用部品
-            toolStripStatusCLISTA.IsLink = false;
+            toolStripStatusTELSATRO.IsLink = false;
 
             /////////////////////////////
             // 共通部品 メニューバー部品
@@ -391,12 +391,9 @@ namespace App.Aggregate {
 
                         // 表示用ファイルデータを更新
                         this.TargetCsvRowList = cele.CsvRowList;
-                        this.DicIndex = cele.DicIndex;
+                        this.DicResult = cele.DicIndex;
 
                         // 集計Key作成
-                        this.DicResult = cele.GroupByDic;
-                        // Both dictionaries refer to the same object, so horizontal totals are
-                        // looked up in the main result dictionary.
                         this.DicHorizontal = cele.GroupByDic;
                         this.KeyColumnIndex = cele.KeyColumnIndex;
                         this.YearList = cele.YearList;
@@ -475,7 +472,7 @@ namespace App.Aggregate {
 
                         // The info label is refreshed after binding, because it reads both row
                         // lists.
-                        GetAggregateType();
+                        this.OnChangeAggregateDate(this.menuAggregateSum, EventArgs.Empty);
 
                         // 集計項目メニューのClickイベント設定
                         this.MenuAggregateClickList(new EventHandler(this.OnChangeAggregateDate));
@@ -585,10 +582,9 @@ namespace App.Aggregate {
 
                         // 表示用ファイルデータを更新
                         this.TargetCsvRowList = cele.CsvRowList;
-                        this.DicIndex = cele.DicIndex;
+                        this.DicResult = cele.DicIndex;
 
                         // 集計Key作成
-                        this.DicResult = cele.GroupByDic;
                         this.DicHorizontal = cele.GroupByDic;
                         // The rows' leading cells hold the key values, one per entry of this
                         // array. Only its length is used when keys are rebuilt.
@@ -660,17 +656,19 @@ namespace App.Aggregate {
                                     c.ColumnName = dgvtc.HeaderText;
                                     c.DataTypeCd = DataTypeCode.Numeric;
                                     this.ExportToColumnList.Add(c);
-
-                                    // 集計種別ごとの列を追加
-                                    this.AddAggregateType(MsgConst.TEXT_SUM, columnSettingInfo.ColumnName, false);
-                                    this.AddAggregateType(MsgConst.TEXT_AVG, columnSettingInfo.ColumnName, false);
-                                    this.AddAggregateType(MsgConst.TEXT_MAX, columnSettingInfo.ColumnName, false);
-                                    // Only the count type is added visible. The other types are
-                                    // added hidden and can be shown from the menu.
-                                    this.AddAggregateType(MsgConst.TEXT_COUNT, columnSettingInfo.ColumnName, true);
-                                    this.AddAggregateType(MsgConst.TEXT_MED, columnSettingInfo.ColumnName, false);
+                                    columnNumber++;
                                 }
                             }
+
+                            // 集計種別ごとの列を追加（集計値は先頭の集計列）
+                            string aggregateColumnName = this.AggregateSettingInfo.ColumnSettingInfoList.First(x => x.AggregateColumnFlg).ColumnName;
+                            this.AddAggregateType(MsgConst.TEXT_SUM, aggregateColumnName, false);
+                            this.AddAggregateType(MsgConst.TEXT_AVG, aggregateColumnName, false);
+                            this.AddAggregateType(MsgConst.TEXT_MAX, aggregateColumnName, false);
+                            // Only the count type is added visible. The other types are
+                            // added hidden and can be shown from the menu.
+                            this.AddAggregateType(MsgConst.TEXT_COUNT, aggregateColumnName, true);
+                            this.AddAggregateType(MsgConst.TEXT_MED, aggregateColumnName, false);
                             // 集計項目リスト表示
                             this.MenuAggregateClickList(new EventHandler(this.OnChangeAggregateMulti));
                         } else {
@@ -698,7 +696,7 @@ namespace App.Aggregate {
                                 }
                             }
 
-                            this.GetAggregateType();
+                            this.OnChangeAggregateMethod(this.ExecuteFlg ? this.menuUseDay : this.menuAggregateSum, EventArgs.Empty);
 
                             ////////////////////////
                             // 集計項目メニュー表示
@@ -732,15 +730,15 @@ namespace App.Aggregate {
             string upperTypeName = aggregateTypeName.ToUpper();
 
             // 集計種別ごとの見出しとメニューの選択状態
-            if (upperTypeName == MsgConst.TEXT_COUNT) {
+            if (upperTypeName == MsgConst.TEXT_SUM) {
                 headerText += LocalizedText.bm(695544028);
                 this.menuAggregateSum.Checked = visibleOff;
                 this.btnAggregateSum.Checked = visibleOff;
-            } else if (upperTypeName == MsgConst.TEXT_MED) {
+            } else if (upperTypeName == MsgConst.TEXT_AVG) {
                 headerText += LocalizedText.bm(695544001);
                 this.menuAggregateAvg.Checked = visibleOff;
                 this.btnAggregateAvg.Checked = visibleOff;
-            } else if (upperTypeName == MsgConst.TEXT_SUM) {
+            } else if (upperTypeName == MsgConst.TEXT_MIN) {
                 headerText += LocalizedText.bm(695543862);
                 this.menuAggregateMin.Checked = visibleOff;
                 this.btnAggregateMin.Checked = visibleOff;
@@ -748,7 +746,7 @@ namespace App.Aggregate {
                 headerText += LocalizedText.bm(695543835);
                 this.menuAggregateMax.Checked = visibleOff;
                 this.btnAggregateMax.Checked = visibleOff;
-            } else if (upperTypeName == MsgConst.TEXT_AVG) {
+            } else if (upperTypeName == MsgConst.TEXT_MED) {
                 headerText += LocalizedText.bm(695543816);
                 this.menuAggregateMed.Checked = visibleOff;
                 this.btnAggregateMed.Checked = visibleOff;
@@ -890,10 +888,9 @@ namespace App.Aggregate {
 
                         // 表示用ファイルデータを更新
                         this.TargetCsvRowList = cele.CsvRowList;
-                        this.DicIndex = cele.DicIndex;
+                        this.DicResult = cele.DicIndex;
 
                         // 集計Key作成
-                        this.DicResult = cele.GroupByDic;
                         this.DicHorizontal = cele.GroupByDic;
                         this.KeyColumnIndex = cele.KeyColumnIndex; //※文字列集計が具体例
 
@@ -998,7 +995,7 @@ namespace App.Aggregate {
 
                         this.data.DataSource = this.TargetCsvRowList;
 
-                        this.GetAggregateType();
+                        this.OnChangeAggregateLiteral(this.menuAggregateSum, EventArgs.Empty);
 
                         // 集計項目メニューのClickイベント設定
                         this.MenuAggregateClickList(new EventHandler(this.OnChangeAggregateLiteral));
@@ -1187,7 +1184,7 @@ namespace App.Aggregate {
                 + LocalizedText.bm(695543933) + this.CsvRowList.Count.ToString()
                 + LocalizedText.bm(695543925) + this.TargetCsvRowList.Count.ToString()
                 + LocalizedText.bm(695543910);
-            toolStripStatusCLISTA.Text = this.CsvRowList.Count.ToString()
+            toolStripStatusTELSATRO.Text = this.CsvRowList.Count.ToString()
                 + LocalizedText.bm(695543925) + this.TargetCsvRowList.Count.ToString()
                 + LocalizedText.bm(695543910);
         }
@@ -1223,15 +1220,15 @@ namespace App.Aggregate {
             // Each branch flips a menu item and its button together, so both always show the same
             // state.
             string upperTypeName = aggregateTypeName.ToUpper();
-            if (upperTypeName == MsgConst.TEXT_COUNT) {
+            if (upperTypeName == MsgConst.TEXT_SUM) {
                 check = !menuAggregateSum.Checked;
                 menuAggregateSum.Checked = check;
                 btnAggregateSum.Checked = check;
-            } else if (upperTypeName == MsgConst.TEXT_MED) {
+            } else if (upperTypeName == MsgConst.TEXT_AVG) {
                 check = !menuAggregateAvg.Checked;
                 menuAggregateAvg.Checked = check;
                 btnAggregateAvg.Checked = check;
-            } else if (upperTypeName == MsgConst.TEXT_SUM) {
+            } else if (upperTypeName == MsgConst.TEXT_MIN) {
                 check = !menuAggregateMin.Checked;
                 menuAggregateMin.Checked = check;
                 btnAggregateMin.Checked = check;
@@ -1239,7 +1236,7 @@ namespace App.Aggregate {
                 check = !menuAggregateMax.Checked;
                 menuAggregateMax.Checked = check;
                 btnAggregateMax.Checked = check;
-            } else if (upperTypeName == MsgConst.TEXT_AVG) {
+            } else if (upperTypeName == MsgConst.TEXT_MED) {
                 check = !menuAggregateMed.Checked;
                 menuAggregateMed.Checked = check;
                 btnAggregateMed.Checked = check;

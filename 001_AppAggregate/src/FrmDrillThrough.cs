@@ -36,7 +36,7 @@ namespace App.Aggregate
         {
             InitializeComponent();
             this.Text = string.Format(LocalizedText.bm(695545023), this.Text);
-            this.toolStripStatusCLISTA.IsLink = false;
+            this.toolStripStatusTELSATRO.IsLink = false;
             this.menuStrip.Visible = false;
             this.menuBase.Visible = true;
             this.statusStrip.Visible = true;
@@ -150,7 +150,7 @@ namespace App.Aggregate
                         this.FrmDrillThrough_dgvDrilltThrough.AllowUserToAddRows = false;
                         // The status line shows the total row count of the analysis file followed
                         // by the number of rows shown. For example, "1000 行が取得されました。表示件数:12 件".
-                        this.toolStripStatusCLISTA.Text = this.AnalysisFileResult.Count.ToString() + " 行が取得されました。表示件数:" + this.DrillThroughResult.Count.ToString() + " 件";
+                        this.toolStripStatusTELSATRO.Text = this.AnalysisFileResult.Count.ToString() + " 行が取得されました。表示件数:" + this.DrillThroughResult.Count.ToString() + " 件";
                     }
                     else if (args.Result == ResultCode.Failure)
                     {

@@ -448,7 +448,7 @@ namespace App.Aggregate
                     var evArgs = (e as CompleteExecuteLoadingEventArgs);
                     if (evArgs.Result == ResultCode.Success)
                     {
-                        if (CollectionHelper.ac<CsvRow>(evArgs.CsvRowList))
+                        if (CollectionHelper.IsNotNullAndEmpty(evArgs.CsvRowList))
                         {
                             // CSV列数一致
                             if (this.dataGridView.Columns.Count == evArgs.CsvRowList[0].ColVal.Length)
@@ -515,7 +515,7 @@ namespace App.Aggregate
                 settingPanel.btnFileSelect.Enabled = false;
             }
 
-            if (CollectionHelper.ac<CsvRow>(this.GetCsvRowList()))
+            if (CollectionHelper.IsNotNullAndEmpty(this.GetCsvRowList()))
             {
                 //列追加
                 int x;
@@ -939,7 +939,7 @@ namespace App.Aggregate
             columnSetting.AggregateColumnFlg = false;
 
             //先頭50行から列型を判定する
-            dataType = DataTypeCode.HHMM | DataTypeCode.Numeric | DataTypeCode.String;
+            dataType = DataTypeCode.Date | DataTypeCode.Numeric | DataTypeCode.String;
             for (int rowIndex = 1; rowIndex < this.GetCsvRowList().Count; rowIndex++)
             {
                 CsvRow csvRow = this.GetCsvRowList()[rowIndex];
@@ -962,9 +962,9 @@ namespace App.Aggregate
                 }
             }
 
-            if ((dataType & DataTypeCode.HHMM) == DataTypeCode.HHMM && !isAllEmpty)
+            if ((dataType & DataTypeCode.Date) == DataTypeCode.Date && !isAllEmpty)
             {
-                columnSetting.DataTypeCd = DataTypeCode.HHMM;
+                columnSetting.DataTypeCd = DataTypeCode.Date;
                 columnSetting.DataTypeName = LocalizedText.bm(695544689);
             }
             else if ((dataType & DataTypeCode.Numeric) == DataTypeCode.Numeric && !isAllEmpty)
@@ -1124,7 +1124,7 @@ namespace App.Aggregate
                 {
                     if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695544689))
                     {
-                        columnSetting.DataTypeCd = DataTypeCode.HHMM;
+                        columnSetting.DataTypeCd = DataTypeCode.Date;
                         columnSetting.DataTypeName = LocalizedText.bm(695544689);
                     }
                     else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543379))
@@ -1139,12 +1139,12 @@ namespace App.Aggregate
                     }
                     else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543368))
                     {
-                        columnSetting.DataTypeCd = DataTypeCode.HH;
+                        columnSetting.DataTypeCd = DataTypeCode.DrugType;
                         columnSetting.DataTypeName = LocalizedText.bm(695543368);
                     }
                     else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543733))
                     {
-                        columnSetting.DataTypeCd = DataTypeCode.MM;
+                        columnSetting.DataTypeCd = DataTypeCode.Count;
                         columnSetting.DataTypeName = LocalizedText.bm(695543733);
                     }
                 }
@@ -1289,7 +1289,7 @@ namespace App.Aggregate
                     }
                 }
 
-                if (CollectionHelper.ac<CsvRow>(this.GetCsvRowList()))
+                if (CollectionHelper.IsNotNullAndEmpty(this.GetCsvRowList()))
                 {
                     foreach (ColumnSettingInfo set in settingInfo.ColumnSettingInfoList)
                     {
@@ -1582,11 +1582,11 @@ namespace App.Aggregate
                     hasUseDay = true;
                 }
 
-                if (columnSetting.DataTypeCd == DataTypeCode.HH)
+                if (columnSetting.DataTypeCd == DataTypeCode.DrugType)
                 {
                     hourCount += 1;
                 }
-                if (columnSetting.DataTypeCd == DataTypeCode.MM)
+                if (columnSetting.DataTypeCd == DataTypeCode.Count)
                 {
                     minuteCount += 1;
                 }
