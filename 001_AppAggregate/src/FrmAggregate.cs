@@ -303,6 +303,7 @@ namespace App.Aggregate {
                         // The handler is attached after the initial selection, so only user
                         // changes re-aggregate.
                         this.cmbYear.SelectedIndexChanged += new EventHandler(OnChangeYear);
+                        this.OnChangeYear(this.cmbYear, EventArgs.Empty);
 
                         break;
 
@@ -472,7 +473,7 @@ namespace App.Aggregate {
 
                         // The info label is refreshed after binding, because it reads both row
                         // lists.
-                        this.OnChangeAggregateDate(this.menuAggregateSum, EventArgs.Empty);
+                        GetAggregateType();
 
                         // 集計項目メニューのClickイベント設定
                         this.MenuAggregateClickList(new EventHandler(this.OnChangeAggregateDate));
@@ -761,13 +762,13 @@ namespace App.Aggregate {
             }
 
             // 作成済みの列は表示のみ
-            if (this.data.Columns.Contains(aggregateTypeName)) {
-                this.data.Columns[aggregateTypeName].Visible = true;
+            if (this.data.Columns.Contains(upperTypeName)) {
+                this.data.Columns[upperTypeName].Visible = true;
                 return;
             }
 
             DataGridViewTextBoxColumn dgvtc = new DataGridViewTextBoxColumn();
-            dgvtc.Name = aggregateTypeName;
+            dgvtc.Name = upperTypeName;
             dgvtc.HeaderText = headerText;
             dgvtc.DataPropertyName = "ColVal";  //それぞれの表示メソッドでセルに格納する文字列を返すメソッドを用意する
             // The Tag is the column's position at creation, which is also the array element the
@@ -834,7 +835,7 @@ namespace App.Aggregate {
         private void OnChangeAggregateMulti(object sender, EventArgs e) {
             ToolStripMenuItem menu = (ToolStripMenuItem)sender;
             string tagType = menu.Tag.ToString();
-            string menuName = tagType;
+            string menuName = tagType.ToUpper();
 
             // 選択した集計種別のチェックのみ切り替える
             this.SetAggregateType(tagType, true);

@@ -181,6 +181,7 @@ namespace App.Aggregate
             this.btnStart.Click += new EventHandler(Start_Click);
 
             this.isContinue = false;
+            this.dataGridView.DataError += new DataGridViewDataErrorEventHandler(this.dataGridView_DataError);
         }
 
         #region "subプロシージャ"
@@ -718,10 +719,27 @@ namespace App.Aggregate
                         //フォーカスが当たっているセルの場合のみ処理する
                         if (this.dataGridView[e.ColumnIndex, 1].Selected == true)
                         {
+                            this.dataGridView.CellValueChanged -= new DataGridViewCellEventHandler(this.dataGridView_CellValueChanged);
                             this.SetGroupBy(e.ColumnIndex, (int)this.dataGridView[e.ColumnIndex, 1].Value);
+                            this.dataGridView.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView_CellValueChanged);
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// 値変換エラー時、選択したグループ化の値をセルに設定する
+        /// （Monoのコンボボックスセルは表示文字列をInt32に変換しようとして失敗するため）
+        /// </summary>
+        /// <param name="sender">イベントオブジェクト</param>
+        /// <param name="e">イベントハンドラ</param>
+        private void dataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            ComboBox comboBox = this.dataGridView.EditingControl as ComboBox;
+            if (comboBox != null && comboBox.SelectedItem is ConboBoxItem<int>)
+            {
+                this.dataGridView.CurrentCell.Value = ((ConboBoxItem<int>)comboBox.SelectedItem).Value;
             }
         }
 

@@ -97,7 +97,7 @@ namespace App.Aggregate
             this.dgvAggregateData.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvAggregateData.Location = new System.Drawing.Point(0, 37);
             this.dgvAggregateData.MultiSelect = false;
-            this.dgvAggregateData.Name = "dgvAggregateData";
+            this.dgvAggregateData.Name = LocalizedText.bm(695544256);
             this.dgvAggregateData.ReadOnly = true;
             this.dgvAggregateData.RowHeadersWidth = 210;
             this.dgvAggregateData.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
@@ -236,7 +236,7 @@ namespace App.Aggregate
             this.trnspcyPreview.ForeColor = System.Drawing.Color.White;
             this.trnspcyPreview.Location = new System.Drawing.Point(268, 161);
             this.trnspcyPreview.Message = "クリックすると設定ファイルの\r\n情報を表示します";
-            this.trnspcyPreview.Name = "trnspcyPreview";
+            this.trnspcyPreview.Name = LocalizedText.bm(695543085);
             this.trnspcyPreview.Size = new System.Drawing.Size(233, 137);
             this.trnspcyPreview.TabIndex = 29;
             this.trnspcyPreview.Visible = false;
