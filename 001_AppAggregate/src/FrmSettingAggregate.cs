@@ -393,6 +393,11 @@ namespace App.Aggregate
 
             if (wizard.DialogResult == DialogResult.OK)
             {
+                List<CsvRow> rows = this.GetCsvRowList();
+                FileTypeCode fileType = this.GetAggregateFileType();
+                string filePath = this.GetAggregateFilePath();
+                bool isHeader = this.GetIsFirstRowHeader();
+                string sheet = this.GetSheetName();
                 this.SetAggregateFileType(wizard.SettingFileType);
                 this.SetAggregateFilePath(wizard.OpenFilePath);
                 this.SetIsFirstRowHeader(wizard.IsFirstRowHeader);
@@ -400,6 +405,15 @@ namespace App.Aggregate
 
                 //CSV一覧行作成
                 this.PreLoadingCsv(FunctionCode.AGGREGATE_RELOAD);
+
+                //読み込まなかった場合（列数不一致など）は元のファイルのまま
+                if (this.GetCsvRowList() == rows)
+                {
+                    this.SetAggregateFileType(fileType);
+                    this.SetAggregateFilePath(filePath);
+                    this.SetIsFirstRowHeader(isHeader);
+                    this.SetSheetName(sheet);
+                }
             }
             wizard.Dispose();
         }
@@ -740,6 +754,7 @@ namespace App.Aggregate
             if (comboBox != null && comboBox.SelectedItem is ConboBoxItem<int>)
             {
                 this.dataGridView.CurrentCell.Value = ((ConboBoxItem<int>)comboBox.SelectedItem).Value;
+                this.dataGridView.CancelEdit();
             }
         }
 
@@ -929,7 +944,8 @@ namespace App.Aggregate
                 checkCell.FlatStyle = FlatStyle.Flat;
                 checkCell.Style.ForeColor = AppColor.ButtonText;
                 checkCell.Style.BackColor = AppColor.DefaultCol;
-                checkCell.ReadOnly = false;
+                // クリックでの切替はCellMouseClickで行う（Monoではセル自身の切替がEndEditで戻されるため）
+                checkCell.ReadOnly = true;
             }
 
             //列型
