@@ -61,15 +61,15 @@ namespace App.Tests
             return o.GetType().GetMethod(name, Any).Invoke(o, args);
         }
 
-        /// <summary>Closes each message box the code shows and keeps its text.</summary>
-        Timer AutoClose()
+        /// <summary>Closes each message box the code shows and keeps its text; also closes forms of the named types.</summary>
+        Timer AutoClose(params string[] forms)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || forms.Contains(f.GetType().Name)).ToList())
                 {
-                    messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+                    messages.Add(f.GetType().Name == "MessageBoxForm" ? (string)f.GetType().GetField("msgbox_text", Any).GetValue(f) : f.GetType().Name);
                     f.Close();
                 }
             };
@@ -179,6 +179,142 @@ namespace App.Tests
             FrmAggregate spread = Run(Setting(FunctionCode.AGGREGATE_STRING, new Dictionary<int, int> { { 0, 1 }, { 1, 99 } }, new[] { 3 }), Rows());
             Assert.Equal(new[] { "B,X,2023/01/10,1,50", "B,X,2023/02/28,12,70" }, Drill(spread, 1, 1));
             Assert.Equal(new[] { "A", "A", "A", "A" }, Drill(spread, 3, 0).Select(r => r.Split(',')[0]));
+        }
+
+        /// <summary>Setting screen holding the rows as a loaded data file (not shown).</summary>
+        FrmSettingAggregate Setting(List<CsvRow> rows, bool useDay = false)
+        {
+            var form = new FrmSettingAggregate { IsContinueFlg = true };
+            Call(form, "SetIsUseDay", useDay);
+            Call(form, "SetIsFirstRowHeader", true);
+            Call(form, "SetFileList", rows, false, true);
+            return form;
+        }
+
+        /// <summary>Sets a column's group (row 1), target (row 2), use-day (row 3) and type (row 5) cells.</summary>
+        static void Column(FrmSettingAggregate form, int col, int group = 0, bool target = false, bool useDay = false, int typeKey = 0)
+        {
+            DataGridView grid = Get<DataGridView>(form, "dataGridView");
+            grid[col, 1].Value = group;
+            grid[col, 2].Value = target;
+            grid[col, 3].Value = useDay;
+            if (typeKey != 0) grid[col, 5].Value = LocalizedText.bm(typeKey);
+        }
+
+        string Check(FrmSettingAggregate form)
+        {
+            var result = (Result)Call(form, "CheckSetting");
+            return result.ResultCode == ResultCode.Success ? "ok" : result.Message;
+        }
+
+        [Fact]
+        public void SettingScreenOpensEmptyAndWithASettingsFile()
+        {
+            var settings = Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 });
+            settings.AggregateFileName = Path.Combine(Path.GetTempPath(), "missing.csv");
+            string path = Path.GetTempFileName();
+            using (var writer = new StreamWriter(path)) new System.Xml.Serialization.XmlSerializer(typeof(AggregateSettingInfo)).Serialize(writer, settings);
+
+            foreach (string file in new[] { "", path })
+            {
+                var form = new FrmSettingAggregate();
+                int columns = -1;
+                object group = null, target = null;
+                form.Shown += (s, e) =>
+                {
+                    DataGridView grid = Get<DataGridView>(form, "dataGridView");
+                    columns = grid.Columns.Count;
+                    if (columns > 0) { group = grid[0, 1].Value; target = grid[3, 2].Value; }
+                    form.Close();
+                };
+                form.BeginForm(null, Assembly.GetExecutingAssembly(), file);
+                Assert.Equal(file == "" ? 0 : 5, columns);
+                if (file != "") { Assert.Equal(1, group); Assert.Equal(true, target); }
+            }
+        }
+
+        [Fact]
+        public void SameLayoutFileIsTakenOtherLayoutIsRefused()
+        {
+            FrmSettingAggregate form = Setting(Rows());
+            Column(form, 0, 1, false);
+            var other = new CompleteExecuteLoadingEventArgs { Result = ResultCode.Success, CsvRowList = Rows("店舗,数量\nA,1\n") };
+            using (AutoClose()) Call(form, "CompleteLoadingSameFile", null, other);
+            Assert.Equal(new[] { LocalizedText.bm(695542817) }, messages);
+            Assert.Equal(9, ((List<CsvRow>)Call(form, "GetCsvRowList")).Count);
+
+            var same = new CompleteExecuteLoadingEventArgs { Result = ResultCode.Success, CsvRowList = Rows("店舗,区分,日付,数量,金額\nC,X,2023/05/01,10,1000\n") };
+            Call(form, "CompleteLoadingSameFile", null, same);
+            Assert.Equal(2, ((List<CsvRow>)Call(form, "GetCsvRowList")).Count);
+            Assert.Equal(1, Get<DataGridView>(form, "dataGridView")[0, 1].Value);
+        }
+
+        [Fact]
+        public void IncompleteSettingIsRefusedWithItsMessage()
+        {
+            FrmSettingAggregate form = Setting(Rows());
+            Assert.Equal(LocalizedText.bm(695542007) + LocalizedText.bm(695541822), Check(form));
+            Column(form, 0, 1);
+            Column(form, 1, 99);
+            Column(form, 3, target: true);
+            Column(form, 4, target: true);
+            Assert.Equal(LocalizedText.bm(695541887), Check(form));
+            Column(form, 4);
+            Assert.Equal("ok", Check(form));
+
+            FrmSettingAggregate day = Setting(Rows(), true);
+            Column(day, 0, 1);
+            Column(day, 3, target: true);
+            Assert.Equal(LocalizedText.bm(695542198), Check(day));
+            Column(day, 2, useDay: true);
+            Column(day, 1, typeKey: 695543368);
+            Assert.Equal(LocalizedText.bm(695542149), Check(day));
+            Column(day, 4, typeKey: 695543733);
+            Assert.Equal("ok", Check(day));
+            var info = (AggregateSettingInfo)Call(day, "GetAggregateSettingInfo");
+            Assert.Equal(new[] { DataTypeCode.DrugType, DataTypeCode.Count }, new[] { info.ColumnSettingInfoList[1].DataTypeCd, info.ColumnSettingInfoList[4].DataTypeCd });
+        }
+
+        [Fact]
+        public void SettingsChooseTheAggregationAndLoadBack()
+        {
+            FrmSettingAggregate form = Setting(Rows());
+            Column(form, 0, 1);
+            Column(form, 3, target: true);
+            Func<FunctionCode> type = () => ((AggregateSettingInfo)Call(form, "GetAggregateSettingInfo")).AggregateTypeCd;
+            Assert.Equal(FunctionCode.AGGREGATE_SINGL, type());
+            Column(form, 4, target: true);
+            Assert.Equal(FunctionCode.AGGREGATE_MULTI, type());
+            Column(form, 4);
+            Column(form, 1, 99);
+            Assert.Equal(FunctionCode.AGGREGATE_STRING, type());
+            Column(form, 1);
+            Column(form, 2, 99);
+            Assert.Equal(LocalizedText.bm(695544689), Get<DataGridView>(form, "dataGridView")[2, 5].Value);
+            Assert.Equal(FunctionCode.AGGREGATE_DATE, type());
+
+            string path = Path.GetTempFileName();
+            using (var writer = new StreamWriter(path)) new System.Xml.Serialization.XmlSerializer(typeof(AggregateSettingInfo)).Serialize(writer, Call(form, "GetAggregateSettingInfo"));
+            var loaded = new FrmSettingAggregate { IsContinueFlg = true };
+            Call(loaded, "SetCsvRowList", new List<CsvRow>());
+            Call(loaded, "LoadSettingFile", path);
+            DataGridView grid = Get<DataGridView>(loaded, "dataGridView");
+            Assert.Equal(new object[] { 1, 0, 99, 0, 0 }, Enumerable.Range(0, 5).Select(c => grid[c, 1].Value));
+            Assert.Equal(new object[] { false, false, false, true, false }, Enumerable.Range(0, 5).Select(c => grid[c, 2].Value));
+        }
+
+        [Fact]
+        public void HelpOpensAndTheResultWindowCloses()
+        {
+            FrmAggregate fa = Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }), Rows());
+            using (AutoClose("FrmHelp")) Call(fa, "HelpButton_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "FrmHelp" }, messages);
+
+            var owner = new Form();
+            var mdi = new MDIAggregate();
+            mdi.Shown += (s, e) => mdi.menuFileClose.PerformClick();
+            mdi.BeginForm(owner, fa);
+            Assert.True(mdi.IsDisposed || !mdi.Visible);
         }
 
         [Fact]
