@@ -304,6 +304,19 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ExportTakesOneColumnPerResultColumnMarkedByItsVisibility()
+        {
+            FrmAggregate fa = Run(Setting(FunctionCode.AGGREGATE_MULTI, new Dictionary<int, int> { { 0, 1 } }, new[] { 3, 4 }), Rows());
+            Cells(fa, "Min");
+            using (AutoClose("DialogForm")) Call(fa, "menuExportCsv_Click", null, EventArgs.Empty);
+            var exported = Get<List<ColumnSettingInfo>>(fa, "_exportToColumnList");
+            var columns = Get<DataGridView>(fa, "data").Columns.Cast<DataGridViewColumn>().ToList();
+            Assert.Equal(columns.Select(c => c.HeaderText), exported.Select(c => c.ColumnName));
+            Assert.Equal(columns.Select(c => c.Visible), exported.Select(c => c.OutputFlg));
+            Assert.Equal(3, exported.Count(c => c.OutputFlg));
+        }
+
+        [Fact]
         public void HelpOpensAndTheResultWindowCloses()
         {
             FrmAggregate fa = Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }), Rows());
