@@ -301,7 +301,8 @@ namespace App.Aggregate {
                         }
                         this.cmbYear.Visible = true;
                         // The handler is attached after the initial selection, so only user
-                        // changes re-aggregate.
+                        // changes re-aggregate; the first year is filled once here with the
+                        // checked statistic.
                         this.cmbYear.SelectedIndexChanged += new EventHandler(OnChangeYear);
                         this.OnChangeYear(this.cmbYear, EventArgs.Empty);
 
