@@ -181,6 +181,7 @@ namespace App.Aggregate
             this.btnStart.Click += new EventHandler(Start_Click);
 
             this.isContinue = false;
+            this.dataGridView.DataError += new DataGridViewDataErrorEventHandler(this.dataGridView_DataError);
         }
 
         #region "subプロシージャ"
@@ -392,6 +393,11 @@ namespace App.Aggregate
 
             if (wizard.DialogResult == DialogResult.OK)
             {
+                List<CsvRow> rows = this.GetCsvRowList();
+                FileTypeCode fileType = this.GetAggregateFileType();
+                string filePath = this.GetAggregateFilePath();
+                bool isHeader = this.GetIsFirstRowHeader();
+                string sheet = this.GetSheetName();
                 this.SetAggregateFileType(wizard.SettingFileType);
                 this.SetAggregateFilePath(wizard.OpenFilePath);
                 this.SetIsFirstRowHeader(wizard.IsFirstRowHeader);
@@ -399,6 +405,15 @@ namespace App.Aggregate
 
                 //CSV一覧行作成
                 this.PreLoadingCsv(FunctionCode.AGGREGATE_RELOAD);
+
+                //読み込まなかった場合（列数不一致など）は元のファイルのまま
+                if (this.GetCsvRowList() == rows)
+                {
+                    this.SetAggregateFileType(fileType);
+                    this.SetAggregateFilePath(filePath);
+                    this.SetIsFirstRowHeader(isHeader);
+                    this.SetSheetName(sheet);
+                }
             }
             wizard.Dispose();
         }
@@ -448,7 +463,7 @@ namespace App.Aggregate
                     var evArgs = (e as CompleteExecuteLoadingEventArgs);
                     if (evArgs.Result == ResultCode.Success)
                     {
-                        if (CollectionHelper.ac<CsvRow>(evArgs.CsvRowList))
+                        if (CollectionHelper.IsNotNullAndEmpty(evArgs.CsvRowList))
                         {
                             // CSV列数一致
                             if (this.dataGridView.Columns.Count == evArgs.CsvRowList[0].ColVal.Length)
@@ -515,7 +530,7 @@ namespace App.Aggregate
                 settingPanel.btnFileSelect.Enabled = false;
             }
 
-            if (CollectionHelper.ac<CsvRow>(this.GetCsvRowList()))
+            if (CollectionHelper.IsNotNullAndEmpty(this.GetCsvRowList()))
             {
                 //列追加
                 int x;
@@ -718,10 +733,28 @@ namespace App.Aggregate
                         //フォーカスが当たっているセルの場合のみ処理する
                         if (this.dataGridView[e.ColumnIndex, 1].Selected == true)
                         {
+                            this.dataGridView.CellValueChanged -= new DataGridViewCellEventHandler(this.dataGridView_CellValueChanged);
                             this.SetGroupBy(e.ColumnIndex, (int)this.dataGridView[e.ColumnIndex, 1].Value);
+                            this.dataGridView.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView_CellValueChanged);
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// 値変換エラー時、選択したグループ化の値をセルに設定する
+        /// （Monoのコンボボックスセルは表示文字列をInt32に変換しようとして失敗するため）
+        /// </summary>
+        /// <param name="sender">イベントオブジェクト</param>
+        /// <param name="e">イベントハンドラ</param>
+        private void dataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            ComboBox comboBox = this.dataGridView.EditingControl as ComboBox;
+            if (comboBox != null && comboBox.SelectedItem is ConboBoxItem<int>)
+            {
+                this.dataGridView.CurrentCell.Value = ((ConboBoxItem<int>)comboBox.SelectedItem).Value;
+                this.dataGridView.CancelEdit();
             }
         }
 
@@ -911,7 +944,8 @@ namespace App.Aggregate
                 checkCell.FlatStyle = FlatStyle.Flat;
                 checkCell.Style.ForeColor = AppColor.ButtonText;
                 checkCell.Style.BackColor = AppColor.DefaultCol;
-                checkCell.ReadOnly = false;
+                // クリックでの切替はCellMouseClickで行う（Monoではセル自身の切替がEndEditで戻されるため）
+                checkCell.ReadOnly = true;
             }
 
             //列型
@@ -939,7 +973,7 @@ namespace App.Aggregate
             columnSetting.AggregateColumnFlg = false;
 
             //先頭50行から列型を判定する
-            dataType = DataTypeCode.HHMM | DataTypeCode.Numeric | DataTypeCode.String;
+            dataType = DataTypeCode.Date | DataTypeCode.Numeric | DataTypeCode.String;
             for (int rowIndex = 1; rowIndex < this.GetCsvRowList().Count; rowIndex++)
             {
                 CsvRow csvRow = this.GetCsvRowList()[rowIndex];
@@ -962,9 +996,9 @@ namespace App.Aggregate
                 }
             }
 
-            if ((dataType & DataTypeCode.HHMM) == DataTypeCode.HHMM && !isAllEmpty)
+            if ((dataType & DataTypeCode.Date) == DataTypeCode.Date && !isAllEmpty)
             {
-                columnSetting.DataTypeCd = DataTypeCode.HHMM;
+                columnSetting.DataTypeCd = DataTypeCode.Date;
                 columnSetting.DataTypeName = LocalizedText.bm(695544689);
             }
             else if ((dataType & DataTypeCode.Numeric) == DataTypeCode.Numeric && !isAllEmpty)
@@ -1124,7 +1158,7 @@ namespace App.Aggregate
                 {
                     if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695544689))
                     {
-                        columnSetting.DataTypeCd = DataTypeCode.HHMM;
+                        columnSetting.DataTypeCd = DataTypeCode.Date;
                         columnSetting.DataTypeName = LocalizedText.bm(695544689);
                     }
                     else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543379))
@@ -1139,12 +1173,12 @@ namespace App.Aggregate
                     }
                     else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543368))
                     {
-                        columnSetting.DataTypeCd = DataTypeCode.HH;
+                        columnSetting.DataTypeCd = DataTypeCode.DrugType;
                         columnSetting.DataTypeName = LocalizedText.bm(695543368);
                     }
                     else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543733))
                     {
-                        columnSetting.DataTypeCd = DataTypeCode.MM;
+                        columnSetting.DataTypeCd = DataTypeCode.Count;
                         columnSetting.DataTypeName = LocalizedText.bm(695543733);
                     }
                 }
@@ -1289,7 +1323,7 @@ namespace App.Aggregate
                     }
                 }
 
-                if (CollectionHelper.ac<CsvRow>(this.GetCsvRowList()))
+                if (CollectionHelper.IsNotNullAndEmpty(this.GetCsvRowList()))
                 {
                     foreach (ColumnSettingInfo set in settingInfo.ColumnSettingInfoList)
                     {
@@ -1582,11 +1616,11 @@ namespace App.Aggregate
                     hasUseDay = true;
                 }
 
-                if (columnSetting.DataTypeCd == DataTypeCode.HH)
+                if (columnSetting.DataTypeCd == DataTypeCode.DrugType)
                 {
                     hourCount += 1;
                 }
-                if (columnSetting.DataTypeCd == DataTypeCode.MM)
+                if (columnSetting.DataTypeCd == DataTypeCode.Count)
                 {
                     minuteCount += 1;
                 }
