@@ -9,9 +9,6 @@ using App.Aggregate;
 using App.Class;
 using Xunit;
 
-// Forms of different test classes must not run at once: Mono's WinForms is not thread-safe.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace App.Tests
 {
     /// <summary>
