@@ -168,7 +168,7 @@ namespace App.Special {
 
             // 表示制御
             // ステータスバー
-            this.toolStripStatusCLISTA.IsLink = false;
+            this.toolStripStatusTELSATRO.IsLink = false;
 
             // メニューを表示
             this.menuStrip.Visible = true;
