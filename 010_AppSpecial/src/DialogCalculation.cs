@@ -282,17 +282,20 @@ namespace App.Special
                 }
 
                 // 完了
-                progress.ProgressText = StringLookup.bh(1642988479);
-                // The count is forced to the maximum so the bar ends full, even when rows were
-                // skipped by the start index.
-                progress.DataCnt = progress.DataMaxCnt;
-                this.bgwCalculation.ReportProgress(100, progress);
+                if (!this.CancelFlg)
+                {
+                    progress.ProgressText = StringLookup.bh(1642988479);
+                    // The count is forced to the maximum so the bar ends full, even when rows
+                    // were skipped by the start index.
+                    progress.DataCnt = progress.DataMaxCnt;
+                    this.bgwCalculation.ReportProgress(100, progress);
+                }
                 Thread.Sleep(500);
             }
             catch (Exception ex)
             {
                 // The exception is not rethrown. The completion handler reads ErrorFlg and
-                // ErrorMessage instead of e.Error.
+                // ErrorMessage; e.Error carries only an exception thrown before this try.
                 this.ErrorFlg = true;
                 this.ErrorMessage = ex.Message;
                 AppLibrary.ErrLog(StringLookup.bh(1642988462), this.Name + StringLookup.bh(1642988455), ex.Message);
@@ -335,6 +338,11 @@ namespace App.Special
             CompleteExecuteLoadingEventArgs args = new CompleteExecuteLoadingEventArgs();
             try
             {
+                if (e.Error != null)
+                {
+                    this.ErrorFlg = true;
+                    this.ErrorMessage = e.Error.Message;
+                }
                 // Error takes priority over cancel. A cancelled run reports Error with an empty
                 // message, and no rows are returned to the caller.
                 if (this.ErrorFlg)

@@ -248,6 +248,11 @@ namespace App.Special {
                 dialogCalculation.BeginDialog(ownerForm, this.OrgCsvRowList, this.CalculationSettingInfo);
                 dialogCalculation.Dispose();
 
+                // 計算がエラー・キャンセルで終わった場合は表示しない
+                if (this.OutputCsvRowList == null) {
+                    return;
+                }
+
                 // 位置調整
                 this.Opacity = 0;
                 // Width and position follow the owner at this moment; the Shown handler reads them

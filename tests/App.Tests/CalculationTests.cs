@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using App.Class;
+using App.Special;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// 計算画面（010_AppSpecial、011_AppSpecial）の試験
+    /// </summary>
+    public class CalculationTests
+    {
+        /// <summary>
+        /// DialogCalculation は最初に Encoding.GetEncoding(StringLookup.bh(…)) を呼ぶ。その名前は隠された値で、
+        /// 置き換え文字列の名前ではエンコーディングが見つからず計算が止まる。計算規則の試験の間だけ、
+        /// "bh_" で始まる名前に任意のエンコーディングを返す（結果は捨てられる。値の復号はしない）。
+        /// </summary>
+        private sealed class PlaceholderEncodingProvider : EncodingProvider
+        {
+            internal static bool Active;
+            public override Encoding GetEncoding(string name) { return Active && name.StartsWith("bh_") ? Encoding.UTF8 : null; }
+            public override Encoding GetEncoding(int codepage) { return null; }
+        }
+
+        static CalculationTests()
+        {
+            Encoding.RegisterProvider(new PlaceholderEncodingProvider());
+        }
+
+        private static readonly string Mask = StringLookup.bh(1642988531);
+        private static readonly string NotNumber = StringLookup.bh(1642988496);
+
+        /// <summary>
+        /// open の間、新しく前面に出たフォームごとに onForm を呼ぶ（モーダル画面を試験から操作する）
+        /// </summary>
+        private static void RunModal(Action open, Action<Form> onForm)
+        {
+            Exception failure = null;
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (top == null || !seen.Add(top))
+                {
+                    return;
+                }
+                try { onForm(top); }
+                catch (Exception ex) { failure = failure ?? ex; top.Close(); }
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null)
+            {
+                throw failure;
+            }
+        }
+
+        private static string MessageText(Form messageBox)
+        {
+            return (string)messageBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(messageBox);
+        }
+
+        private static ColumnSettingInfo Column(string name, int index, MathTypeCode? mathType = null, double value = 0)
+        {
+            ColumnSettingInfo column = new ColumnSettingInfo(name);
+            column.ColumnIndex = index;
+            column.CalculationColumnFlg = mathType.HasValue;
+            column.CalculationMathTypeCd = mathType ?? MathTypeCode.Divided;
+            column.CalculationValue = value;
+            return column;
+        }
+
+        /// <summary>
+        /// 見出し行、空欄、文字、DDDが0・空欄・文字の行を持つデータと、６つの演算区分を持つ設定
+        /// </summary>
+        private static CalculationSettingInfo Setting(out List<CsvRow> rows)
+        {
+            rows = new[]
+            {
+                "id,name,v1,v2,v3,v4,v5,v6,ddd",
+                "1,山田,10,10,10,10,10,10,5",
+                "2,佐藤,,,,,,,2",
+                "3,鈴木,abc,abc,abc,abc,abc,abc,4",
+                "4,田中,8,8,8,8,8,8,0",
+                "5,伊藤,7,7,7,7,7,7,",
+                "6,渡辺,12.5,12.5,12.5,12.5,12.5,12.5,x",
+            }.Select(line => new CsvRow(line)).ToList();
+
+            CalculationSettingInfo setting = new CalculationSettingInfo();
+            setting.CalculationFileStart = 1;
+            setting.CalculationDddIindex = 8;
+            setting.ColumnSettingInfoList.Add(Column("id", 0));
+            setting.ColumnSettingInfoList.Add(Column("name", 1));
+            setting.ColumnSettingInfoList[1].AnonymousFlg = true;
+            setting.ColumnSettingInfoList.Add(Column("v1", 2, MathTypeCode.Plus, 2));
+            setting.ColumnSettingInfoList.Add(Column("v2", 3, MathTypeCode.Minus, 2));
+            setting.ColumnSettingInfoList.Add(Column("v3", 4, MathTypeCode.Multiply, 2));
+            setting.ColumnSettingInfoList.Add(Column("v4", 5, MathTypeCode.Divided, 3));
+            setting.ColumnSettingInfoList.Add(Column("v5", 6, MathTypeCode.AUD, 2));
+            setting.ColumnSettingInfoList.Add(Column("v6", 7, MathTypeCode.DOT, 3));
+            setting.ColumnSettingInfoList.Add(Column("ddd", 8));
+            return setting;
+        }
+
+        /// <summary>
+        /// 計算を実行し、開いた画面の種類とメッセージを返す（結果画面の見出しと行は result に入る）
+        /// </summary>
+        private static List<string> Run(List<CsvRow> rows, CalculationSettingInfo setting, out List<string[]> result)
+        {
+            List<string> shown = new List<string>();
+            List<string[]> lines = new List<string[]>();
+            using (Form owner = new Form { Width = 900, Height = 600 })
+            {
+                RunModal(() =>
+                {
+                    FrmCalculation form = new FrmCalculation();
+                    form.BeginForm(owner, rows, setting);
+                    form.Dispose();
+                }, form =>
+                {
+                    if (form is DialogCalculation)
+                    {
+                        return;
+                    }
+                    shown.Add(form is FrmCalculation ? "FrmCalculation" : MessageText(form));
+                    if (form is FrmCalculation)
+                    {
+                        DataGridView grid = (DataGridView)form.Controls.Find("dataGridView_List", true)[0];
+                        lines.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray());
+                        lines.AddRange(((List<CsvRow>)grid.DataSource).Select(r => r.ColVal));
+                    }
+                    form.Close();
+                });
+            }
+            result = lines;
+            return shown;
+        }
+
+        [Fact]
+        public void RunComputesEachMathTypeWithHeaders()
+        {
+            List<CsvRow> rows;
+            CalculationSettingInfo setting = Setting(out rows);
+            List<string[]> result;
+            PlaceholderEncodingProvider.Active = true;
+            try
+            {
+                Assert.Equal(new[] { "FrmCalculation" }, Run(rows, setting, out result));
+            }
+            finally
+            {
+                PlaceholderEncodingProvider.Active = false;
+            }
+
+            // 患者数100：和 10+2*100、差 10-2*100、積 10*2*100、除 10/3*100（3桁）、AUD 10/DDD5/2*100、DOT 10/3*100（2桁）
+            string[][] expected =
+            {
+                "id,name,v1,v1(計算),v2,v2(計算),v3,v3(計算),v4,v4(計算),v5,v5(計算),v6,v6(計算),ddd".Split(','),
+                new[] { "1", Mask, "10", "210", "10", "-190", "10", "2000", "10", "333.333", "10", "100", "10", "333.33", "5" },
+                new[] { "2", Mask, "", "", "", "", "", "", "", "", "", "", "", "", "2" },
+                new[] { "3", Mask, "abc", NotNumber, "abc", NotNumber, "abc", NotNumber, "abc", NotNumber, "abc", NotNumber, "abc", NotNumber, "4" },
+                // DDDが0（除数0）
+                new[] { "4", Mask, "8", "208", "8", "-192", "8", "1600", "8", "266.667", "8", "Infinity", "8", "266.67", "0" },
+                // DDDが空欄
+                new[] { "5", Mask, "7", "207", "7", "-193", "7", "1400", "7", "233.333", "7", "", "7", "233.33", "" },
+                // DDDが文字：DDDなしの式 12.5/2*100
+                new[] { "6", Mask, "12.5", "212.5", "12.5", "-187.5", "12.5", "2500", "12.5", "416.667", "12.5", "625", "12.5", "416.67", "x" },
+            };
+            Assert.Equal(expected, result.ToArray());
+        }
+
+        [Fact]
+        public void RunReportsTheHiddenEncodingStopInsteadOfAnEmptyResult()
+        {
+            List<CsvRow> rows;
+            CalculationSettingInfo setting = Setting(out rows);
+            List<string[]> result;
+            List<string> shown = Run(rows, setting, out result);
+            Assert.Single(shown);
+            Assert.Contains("bh_1642988351", shown[0]);
+        }
+
+        [Fact]
+        public void RunReportsAnErrorInTheRowsAndOpensNoResult()
+        {
+            List<CsvRow> rows;
+            CalculationSettingInfo setting = Setting(out rows);
+            // DDDの列がない短い行
+            rows.Add(new CsvRow("7,小林,1,1,1,1,1"));
+            List<string[]> result;
+            PlaceholderEncodingProvider.Active = true;
+            try
+            {
+                List<string> shown = Run(rows, setting, out result);
+                Assert.Single(shown);
+                Assert.NotEqual("FrmCalculation", shown[0]);
+            }
+            finally
+            {
+                PlaceholderEncodingProvider.Active = false;
+            }
+        }
+
+        [Fact]
+        public void CancelOpensNoResult()
+        {
+            List<CsvRow> rows = Enumerable.Range(0, 200000).Select(i => new CsvRow(i + ",5")).ToList();
+            CalculationSettingInfo setting = new CalculationSettingInfo();
+            setting.ColumnSettingInfoList.Add(Column("v", 1, MathTypeCode.Plus, 1));
+            List<string> shown = new List<string>();
+            PlaceholderEncodingProvider.Active = true;
+            try
+            {
+                using (Form owner = new Form())
+                {
+                    RunModal(() =>
+                    {
+                        FrmCalculation form = new FrmCalculation();
+                        form.BeginForm(owner, rows, setting);
+                        form.Dispose();
+                    }, form =>
+                    {
+                        if (form is DialogCalculation)
+                        {
+                            ((DialogCalculation)form).btnCancel.PerformClick();
+                            return;
+                        }
+                        shown.Add(form.GetType().Name);
+                        form.Close();
+                    });
+                }
+            }
+            finally
+            {
+                PlaceholderEncodingProvider.Active = false;
+            }
+            Assert.Empty(shown);
+        }
+    }
+}
