@@ -788,8 +788,7 @@ namespace App.Special
             // 
             // SplitContainer1
             // 
-            this.SplitContainer1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.SplitContainer1.Location = new System.Drawing.Point(12, 72);
+            this.SplitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SplitContainer1.Name = "SplitContainer1";
             this.SplitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.SplitContainer1.Panel1.Controls.Add(this.pnlCalculation);
