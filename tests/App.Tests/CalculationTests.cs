@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -141,6 +142,101 @@ namespace App.Tests
             }
             result = lines;
             return shown;
+        }
+
+        /// <summary>
+        /// 計算設定画面を開き、開いている間に onOpen を呼んで閉じる
+        /// </summary>
+        private static void OpenSetting(FileTypeCode code, string settingFile, Action<FrmSettingCalculation> onOpen)
+        {
+            RunModal(() =>
+            {
+                FrmSettingCalculation form = new FrmSettingCalculation();
+                form.BeginForm(null, typeof(CalculationTests).Assembly, code, settingFile);
+                form.Dispose();
+            }, form =>
+            {
+                if (form is FrmSettingCalculation)
+                {
+                    onOpen((FrmSettingCalculation)form);
+                }
+                form.Close();
+            });
+        }
+
+        [Theory]
+        // メイン画面の Csv10／Csv11／Csv14 に当たる種別
+        [InlineData(FileTypeCode.CALCULATION_AUD_CFG, "btnBrowserHelp")]
+        [InlineData(FileTypeCode.CALCULATION_DOT_CFG, "btnExplainCalc")]
+        [InlineData(FileTypeCode.CALCULATION_ETC_CFG, null)]
+        public void SettingScreenOpensForEachKind(FileTypeCode code, string helpButton)
+        {
+            List<string> visible = null;
+            OpenSetting(code, string.Empty, form =>
+            {
+                visible = new[] { "btnBrowserHelp", "btnExplainCalc" }.Where(name => form.Controls.Find(name, true)[0].Visible).ToList();
+            });
+            Assert.Equal(helpButton == null ? new string[0] : new[] { helpButton }, visible);
+        }
+
+        [Fact]
+        public void HelpButtonsOpenHelpAndScreenCloses()
+        {
+            List<string> opened = new List<string>();
+            bool closed = false;
+            RunModal(() =>
+            {
+                FrmSettingCalculation setting = new FrmSettingCalculation();
+                setting.FormClosed += (s, e) => closed = true;
+                setting.BeginForm(null, typeof(CalculationTests).Assembly, FileTypeCode.CALCULATION_AUD_CFG, string.Empty);
+                setting.Dispose();
+            }, form =>
+            {
+                if (form is FrmSettingCalculation)
+                {
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        // ヘルプボタンは選択できないボタンなので PerformClick ではなくクリックを起こす
+                        MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                        foreach (string name in new[] { "btnExplainManualProductSelect", "btnSearchProduct", "btnBrowserHelp" })
+                        {
+                            onClick.Invoke(form.Controls.Find(name, true)[0], new object[] { EventArgs.Empty });
+                        }
+                        ((BaseForm)form).menuFileClose.PerformClick();
+                    }));
+                    return;
+                }
+                opened.Add(form.GetType().Name);
+                form.Close();
+            });
+            Assert.Equal(new[] { "FrmHelp", "FrmHelp", "FrmHelp" }, opened);
+            Assert.True(closed);
+        }
+
+        [Fact]
+        public void SettingsSavedAsLoaded()
+        {
+            List<CsvRow> rows;
+            CalculationSettingInfo setting = Setting(out rows);
+            setting.CalculationFileName = Path.Combine(Path.GetTempPath(), "no-such-data.xlsx");
+            setting.CalculationFileTypeCd = FileTypeCode.XLSX;
+            setting.CalculationIsFirstRowHeader = true;
+            setting.CalculationPatientVal = 50;
+            setting.ColumnSettingInfoList[8].CalculationDddFlg = true;
+            setting.ColumnSettingInfoList[8].AnonymousFlg = true;
+            setting.ColumnSettingInfoList[0].OutputFlg = false;
+            string loaded = Path.GetTempFileName();
+            string saved = Path.GetTempFileName();
+            using (StreamWriter writer = new StreamWriter(loaded, false))
+            {
+                new System.Xml.Serialization.XmlSerializer(typeof(CalculationSettingInfo)).Serialize(writer, setting);
+            }
+
+            OpenSetting(FileTypeCode.CALCULATION_ETC_CFG, loaded, form =>
+            {
+                form.GetType().GetMethod("SaveSettingFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { saved });
+            });
+            Assert.Equal(File.ReadAllText(loaded), File.ReadAllText(saved));
         }
 
         [Fact]
