@@ -37,9 +37,10 @@ namespace App.Tests
         private static readonly string NotNumber = StringLookup.bh(1642988496);
 
         /// <summary>
-        /// open の間、新しく前面に出たフォームごとに onForm を呼ぶ（モーダル画面を試験から操作する）
+        /// open の間、新しく前面に出たフォームごとに onForm を呼ぶ（モーダル画面を試験から操作する）。
+        /// onForm が false を返したフォームは次の周期にもう一度渡す。
         /// </summary>
-        private static void RunModal(Action open, Action<Form> onForm)
+        private static void RunModal(Action open, Func<Form, bool> onForm)
         {
             Exception failure = null;
             HashSet<Form> seen = new HashSet<Form>();
@@ -47,11 +48,17 @@ namespace App.Tests
             timer.Tick += (s, e) =>
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (top == null || !seen.Add(top))
+                if (top == null || seen.Contains(top))
                 {
                     return;
                 }
-                try { onForm(top); }
+                try
+                {
+                    if (onForm(top))
+                    {
+                        seen.Add(top);
+                    }
+                }
                 catch (Exception ex) { failure = failure ?? ex; top.Close(); }
             };
             timer.Start();
@@ -128,7 +135,7 @@ namespace App.Tests
                 {
                     if (form is DialogCalculation)
                     {
-                        return;
+                        return true;
                     }
                     shown.Add(form is FrmCalculation ? "FrmCalculation" : MessageText(form));
                     if (form is FrmCalculation)
@@ -138,6 +145,7 @@ namespace App.Tests
                         lines.AddRange(((List<CsvRow>)grid.DataSource).Select(r => r.ColVal));
                     }
                     form.Close();
+                    return true;
                 });
             }
             result = lines;
@@ -161,6 +169,7 @@ namespace App.Tests
                     onOpen((FrmSettingCalculation)form);
                 }
                 form.Close();
+                return true;
             });
         }
 
@@ -204,10 +213,11 @@ namespace App.Tests
                         }
                         ((BaseForm)form).menuFileClose.PerformClick();
                     }));
-                    return;
+                    return true;
                 }
                 opened.Add(form.GetType().Name);
                 form.Close();
+                return true;
             });
             Assert.Equal(new[] { "FrmHelp", "FrmHelp", "FrmHelp" }, opened);
             Assert.True(closed);
@@ -273,6 +283,73 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ResultExportsToCsvAndXlsx()
+        {
+            List<CsvRow> rows;
+            CalculationSettingInfo setting = Setting(out rows);
+            string target = Path.GetTempFileName();
+            Queue<string> files = new Queue<string>(new[] { target + ".csv", target + ".xlsx" });
+            PlaceholderEncodingProvider.Active = true;
+            try
+            {
+                using (Form owner = new Form { Width = 900, Height = 600 })
+                {
+                    RunModal(() =>
+                    {
+                        FrmCalculation form = new FrmCalculation();
+                        form.BeginForm(owner, rows, setting);
+                        form.Dispose();
+                    }, form =>
+                    {
+                        if (form is FrmCalculation)
+                        {
+                            form.BeginInvoke((Action)(() =>
+                            {
+                                ((BaseForm)form).menuExportCsv.PerformClick();
+                                ((BaseForm)form).menuExportXlsx.PerformClick();
+                                form.Close();
+                            }));
+                            return true;
+                        }
+                        if (form.GetType().Name == "DialogForm")
+                        {
+                            // 保存ダイアログ：ファイル名を入れて保存
+                            form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = files.Dequeue();
+                            form.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                            return true;
+                        }
+                        // 出力ダイアログは完了のOKが出てから閉じる（計算ダイアログは自分で閉じる）
+                        Control ok = form.Controls.Find("btnOK", true).FirstOrDefault();
+                        if (ok == null || !ok.Visible)
+                        {
+                            return false;
+                        }
+                        form.Close();
+                        return true;
+                    });
+                }
+            }
+            finally
+            {
+                PlaceholderEncodingProvider.Active = false;
+            }
+
+            string header = "id,name,v1,v1(計算),v2,v2(計算),v3,v3(計算),v4,v4(計算),v5,v5(計算),v6,v6(計算),ddd";
+            string row4 = "4," + Mask + ",8,208,8,-192,8,1600,8,266.667,8,Infinity,8,266.67,0";
+            string[] csv = File.ReadAllLines(target + ".csv", Encoding.GetEncoding("shift_jis"));
+            Assert.Equal(new[] { header, row4 }, new[] { csv[0], csv[4] });
+            using (DocumentFormat.OpenXml.Packaging.SpreadsheetDocument book = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(target + ".xlsx", false))
+            {
+                var strings = book.WorkbookPart.SharedStringTablePart;
+                List<string> lines = book.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>()
+                    .Select(row => string.Join(",", row.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(cell =>
+                        cell.DataType != null && cell.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString
+                            ? strings.SharedStringTable.ElementAt(int.Parse(cell.InnerText)).InnerText : cell.InnerText))).ToList();
+                Assert.Equal(new[] { header, row4 }, new[] { lines[0], lines[4] });
+            }
+        }
+
+        [Fact]
         public void RunReportsTheHiddenEncodingStopInsteadOfAnEmptyResult()
         {
             List<CsvRow> rows;
@@ -326,10 +403,11 @@ namespace App.Tests
                         if (form is DialogCalculation)
                         {
                             ((DialogCalculation)form).btnCancel.PerformClick();
-                            return;
+                            return true;
                         }
                         shown.Add(form.GetType().Name);
                         form.Close();
+                        return true;
                     });
                 }
             }
