@@ -227,13 +227,16 @@ namespace App.Special
                                     // source is divided by it too. Example: 10/5/2*3 = 3, rounded
                                     // to 2 places.
                                     if (this.CalculationSetting.CalculationDddIindex >= 0
+                                        && row.ColVal.Length > this.CalculationSetting.CalculationDddIindex
                                         && double.TryParse(row.ColVal[this.CalculationSetting.CalculationDddIindex].ToString(), out dddValue))
                                     {
                                         result = columnValue / dddValue / calculationValue * this.CalculationSetting.CalculationPatientVal;
                                         value = AppLibrary.ConvertDoubleString(result, 2);
                                     }
+                                    // A row that ends before the DDD column counts as an empty DDD cell.
                                     else if (this.CalculationSetting.CalculationDddIindex >= 0
-                                        && row.ColVal[this.CalculationSetting.CalculationDddIindex].ToString() == string.Empty)
+                                        && (row.ColVal.Length <= this.CalculationSetting.CalculationDddIindex
+                                        || row.ColVal[this.CalculationSetting.CalculationDddIindex].ToString() == string.Empty))
                                     {
                                         value = string.Empty;
                                     }

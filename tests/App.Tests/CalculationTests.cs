@@ -97,7 +97,7 @@ namespace App.Tests
                 "2,佐藤,,,,,,,2",
                 "3,鈴木,abc,abc,abc,abc,abc,abc,4",
                 "4,田中,8,8,8,8,8,8,0",
-                "5,伊藤,7,7,7,7,7,7,",
+                "5,伊藤,7,7,7,7,7,7",
                 "6,渡辺,12.5,12.5,12.5,12.5,12.5,12.5,x",
             }.Select(line => new CsvRow(line)).ToList();
 
@@ -274,7 +274,7 @@ namespace App.Tests
                 new[] { "3", Mask, "abc", NotNumber, "abc", NotNumber, "abc", NotNumber, "abc", NotNumber, "abc", NotNumber, "abc", NotNumber, "4" },
                 // DDDが0（除数0）
                 new[] { "4", Mask, "8", "208", "8", "-192", "8", "1600", "8", "266.667", "8", "Infinity", "8", "266.67", "0" },
-                // DDDが空欄
+                // DDDの列がない短い行（Excelの末尾の空欄）
                 new[] { "5", Mask, "7", "207", "7", "-193", "7", "1400", "7", "233.333", "7", "", "7", "233.33", "" },
                 // DDDが文字：DDDなしの式 12.5/2*100
                 new[] { "6", Mask, "12.5", "212.5", "12.5", "-187.5", "12.5", "2500", "12.5", "416.667", "12.5", "625", "12.5", "416.67", "x" },
@@ -318,9 +318,9 @@ namespace App.Tests
                             form.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
                             return true;
                         }
-                        // 出力ダイアログは完了のOKが出てから閉じる（計算ダイアログは自分で閉じる）
+                        // 計算ダイアログは自分で閉じる。出力ダイアログは完了のOKが出てから閉じる
                         Control ok = form.Controls.Find("btnOK", true).FirstOrDefault();
-                        if (ok == null || !ok.Visible)
+                        if (form is DialogCalculation || (ok != null && !ok.Visible))
                         {
                             return false;
                         }
@@ -365,8 +365,8 @@ namespace App.Tests
         {
             List<CsvRow> rows;
             CalculationSettingInfo setting = Setting(out rows);
-            // DDDの列がない短い行
-            rows.Add(new CsvRow("7,小林,1,1,1,1,1"));
+            // 列位置のない列設定（手書きの設定ファイル）
+            setting.ColumnSettingInfoList.Add(new ColumnSettingInfo("x"));
             List<string[]> result;
             PlaceholderEncodingProvider.Active = true;
             try
