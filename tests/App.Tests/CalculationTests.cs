@@ -7,6 +7,9 @@ using System.Text;
 using System.Windows.Forms;
 using App.Class;
 using App.Special;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Control = System.Windows.Forms.Control;
 using Xunit;
 
 namespace App.Tests
@@ -223,6 +226,106 @@ namespace App.Tests
             Assert.True(closed);
         }
 
+        /// <summary>
+        /// １シートのExcelファイル（空欄のセルは書かない）
+        /// </summary>
+        private static string Xlsx(params string[] lines)
+        {
+            string path = Path.GetTempFileName() + ".xlsx";
+            using (SpreadsheetDocument book = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                WorkbookPart part = book.AddWorkbookPart();
+                part.Workbook = new Workbook(new Sheets());
+                WorksheetPart sheet = part.AddNewPart<WorksheetPart>();
+                SheetData data = new SheetData();
+                for (int r = 0; r < lines.Length; r++)
+                {
+                    string[] values = lines[r].Split(',');
+                    data.Append(new Row(values.Select((v, c) => new Cell { CellReference = App.Lib.OpenXmlLibrary.GetColumnName(c) + (r + 1), DataType = CellValues.InlineString, InlineString = new InlineString(new Text(v)) })));
+                }
+                sheet.Worksheet = new Worksheet(data);
+                part.Workbook.Sheets.Append(new Sheet { Id = part.GetIdOfPart(sheet), SheetId = 1, Name = "data" });
+            }
+            return path;
+        }
+
+        [Fact]
+        public void DataFileIsPreviewedAndColumnsSetOnTheScreenAreRun()
+        {
+            CalculationSettingInfo setting = new CalculationSettingInfo();
+            // 文字、DDDが0、DDDの列がない行
+            setting.CalculationFileName = Xlsx("id,qty,ddd", "1,10,5", "2,abc,4", "3,8,0", "4,7");
+            setting.CalculationFileTypeCd = FileTypeCode.XLSX;
+            setting.CalculationSheetName = "data";
+            setting.CalculationIsFirstRowHeader = true;
+            string settingFile = Path.GetTempFileName();
+            using (StreamWriter writer = new StreamWriter(settingFile, false))
+            {
+                new System.Xml.Serialization.XmlSerializer(typeof(CalculationSettingInfo)).Serialize(writer, setting);
+            }
+
+            string preview = null;
+            List<string[]> result = new List<string[]>();
+            PlaceholderEncodingProvider.Active = true;
+            try
+            {
+                RunModal(() =>
+                {
+                    FrmSettingCalculation form = new FrmSettingCalculation();
+                    form.BeginForm(null, typeof(CalculationTests).Assembly, FileTypeCode.CALCULATION_AUD_CFG, settingFile);
+                    form.Dispose();
+                }, form =>
+                {
+                    if (form is FrmSettingCalculation)
+                    {
+                        DataGridView data = (DataGridView)form.Controls.Find("dgvCalculationData", true)[0];
+                        preview = string.Join("|", data.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)) + "/" + data.Rows.Count;
+                        // qty を値利用（AUD、値2）、ddd をDDDの列にする
+                        DataGridView grid = (DataGridView)form.Controls.Find("dataGridView", true)[0];
+                        MethodInfo click = typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                        click.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, AppConstCalculation.SETTING_VALUE_EDIT_ROW, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                        click.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(2, AppConstCalculation.SETTING_DDD_ROW, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                        grid[1, AppConstCalculation.SETTING_MATHTYPE_ROW].Value = "AUD";
+                        grid[1, AppConstCalculation.SETTING_VALUE_ROW].Value = "2";
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            ((BaseForm)form).menuStart.PerformClick();
+                            form.Close();
+                        }));
+                        return true;
+                    }
+                    if (form is FrmCalculation)
+                    {
+                        DataGridView grid = (DataGridView)form.Controls.Find("dataGridView_List", true)[0];
+                        result.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray());
+                        result.AddRange(((List<CsvRow>)grid.DataSource).Select(r => r.ColVal));
+                    }
+                    else if (!(form.GetType().Name == "MessageBoxForm"))
+                    {
+                        // 読込・計算のダイアログは自分で閉じる
+                        return false;
+                    }
+                    form.Close();
+                    return true;
+                });
+            }
+            finally
+            {
+                PlaceholderEncodingProvider.Active = false;
+            }
+
+            Assert.Equal("id|qty|ddd/4", preview);
+            // 患者数100：10/5/2*100、8/0/2*100
+            Assert.Equal(new[]
+            {
+                new[] { "id", "qty", "qty(計算)", "ddd" },
+                new[] { "1", "10", "100", "5" },
+                new[] { "2", "abc", NotNumber, "4" },
+                new[] { "3", "8", "Infinity", "0" },
+                new[] { "4", "7", "", "" },
+            }, result.ToArray());
+        }
+
         [Fact]
         public void SettingsSavedAsLoaded()
         {
@@ -338,12 +441,12 @@ namespace App.Tests
             string row4 = "4," + Mask + ",8,208,8,-192,8,1600,8,266.667,8,Infinity,8,266.67,0";
             string[] csv = File.ReadAllLines(target + ".csv", Encoding.GetEncoding("shift_jis"));
             Assert.Equal(new[] { header, row4 }, new[] { csv[0], csv[4] });
-            using (DocumentFormat.OpenXml.Packaging.SpreadsheetDocument book = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(target + ".xlsx", false))
+            using (SpreadsheetDocument book = SpreadsheetDocument.Open(target + ".xlsx", false))
             {
                 var strings = book.WorkbookPart.SharedStringTablePart;
-                List<string> lines = book.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>()
-                    .Select(row => string.Join(",", row.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(cell =>
-                        cell.DataType != null && cell.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString
+                List<string> lines = book.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<Row>()
+                    .Select(row => string.Join(",", row.Elements<Cell>().Select(cell =>
+                        cell.DataType != null && cell.DataType.Value == CellValues.SharedString
                             ? strings.SharedStringTable.ElementAt(int.Parse(cell.InnerText)).InnerText : cell.InnerText))).ToList();
                 Assert.Equal(new[] { header, row4 }, new[] { lines[0], lines[4] });
             }
