@@ -227,13 +227,16 @@ namespace App.Special
                                     // source is divided by it too. Example: 10/5/2*3 = 3, rounded
                                     // to 2 places.
                                     if (this.CalculationSetting.CalculationDddIindex >= 0
+                                        && row.ColVal.Length > this.CalculationSetting.CalculationDddIindex
                                         && double.TryParse(row.ColVal[this.CalculationSetting.CalculationDddIindex].ToString(), out dddValue))
                                     {
                                         result = columnValue / dddValue / calculationValue * this.CalculationSetting.CalculationPatientVal;
                                         value = AppLibrary.ConvertDoubleString(result, 2);
                                     }
+                                    // A row that ends before the DDD column counts as an empty DDD cell.
                                     else if (this.CalculationSetting.CalculationDddIindex >= 0
-                                        && row.ColVal[this.CalculationSetting.CalculationDddIindex].ToString() == string.Empty)
+                                        && (row.ColVal.Length <= this.CalculationSetting.CalculationDddIindex
+                                        || row.ColVal[this.CalculationSetting.CalculationDddIindex].ToString() == string.Empty))
                                     {
                                         value = string.Empty;
                                     }
@@ -282,17 +285,20 @@ namespace App.Special
                 }
 
                 // 完了
-                progress.ProgressText = StringLookup.bh(1642988479);
-                // The count is forced to the maximum so the bar ends full, even when rows were
-                // skipped by the start index.
-                progress.DataCnt = progress.DataMaxCnt;
-                this.bgwCalculation.ReportProgress(100, progress);
+                if (!this.CancelFlg)
+                {
+                    progress.ProgressText = StringLookup.bh(1642988479);
+                    // The count is forced to the maximum so the bar ends full, even when rows
+                    // were skipped by the start index.
+                    progress.DataCnt = progress.DataMaxCnt;
+                    this.bgwCalculation.ReportProgress(100, progress);
+                }
                 Thread.Sleep(500);
             }
             catch (Exception ex)
             {
                 // The exception is not rethrown. The completion handler reads ErrorFlg and
-                // ErrorMessage instead of e.Error.
+                // ErrorMessage; e.Error carries only an exception thrown before this try.
                 this.ErrorFlg = true;
                 this.ErrorMessage = ex.Message;
                 AppLibrary.ErrLog(StringLookup.bh(1642988462), this.Name + StringLookup.bh(1642988455), ex.Message);
@@ -335,6 +341,11 @@ namespace App.Special
             CompleteExecuteLoadingEventArgs args = new CompleteExecuteLoadingEventArgs();
             try
             {
+                if (e.Error != null)
+                {
+                    this.ErrorFlg = true;
+                    this.ErrorMessage = e.Error.Message;
+                }
                 // Error takes priority over cancel. A cancelled run reports Error with an empty
                 // message, and no rows are returned to the caller.
                 if (this.ErrorFlg)

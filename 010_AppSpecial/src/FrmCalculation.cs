@@ -168,7 +168,7 @@ namespace App.Special {
 
             // 表示制御
             // ステータスバー
-            this.toolStripStatusCLISTA.IsLink = false;
+            this.toolStripStatusTELSATRO.IsLink = false;
 
             // メニューを表示
             this.menuStrip.Visible = true;
@@ -247,6 +247,11 @@ namespace App.Special {
                 dialogCalculation.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(this.CompleteExecuteLoadEvent_CompleteExecuteLoading);
                 dialogCalculation.BeginDialog(ownerForm, this.OrgCsvRowList, this.CalculationSettingInfo);
                 dialogCalculation.Dispose();
+
+                // 計算がエラー・キャンセルで終わった場合は表示しない
+                if (this.OutputCsvRowList == null) {
+                    return;
+                }
 
                 // 位置調整
                 this.Opacity = 0;
