@@ -150,25 +150,10 @@ namespace App.Lib
         /// <returns>選択したファイルパス</returns>
         public static Result<string> OpenFileDialog(Form owner, FileDialogType dialogType, FileTypeCode fileType)
         {
-            Result<string> result = new Result<string>();
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                dialog.Filter = GetFilter(fileType);
-                string folder = GetSettingFolder(dialogType, fileType);
-                if (folder.Length > 0 && Directory.Exists(folder))
-                {
-                    dialog.InitialDirectory = folder;
-                }
-                if (dialog.ShowDialog(owner) == DialogResult.OK)
-                {
-                    result.Value = dialog.FileName;
-                }
-                else
-                {
-                    result.ResultCode = ResultCode.Cancel;
-                }
+                return ShowFileDialog(dialog, owner, dialogType, fileType);
             }
-            return result;
         }
 
         /// <summary>
@@ -181,25 +166,37 @@ namespace App.Lib
         /// <returns>保存先ファイルパス</returns>
         public static Result<string> SaveFileDialog(Form owner, FileDialogType dialogType, FileTypeCode fileType, string defaultName)
         {
-            Result<string> result = new Result<string>();
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
-                dialog.Filter = GetFilter(fileType);
                 dialog.FileName = defaultName;
                 string folder = GetSettingFolder(dialogType, fileType);
                 if (folder.Length > 0)
                 {
                     Directory.CreateDirectory(folder);
-                    dialog.InitialDirectory = folder;
                 }
-                if (dialog.ShowDialog(owner) == DialogResult.OK)
-                {
-                    result.Value = dialog.FileName;
-                }
-                else
-                {
-                    result.ResultCode = ResultCode.Cancel;
-                }
+                return ShowFileDialog(dialog, owner, dialogType, fileType);
+            }
+        }
+
+        /// <summary>
+        /// ファイル種別のフィルタと設定フォルダでダイアログを表示する
+        /// </summary>
+        private static Result<string> ShowFileDialog(FileDialog dialog, Form owner, FileDialogType dialogType, FileTypeCode fileType)
+        {
+            Result<string> result = new Result<string>();
+            dialog.Filter = GetFilter(fileType);
+            string folder = GetSettingFolder(dialogType, fileType);
+            if (folder.Length > 0 && Directory.Exists(folder))
+            {
+                dialog.InitialDirectory = folder;
+            }
+            if (dialog.ShowDialog(owner) == DialogResult.OK)
+            {
+                result.Value = dialog.FileName;
+            }
+            else
+            {
+                result.ResultCode = ResultCode.Cancel;
             }
             return result;
         }
