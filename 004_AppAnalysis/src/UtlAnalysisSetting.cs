@@ -250,17 +250,17 @@ namespace App.Analysis
                     if ((dataTypeCode & DataTypeCode.Numeric) == DataTypeCode.Numeric)
                     {
                         pasteColumnInfo.DataTypeCd = DataTypeCode.Numeric;
-                        pasteColumnInfo.DataTypeName = ResString.NUMBER;
+                        pasteColumnInfo.DataTypeName = AppConst.DATA_TYPE_NUMERIC;
                     }
                     else if ((dataTypeCode & DataTypeCode.Date) == DataTypeCode.Date)
                     {
                         pasteColumnInfo.DataTypeCd = DataTypeCode.Date;
-                        pasteColumnInfo.DataTypeName = ResString.DATE;
+                        pasteColumnInfo.DataTypeName = AppConst.DATA_TYPE_DATE;
                     }
                     else
                     {
                         pasteColumnInfo.DataTypeCd = DataTypeCode.String;
-                        pasteColumnInfo.DataTypeName = ResString.VARCHR;
+                        pasteColumnInfo.DataTypeName = AppConst.DATA_TYPE_STRING;
                     }
 
                     #endregion
@@ -410,7 +410,7 @@ namespace App.Analysis
             this.dgvAnalysisData.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvAnalysisData.Location = new System.Drawing.Point(0, 30);
             this.dgvAnalysisData.MultiSelect = false;
-            this.dgvAnalysisData.Name = "dgvAnalysisData";
+            this.dgvAnalysisData.Name = "utlDataGridView";
             this.dgvAnalysisData.ReadOnly = true;
             this.dgvAnalysisData.RowHeadersVisible = false;
             this.dgvAnalysisData.RowTemplate.Height = 21;
@@ -501,7 +501,7 @@ namespace App.Analysis
             this.checkBoxJoin.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.checkBoxJoin.ForeColor = System.Drawing.Color.RoyalBlue;
             this.checkBoxJoin.Location = new System.Drawing.Point(315, 342);
-            this.checkBoxJoin.Name = "checkBoxJoin";
+            this.checkBoxJoin.Name = "chkOuterJoin";
             this.checkBoxJoin.Size = new System.Drawing.Size(179, 16);
             this.checkBoxJoin.TabIndex = 24;
             this.checkBoxJoin.Text = "既存の設定に追加する";
@@ -530,7 +530,7 @@ namespace App.Analysis
             this.trnspcyPreview.ForeColor = System.Drawing.Color.White;
             this.trnspcyPreview.Location = new System.Drawing.Point(130, 125);
             this.trnspcyPreview.Message = "ビッグデータモード";
-            this.trnspcyPreview.Name = "trnspcyPreview";
+            this.trnspcyPreview.Name = "utlColumn";
             this.trnspcyPreview.Size = new System.Drawing.Size(233, 137);
             this.trnspcyPreview.TabIndex = 30;
             this.trnspcyPreview.Visible = false;

@@ -397,7 +397,7 @@ namespace App.Analysis
       this.Controls.Add(this.rtbOperationString);
       this.Controls.Add(this.btnKey01);
       this.Controls.Add(this.btnHelp);
-      this.Name = "UtlExceptionTxt";
+      this.Name = "utlException";
       this.Size = new System.Drawing.Size(229, 246);
       this.ResumeLayout(false);
       this.PerformLayout();

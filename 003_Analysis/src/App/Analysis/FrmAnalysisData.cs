@@ -79,9 +79,9 @@ namespace App.Analysis
             //--------------------------------------------------
             // 初期化処理
             //--------------------------------------------------
-            this.Text = string.Format("{0} " + AppLib.AppProductVersion, this.Text);
+            this.Text = string.Format("{0} " + Application.ProductVersion, this.Text);
 
-            this.toolStripStatusCLISTA.IsLink = false;
+            this.toolStripStatusTELSATRO.IsLink = false;
 
             this.menuStrip.Visible = true;
             this.menuBase.Visible = true;
@@ -341,7 +341,7 @@ namespace App.Analysis
             }
             catch (Exception ex)
             {
-                AppLibrary.ErrLog(AppLib.AppProductName, this.Name + "BeginForm", ex.Message);
+                AppLibrary.ErrLog(Application.ProductName, this.Name + "BeginForm", ex.Message);
 
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -370,7 +370,7 @@ namespace App.Analysis
                             // the total rows in the list, not only the rows from this file.
                             this.AnalysisCsvResultRowList.AddRange(evArgs.CsvRowList);
 
-                            this.toolStripStatusCLISTA.Text = "Row " +
+                            this.toolStripStatusTELSATRO.Text = "Row " +
                                                             this.AnalysisCsvResultRowList.Count.ToString() +
                                                             " rows are file imported.";
 
@@ -388,10 +388,10 @@ namespace App.Analysis
 
                                     index2.Name = info.ColumnHeaderName;
                                     index2.HeaderText = info.ColumnName;
-                                    // Every column binds the same LineValue property.
+                                    // Every column binds the same ColVal property.
                                     // ResultGridView_CellFormatting_1 then picks one array element
                                     // per column using the column's Tag.
-                                    index2.DataPropertyName = "LineValue";
+                                    index2.DataPropertyName = "ColVal";
                                     // Example: with OutputFlg of true, false, true, two columns
                                     // are made, with Tag 0 and Tag 1. The second one shows element
                                     // 1 of the row's value array.
@@ -417,7 +417,7 @@ namespace App.Analysis
             }
             catch (Exception ex)
             {
-                AppLibrary.ErrLog(AppLib.AppProductName, this.Name + "DelegateCompleteExecuteLoadingEvent", ex.Message);
+                AppLibrary.ErrLog(Application.ProductName, this.Name + "DelegateCompleteExecuteLoadingEvent", ex.Message);
 
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -453,7 +453,7 @@ namespace App.Analysis
             }
             catch (Exception ex)
             {
-                AppLibrary.ErrLog(AppLib.AppProductName, this.Name + "DelegateCompleteExecuteLoadingEvent2", ex.Message);
+                AppLibrary.ErrLog(Application.ProductName, this.Name + "DelegateCompleteExecuteLoadingEvent2", ex.Message);
 
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -552,7 +552,7 @@ namespace App.Analysis
         /// <param name="e"></param>
         private void ExportCSV(object sender, EventArgs e)
         {
-            AppLibrary.WriteLog(AppLib.AppProductName, this.Name + "(ExportCsv)", "[Export]", "MENU Button");
+            AppLibrary.WriteLog(Application.ProductName, this.Name + "(ExportCsv)", "[Export]", "MENU Button");
 
             DialogExportCsv dlg = new DialogExportCsv();
             // The export gets the accumulated result rows and the column settings, and offers
@@ -568,7 +568,7 @@ namespace App.Analysis
         /// <param name="e"></param>
         private void ExportXLSX(object sender, EventArgs e)
         {
-            AppLibrary.WriteLog(AppLib.AppProductName, this.Name + "(ExportXlsx)", "[Export]", "MENU Button");
+            AppLibrary.WriteLog(Application.ProductName, this.Name + "(ExportXlsx)", "[Export]", "MENU Button");
 
             DialogExportXlsx dlg = new DialogExportXlsx();
             // Like the CSV export, this uses the column settings from the stored
@@ -607,7 +607,7 @@ namespace App.Analysis
 
                         // The same CSV loader handles CSV and TSV. Only the delimiter string
                         // differs.
-                        dlg.BeginDialog(this, filePath, ConstClass.DELIMITER_CSV.ToString());
+                        dlg.BeginDialog(this, filePath, AppConst.CSV_DEMILITER_COMMA.ToString());
 
                         dlg.Dispose();
                     }
@@ -619,7 +619,7 @@ namespace App.Analysis
 
                         dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
 
-                        dlg.BeginDialog(this, filePath, ConstClass.DELIMITER_TSV.ToString());
+                        dlg.BeginDialog(this, filePath, AppConst.CSV_DEMILITER_TAB.ToString());
 
                         dlg.Dispose();
                     }
@@ -673,7 +673,7 @@ namespace App.Analysis
                     // an int Tag would throw here and land in the catch.
                     int index = (int)column.Tag;
 
-                    // Each cell's bound value is the whole LineValue string array of the row, not
+                    // Each cell's bound value is the whole ColVal string array of the row, not
                     // a single field.
                     string[] value = (string[])e.Value;
 
@@ -695,7 +695,7 @@ namespace App.Analysis
             }
             catch (Exception ex)
             {
-                AppLibrary.ErrLog(AppLib.AppProductName, this.Name + "ResultGridView_CellFormatting_1", ex.Message);
+                AppLibrary.ErrLog(Application.ProductName, this.Name + "ResultGridView_CellFormatting_1", ex.Message);
 
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
