@@ -90,14 +90,14 @@ namespace App.Analysis
     /// </summary>
     private void EXCEPTION_DragEnter(object sender, DragEventArgs e)
     {
-      // The effect is reset first so that any other data, or a column whose type is not BIT, is
+      // The effect is reset first so that any other data, or a column of no BIT (numeric) type, is
       // refused.
       e.Effect = DragDropEffects.None;
 
       if (e.Data.GetDataPresent(typeof(DragDropColumnInfo)))
       {
         DragDropColumnInfo infoData = (DragDropColumnInfo)e.Data.GetData(typeof(DragDropColumnInfo));
-        if (infoData.DataTypeCd == DataTypeCode.BIT)
+        if ((infoData.DataTypeCd & DataTypeCode.BIT) != 0)
           e.Effect = DragDropEffects.Move;
       }
     }

@@ -169,7 +169,7 @@ namespace App.Class
         /// <summary>分(MM)</summary>
         MM = 512,
         /// <summary>計算式に利用できる列</summary>
-        BIT = 1024,
+        BIT = Numeric | Integer | Double,
         /// <summary>未判定（全ての型の候補）</summary>
         Unknown = Date | Numeric | String | Integer | Double | HHMM,
     }
