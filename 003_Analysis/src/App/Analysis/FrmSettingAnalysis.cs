@@ -569,7 +569,7 @@ namespace App.Analysis
             rowIndex = e.RowIndex;
             colIndex = e.ColumnIndex;
 
-            if (_dragStartPoint != Point.Empty && colIndex >= 0)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty && colIndex >= 0)
             {
                 // The drag starts only once the pointer leaves the system drag rectangle centred
                 // on the press point. This stops ordinary clicks from starting drags.
@@ -1371,14 +1371,14 @@ namespace App.Analysis
             dgvAnalysisData[colIndex, 2].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 2]).FlatStyle = FlatStyle.Flat;
             ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 2]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 2].ReadOnly = false;
+            dgvAnalysisData[colIndex, 2].ReadOnly = true;
             //[3]匿名化の有無
             dgvAnalysisData[colIndex, 3] = new DataGridViewCheckBoxCell();
             dgvAnalysisData[colIndex, 3].Value = false;
             dgvAnalysisData[colIndex, 3].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 3]).FlatStyle = FlatStyle.Flat;
             ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 3]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 3].ReadOnly = false;
+            dgvAnalysisData[colIndex, 3].ReadOnly = true;
             //[4]結合列名称
             dgvAnalysisData[colIndex, 4].Value = string.Empty;
             dgvAnalysisData[colIndex, 4].ReadOnly = true;
