@@ -217,6 +217,7 @@ namespace App.Analysis
                 string filePath = dlg.OpenFilePath;
 
                 info.AnalysisFile_IsHeaderRowLeft = dlg.IsFirstRowHeader;
+                info.AnalysisFileStartLeft = dlg.IsFirstRowHeader ? 1 : 0;
                 info.AnalysisFile_SheetNameLeft = dlg.SheetName;
 
                 // This must finish before the analysis dialog. Its completion handler
@@ -267,6 +268,7 @@ namespace App.Analysis
                 string filePath = dlg.OpenFilePath;
 
                 info.AnalysisFile_IsHeaderRowLeft = dlg.IsFirstRowHeader;
+                info.AnalysisFileStartLeft = dlg.IsFirstRowHeader ? 1 : 0;
                 info.AnalysisFile_SheetNameLeft = dlg.SheetName;
 
                 // The new file is loaded before the old results are dropped. If this load reports
@@ -557,7 +559,7 @@ namespace App.Analysis
             DialogExportCsv dlg = new DialogExportCsv();
             // The export gets the accumulated result rows and the column settings, and offers
             // LineAnalysisWizard.csv as the default file name.
-            dlg.BeginDialog(this, FileDialogType.EXPORT_ANALYSIS, this.AnalysisCsvResultRowList, this.AnalysisSettingInfo.ColumnSettingInfoList, false, @"LineAnalysisWizard.csv", string.Empty);
+            dlg.BeginDialog(this, FileDialogType.EXPORT_ANALYSIS, this.AnalysisCsvResultRowList, this.AnalysisSettingInfo.ColumnSettingInfoList, false, defaultFileName: @"LineAnalysisWizard.csv");
             dlg.Dispose();
         }
 

@@ -379,9 +379,10 @@ namespace App.Analysis
                         }
                         else if (columnSetting.ColumnRefFuncCd == dropColumnInfo.DragStartGridView)
                         {
-                            // Replaces the setting in place. The header name is not set here, and
-                            // the output and anonymize flags reset to true and false.
+                            // Replaces the setting in place. The header name stays, and the output
+                            // and anonymize flags reset to true and false.
                             columnSetting = new ColumnSettingInfo();
+                            columnSetting.ColumnHeaderName = dgvAnalysisData.Columns[colIndex].HeaderText;
                             columnSetting.ColumnRefFuncCd = dropColumnInfo.DragStartGridView;
                             columnSetting.ColumnRefFileName = dropColumnInfo.ColumnRefFileName;
                             columnSetting.ColumnRefIndex = dropColumnInfo.ColumnRefIndex;
@@ -938,16 +939,19 @@ namespace App.Analysis
                     DialogAnalysis = new DialogAnalysis();
                     // 完了イベントの設定
                     DialogAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteAnalysis);
-                    // BeginDialog runs while CompleteExecuteAnalysis sets AnalysisRowList. The
-                    // insert below relies on that list having been set.
+                    // BeginDialog runs while CompleteExecuteAnalysis sets AnalysisRowList. A failed
+                    // or cancelled run leaves the list unset and the form open.
                     DialogAnalysis.BeginDialog(this, this._outDataList, this._inpDataList, utlSetting);
                     DialogAnalysis.Dispose();
-                    // Adds a header row of column names at index 0 of the result, in the same
-                    // order as the settings that were sent.
-                    tmpCsvRow = new CsvRow();
-                    tmpCsvRow.ColVal = utlSetting.ColumnSettingInfoList.Select(o => o.ColumnName).ToArray();
-                    this.AnalysisRowList.Insert(0, tmpCsvRow);
-                    this.Close();
+                    if (this.AnalysisRowList != null)
+                    {
+                        // Adds a header row of the output column names at index 0 of the result,
+                        // in the same order as the result columns.
+                        tmpCsvRow = new CsvRow();
+                        tmpCsvRow.ColVal = utlSetting.ColumnSettingInfoList.Where(o => o.OutputFlg).Select(o => o.ColumnName).ToArray();
+                        this.AnalysisRowList.Insert(0, tmpCsvRow);
+                        this.Close();
+                    }
                 }
                 else
                 {
