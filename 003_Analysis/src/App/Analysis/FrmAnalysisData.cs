@@ -559,7 +559,7 @@ namespace App.Analysis
             DialogExportCsv dlg = new DialogExportCsv();
             // The export gets the accumulated result rows and the column settings, and offers
             // LineAnalysisWizard.csv as the default file name.
-            dlg.BeginDialog(this, FileDialogType.EXPORT_ANALYSIS, this.AnalysisCsvResultRowList, this.AnalysisSettingInfo.ColumnSettingInfoList, false, defaultFileName: @"LineAnalysisWizard.csv");
+            dlg.BeginDialog(this, FileDialogType.EXPORT_ANALYSIS, this.AnalysisCsvResultRowList, this.AnalysisSettingInfo.ColumnSettingInfoList, false, @"LineAnalysisWizard.csv", string.Empty);
             dlg.Dispose();
         }
 
