@@ -1938,6 +1938,7 @@ namespace App.Analysis
             utlAnalysisSetting.Width = panelAnalysisData.Panel1.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel1.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
+            utlAnalysisSetting.Dock = DockStyle.Fill;
             utlAnalysisSetting.btnFileSelect.Click += new EventHandler(MenuFileLoadAnalysis_Click);
             // Double-clicking a source column in this panel appends it as a File setting column.
             utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dgvAnalysisData_CellRightClick);
@@ -1950,9 +1951,10 @@ namespace App.Analysis
                 utlAnalysisSetting.toolTipFilename.SetToolTip(utlAnalysisSetting.labelAttention, FileName);
             }
             // The panel holds a single view, so the old one is removed before the new one is
-            // added.
+            // added; the join choice carries over to the new view.
             if (panelAnalysisData.Panel1.Controls.Count > 0)
             {
+                utlAnalysisSetting.checkBoxJoin.Checked = ((UtlAnalysisSetting)panelAnalysisData.Panel1.Controls[0]).checkBoxJoin.Checked;
                 panelAnalysisData.Panel1.Controls.RemoveAt(0);
             }
             panelAnalysisData.Panel1.Controls.Add(utlAnalysisSetting);
@@ -1974,6 +1976,7 @@ namespace App.Analysis
             utlAnalysisSetting.Width = panelAnalysisData.Panel2.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel2.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
+            utlAnalysisSetting.Dock = DockStyle.Fill;
             utlAnalysisSetting.btnFileSelect.Click += new EventHandler(MenuFileLoadMaster_Click);
             utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dgvAnalysisData_CellRightClick2);
             utlAnalysisSetting.labelFileName.Text = Path.GetFileName(FileName);
