@@ -379,9 +379,10 @@ namespace App.Analysis
                         }
                         else if (columnSetting.ColumnRefFuncCd == dropColumnInfo.DragStartGridView)
                         {
-                            // Replaces the setting in place. The header name is not set here, and
-                            // the output and anonymize flags reset to true and false.
+                            // Replaces the setting in place. The header name stays, and the output
+                            // and anonymize flags reset to true and false.
                             columnSetting = new ColumnSettingInfo();
+                            columnSetting.ColumnHeaderName = dgvAnalysisData.Columns[colIndex].HeaderText;
                             columnSetting.ColumnRefFuncCd = dropColumnInfo.DragStartGridView;
                             columnSetting.ColumnRefFileName = dropColumnInfo.ColumnRefFileName;
                             columnSetting.ColumnRefIndex = dropColumnInfo.ColumnRefIndex;
@@ -569,7 +570,7 @@ namespace App.Analysis
             rowIndex = e.RowIndex;
             colIndex = e.ColumnIndex;
 
-            if (_dragStartPoint != Point.Empty && colIndex >= 0)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty && colIndex >= 0)
             {
                 // The drag starts only once the pointer leaves the system drag rectangle centred
                 // on the press point. This stops ordinary clicks from starting drags.
@@ -938,16 +939,19 @@ namespace App.Analysis
                     DialogAnalysis = new DialogAnalysis();
                     // 完了イベントの設定
                     DialogAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteAnalysis);
-                    // BeginDialog runs while CompleteExecuteAnalysis sets AnalysisRowList. The
-                    // insert below relies on that list having been set.
+                    // BeginDialog runs while CompleteExecuteAnalysis sets AnalysisRowList. A failed
+                    // or cancelled run leaves the list unset and the form open.
                     DialogAnalysis.BeginDialog(this, this._outDataList, this._inpDataList, utlSetting);
                     DialogAnalysis.Dispose();
-                    // Adds a header row of column names at index 0 of the result, in the same
-                    // order as the settings that were sent.
-                    tmpCsvRow = new CsvRow();
-                    tmpCsvRow.ColVal = utlSetting.ColumnSettingInfoList.Select(o => o.ColumnName).ToArray();
-                    this.AnalysisRowList.Insert(0, tmpCsvRow);
-                    this.Close();
+                    if (this.AnalysisRowList != null)
+                    {
+                        // Adds a header row of the output column names at index 0 of the result,
+                        // in the same order as the result columns.
+                        tmpCsvRow = new CsvRow();
+                        tmpCsvRow.ColVal = utlSetting.ColumnSettingInfoList.Where(o => o.OutputFlg).Select(o => o.ColumnName).ToArray();
+                        this.AnalysisRowList.Insert(0, tmpCsvRow);
+                        this.Close();
+                    }
                 }
                 else
                 {
@@ -1371,14 +1375,14 @@ namespace App.Analysis
             dgvAnalysisData[colIndex, 2].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 2]).FlatStyle = FlatStyle.Flat;
             ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 2]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 2].ReadOnly = false;
+            dgvAnalysisData[colIndex, 2].ReadOnly = true;
             //[3]匿名化の有無
             dgvAnalysisData[colIndex, 3] = new DataGridViewCheckBoxCell();
             dgvAnalysisData[colIndex, 3].Value = false;
             dgvAnalysisData[colIndex, 3].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 3]).FlatStyle = FlatStyle.Flat;
             ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 3]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 3].ReadOnly = false;
+            dgvAnalysisData[colIndex, 3].ReadOnly = true;
             //[4]結合列名称
             dgvAnalysisData[colIndex, 4].Value = string.Empty;
             dgvAnalysisData[colIndex, 4].ReadOnly = true;
@@ -1934,6 +1938,7 @@ namespace App.Analysis
             utlAnalysisSetting.Width = panelAnalysisData.Panel1.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel1.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
+            utlAnalysisSetting.Dock = DockStyle.Fill;
             utlAnalysisSetting.btnFileSelect.Click += new EventHandler(MenuFileLoadAnalysis_Click);
             // Double-clicking a source column in this panel appends it as a File setting column.
             utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dgvAnalysisData_CellRightClick);
@@ -1946,9 +1951,10 @@ namespace App.Analysis
                 utlAnalysisSetting.toolTipFilename.SetToolTip(utlAnalysisSetting.labelAttention, FileName);
             }
             // The panel holds a single view, so the old one is removed before the new one is
-            // added.
+            // added; the join choice carries over to the new view.
             if (panelAnalysisData.Panel1.Controls.Count > 0)
             {
+                utlAnalysisSetting.checkBoxJoin.Checked = ((UtlAnalysisSetting)panelAnalysisData.Panel1.Controls[0]).checkBoxJoin.Checked;
                 panelAnalysisData.Panel1.Controls.RemoveAt(0);
             }
             panelAnalysisData.Panel1.Controls.Add(utlAnalysisSetting);
@@ -1970,6 +1976,7 @@ namespace App.Analysis
             utlAnalysisSetting.Width = panelAnalysisData.Panel2.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel2.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
+            utlAnalysisSetting.Dock = DockStyle.Fill;
             utlAnalysisSetting.btnFileSelect.Click += new EventHandler(MenuFileLoadMaster_Click);
             utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dgvAnalysisData_CellRightClick2);
             utlAnalysisSetting.labelFileName.Text = Path.GetFileName(FileName);
