@@ -292,7 +292,7 @@ namespace App.Tests
             form.Shown += (s, e) => { helpMenu = form.menuHelp.Visible; timer.Start(); form.menuHelpVer.PerformClick(); form.Close(); };
             form.ShowDialog();
             Assert.True(helpMenu);
-            Assert.Contains("Version " + Application.ProductVersion, version);
+            Assert.Contains("Version " + typeof(BaseForm).Assembly.GetName().Version, version);
         }
     }
 }
