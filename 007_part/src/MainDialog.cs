@@ -179,6 +179,7 @@ public sealed partial class MainDialog : BaseDialog
 					break;
 				}
 				this.RunScheduledContinuation(assembly);
+				this.LoadAllFileLists();
 				break;
 			case "bo":
 				if(this.macroLatestBackupRadioButton.Checked)
