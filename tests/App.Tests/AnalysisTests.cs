@@ -22,9 +22,6 @@ using Control = System.Windows.Forms.Control;
 using Color = System.Drawing.Color;
 using TextField = App.Class.TextField;
 
-// Forms of every test share Application.OpenForms and the X connection, so test classes run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace App.Tests
 {
     /// <summary>Analysis screens (003_Analysis, 004_AppAnalysis) driven through their Begin methods under X.</summary>
