@@ -185,11 +185,9 @@ namespace App.Lib
         {
             Result<string> result = new Result<string>();
             dialog.Filter = GetFilter(fileType);
+            // データファイルは作業フォルダから開始する（前回のフォルダが消えていても開ける）
             string folder = GetSettingFolder(dialogType, fileType);
-            if (folder.Length > 0 && Directory.Exists(folder))
-            {
-                dialog.InitialDirectory = folder;
-            }
+            dialog.InitialDirectory = (folder.Length > 0 && Directory.Exists(folder)) ? folder : Environment.CurrentDirectory;
             if (dialog.ShowDialog(owner) == DialogResult.OK)
             {
                 result.Value = dialog.FileName;
