@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using App.Lib;
 
 namespace App.Aggregate
 {
@@ -12,7 +13,7 @@ namespace App.Aggregate
         /// </summary>
         public static bool IsNotNullAndEmpty<T>(List<T> list)
         {
-            return list != null && list.Count > 0;
+            return !AppLibrary.IsNullOrEmpty(list);
         }
     }
 }
