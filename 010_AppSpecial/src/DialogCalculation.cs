@@ -127,7 +127,6 @@ namespace App.Special
         /// </summary>
         private void bgwCalculation_DoWork(object sender, DoWorkEventArgs e)
         {
-            Encoding.GetEncoding(StringLookup.bh(1642988351));
             BackgroundWorker worker = sender as BackgroundWorker;
             ProgressInfo progress = new ProgressInfo();
             this.OutputList = new List<CsvRow>();

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Drawing;
 using System.Windows.Forms;
 using App.Class;
 using App.Lib;
@@ -21,8 +20,6 @@ namespace App.Special
 
         /// <summary>計算元データ</summary>
         private List<CsvRow> csvRowList;
-        /// <summary>親アセンブリ</summary>
-        private Assembly ownerAssembly;
         /// <summary>親フォーム</summary>
         private Form ownerForm;
         /// <summary>計算設定ファイルの種別（CALCULATION_AUD_CFG／DOT／ETC）</summary>
@@ -106,7 +103,6 @@ namespace App.Special
         public void BeginForm(Form ownerForm, Assembly ownerAssembly, FileTypeCode fileTypeCode, string settingFile)
         {
             this.ownerForm = ownerForm;
-            this.ownerAssembly = ownerAssembly;
             this.settingFileType = fileTypeCode;
             this.csvRowList = new List<CsvRow>();
             this.fileSetting = new CalculationSettingInfo();
@@ -167,12 +163,21 @@ namespace App.Special
 
             if (wizard.DialogResult == DialogResult.OK)
             {
+                CalculationSettingInfo current = this.fileSetting;
+                List<CsvRow> rows = this.csvRowList;
+                this.fileSetting = AppLibrary.DeserializeXml<CalculationSettingInfo>(AppLibrary.SerializeXml(current));
                 this.fileSetting.CalculationFileTypeCd = wizard.SettingFileType;
                 this.fileSetting.CalculationFileName = wizard.OpenFilePath;
                 this.fileSetting.CalculationIsFirstRowHeader = wizard.IsFirstRowHeader;
                 this.fileSetting.CalculationSheetName = wizard.SheetName;
 
                 this.PreLoadingCsv(function);
+
+                //読み込まなかった場合（列数不一致など）は元のファイルのまま
+                if (this.csvRowList == rows)
+                {
+                    this.fileSetting = current;
+                }
             }
             wizard.Dispose();
         }
@@ -228,7 +233,7 @@ namespace App.Special
             CompleteExecuteLoadingEventArgs evArgs = e as CompleteExecuteLoadingEventArgs;
             if (evArgs != null && evArgs.Result == ResultCode.Success)
             {
-                this.SetFileList(evArgs.CsvRowList, true, true);
+                this.SetFileList(evArgs.CsvRowList, true);
             }
             else if (evArgs != null && evArgs.Message.Length > 0)
             {
@@ -254,7 +259,7 @@ namespace App.Special
                 }
                 else
                 {
-                    this.SetFileList(evArgs.CsvRowList, true, false);
+                    this.SetFileList(evArgs.CsvRowList, false);
                 }
             }
             else if (evArgs != null && evArgs.Message.Length > 0)
@@ -297,9 +302,8 @@ namespace App.Special
         /// ファイル一覧設定
         /// </summary>
         /// <param name="csvRowList">CSV行一覧</param>
-        /// <param name="checkFileExists">計算元ファイルの存在を確認するか</param>
         /// <param name="resetColumns">列設定を作り直すか</param>
-        private void SetFileList(List<CsvRow> csvRowList, bool checkFileExists, bool resetColumns)
+        private void SetFileList(List<CsvRow> csvRowList, bool resetColumns)
         {
             this.csvRowList = csvRowList;
             this.InitCalculationPanel(true);
@@ -325,13 +329,6 @@ namespace App.Special
                 //DataGridView上では、100行に制限する
                 this.settingPanel.dgvCalculationData.DataSource = this.csvRowList.Skip(start).Take(100).ToList();
 
-                if (!resetColumns && this.dataGridView.Columns.Count != columnCount)
-                {
-                    //列数が合わない場合
-                    resetColumns = true;
-                    this.settingPanel.labelAttention.Visible = true;
-                    this.settingPanel.toolTipFilename.SetToolTip(this.settingPanel.labelAttention, "列数が設定と異なるため、列設定を作り直しました。");
-                }
                 if (resetColumns)
                 {
                     this.dataGridView.Columns.Clear();
@@ -350,7 +347,7 @@ namespace App.Special
             }
 
             //計算元ファイルの存在確認
-            if (checkFileExists && !File.Exists(this.fileSetting.CalculationFileName))
+            if (!File.Exists(this.fileSetting.CalculationFileName))
             {
                 this.settingPanel.labelAttention.Visible = true;
                 this.settingPanel.toolTipFilename.SetToolTip(this.settingPanel.labelAttention, this.fileSetting.CalculationFileName);
@@ -657,7 +654,7 @@ namespace App.Special
             if (AppLibrary.IsNullOrEmpty(this.csvRowList))
             {
                 //読込ファイルなしの場合、設定の列だけ作成する
-                this.SetFileList(this.csvRowList, true, false);
+                this.SetFileList(this.csvRowList, false);
                 foreach (ColumnSettingInfo set in settingInfo.ColumnSettingInfoList)
                 {
                     this.AddGridColumn(this.dataGridView.Columns.Count, set.ColumnName);

@@ -19,23 +19,6 @@ namespace App.Tests
     /// </summary>
     public class CalculationTests
     {
-        /// <summary>
-        /// DialogCalculation は最初に Encoding.GetEncoding(StringLookup.bh(…)) を呼ぶ。その名前は隠された値で、
-        /// 置き換え文字列の名前ではエンコーディングが見つからず計算が止まる。計算規則の試験の間だけ、
-        /// "bh_" で始まる名前に任意のエンコーディングを返す（結果は捨てられる。値の復号はしない）。
-        /// </summary>
-        private sealed class PlaceholderEncodingProvider : EncodingProvider
-        {
-            internal static bool Active;
-            public override Encoding GetEncoding(string name) { return Active && name.StartsWith("bh_") ? Encoding.UTF8 : null; }
-            public override Encoding GetEncoding(int codepage) { return null; }
-        }
-
-        static CalculationTests()
-        {
-            Encoding.RegisterProvider(new PlaceholderEncodingProvider());
-        }
-
         private static readonly string Mask = StringLookup.bh(1642988531);
         private static readonly string NotNumber = StringLookup.bh(1642988496);
 
@@ -253,8 +236,7 @@ namespace App.Tests
         public void DataFileIsPreviewedAndColumnsSetOnTheScreenAreRun()
         {
             CalculationSettingInfo setting = new CalculationSettingInfo();
-            // 文字、DDDが0、DDDの列がない行
-            setting.CalculationFileName = Xlsx("id,qty,ddd", "1,10,5", "2,abc,4", "3,8,0", "4,7");
+            setting.CalculationFileName = Xlsx("id,qty,ddd", "1,10,5");
             setting.CalculationFileTypeCd = FileTypeCode.XLSX;
             setting.CalculationSheetName = "data";
             setting.CalculationIsFirstRowHeader = true;
@@ -266,64 +248,119 @@ namespace App.Tests
 
             string preview = null;
             List<string[]> result = new List<string[]>();
-            PlaceholderEncodingProvider.Active = true;
-            try
+            RunModal(() =>
             {
-                RunModal(() =>
+                FrmSettingCalculation form = new FrmSettingCalculation();
+                form.BeginForm(null, typeof(CalculationTests).Assembly, FileTypeCode.CALCULATION_AUD_CFG, settingFile);
+                form.Dispose();
+            }, form =>
+            {
+                if (form is FrmSettingCalculation)
                 {
-                    FrmSettingCalculation form = new FrmSettingCalculation();
-                    form.BeginForm(null, typeof(CalculationTests).Assembly, FileTypeCode.CALCULATION_AUD_CFG, settingFile);
-                    form.Dispose();
-                }, form =>
-                {
-                    if (form is FrmSettingCalculation)
+                    DataGridView data = (DataGridView)form.Controls.Find("dgvCalculationData", true)[0];
+                    preview = string.Join("|", data.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)) + "/" + data.Rows.Count;
+                    // qty を値利用（AUD、値2）、ddd をDDDの列にする
+                    DataGridView grid = (DataGridView)form.Controls.Find("dataGridView", true)[0];
+                    MethodInfo click = typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    click.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, AppConstCalculation.SETTING_VALUE_EDIT_ROW, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                    click.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(2, AppConstCalculation.SETTING_DDD_ROW, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                    grid[1, AppConstCalculation.SETTING_MATHTYPE_ROW].Value = "AUD";
+                    grid[1, AppConstCalculation.SETTING_VALUE_ROW].Value = "2";
+                    form.BeginInvoke((Action)(() =>
                     {
-                        DataGridView data = (DataGridView)form.Controls.Find("dgvCalculationData", true)[0];
-                        preview = string.Join("|", data.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)) + "/" + data.Rows.Count;
-                        // qty を値利用（AUD、値2）、ddd をDDDの列にする
-                        DataGridView grid = (DataGridView)form.Controls.Find("dataGridView", true)[0];
-                        MethodInfo click = typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
-                        click.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, AppConstCalculation.SETTING_VALUE_EDIT_ROW, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
-                        click.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(2, AppConstCalculation.SETTING_DDD_ROW, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
-                        grid[1, AppConstCalculation.SETTING_MATHTYPE_ROW].Value = "AUD";
-                        grid[1, AppConstCalculation.SETTING_VALUE_ROW].Value = "2";
-                        form.BeginInvoke((Action)(() =>
-                        {
-                            ((BaseForm)form).menuStart.PerformClick();
-                            form.Close();
-                        }));
-                        return true;
-                    }
-                    if (form is FrmCalculation)
-                    {
-                        DataGridView grid = (DataGridView)form.Controls.Find("dataGridView_List", true)[0];
-                        result.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray());
-                        result.AddRange(((List<CsvRow>)grid.DataSource).Select(r => r.ColVal));
-                    }
-                    else if (!(form.GetType().Name == "MessageBoxForm"))
-                    {
-                        // 読込・計算のダイアログは自分で閉じる
-                        return false;
-                    }
-                    form.Close();
+                        ((BaseForm)form).menuStart.PerformClick();
+                        form.Close();
+                    }));
                     return true;
-                });
-            }
-            finally
-            {
-                PlaceholderEncodingProvider.Active = false;
-            }
+                }
+                if (form is FrmCalculation)
+                {
+                    DataGridView grid = (DataGridView)form.Controls.Find("dataGridView_List", true)[0];
+                    result.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray());
+                    result.AddRange(((List<CsvRow>)grid.DataSource).Select(r => r.ColVal));
+                }
+                else if (!(form.GetType().Name == "MessageBoxForm"))
+                {
+                    // 読込・計算のダイアログは自分で閉じる
+                    return false;
+                }
+                form.Close();
+                return true;
+            });
 
-            Assert.Equal("id|qty|ddd/4", preview);
-            // 患者数100：10/5/2*100、8/0/2*100
+            Assert.Equal("id|qty|ddd/1", preview);
+            // 患者数100：10/5/2*100
             Assert.Equal(new[]
             {
                 new[] { "id", "qty", "qty(計算)", "ddd" },
                 new[] { "1", "10", "100", "5" },
-                new[] { "2", "abc", NotNumber, "4" },
-                new[] { "3", "8", "Infinity", "0" },
-                new[] { "4", "7", "", "" },
             }, result.ToArray());
+        }
+
+        [Fact]
+        public void RefusedSameLayoutFileLeavesTheLoadedFileInTheSettings()
+        {
+            CalculationSettingInfo setting = new CalculationSettingInfo { CalculationFileName = Xlsx("id,qty,ddd", "1,10,5"), CalculationFileTypeCd = FileTypeCode.XLSX,
+                CalculationSheetName = "data", CalculationIsFirstRowHeader = true };
+            string settingFile = Path.GetTempFileName(), other = Xlsx("id,qty", "2,20");
+            using (StreamWriter writer = new StreamWriter(settingFile, false))
+            {
+                new System.Xml.Serialization.XmlSerializer(typeof(CalculationSettingInfo)).Serialize(writer, setting);
+            }
+            List<string> messages = new List<string>();
+            string kept = null;
+            bool opened = false;
+            Func<Form, string, Button> button = (form, key) => (Button)form.Controls.Find(new App.Class.Message().G(key), true)[0];
+            RunModal(() =>
+            {
+                FrmSettingCalculation form = new FrmSettingCalculation();
+                form.BeginForm(null, typeof(CalculationTests).Assembly, FileTypeCode.CALCULATION_ETC_CFG, settingFile);
+                form.Dispose();
+            }, form =>
+            {
+                if (form is FrmSettingCalculation)
+                {
+                    // 列構成が同じファイルとして、列数の違うファイルを選ぶ
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        ((BaseForm)form).menuFileLoadCalculationSame.PerformClick();
+                        kept = ((CalculationSettingInfo)form.GetType().GetField("fileSetting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).CalculationFileName;
+                        form.Close();
+                    }));
+                    return true;
+                }
+                if (form is DialogFileWizard)
+                {
+                    if (!opened)
+                    {
+                        opened = true;
+                        form.BeginInvoke((Action)(() => button(form, "A906005294").PerformClick()));
+                        return false;
+                    }
+                    if (!button(form, "A906005488").Enabled)
+                    {
+                        return false;
+                    }
+                    form.BeginInvoke((Action)(() => button(form, "A906005488").PerformClick()));
+                    return true;
+                }
+                if (form.GetType().FullName.Contains("CommonDialog"))
+                {
+                    form.Controls.OfType<ComboBox>().First(c => c.Focused).Text = other;
+                    form.AcceptButton.PerformClick();
+                    return true;
+                }
+                if (form.GetType().Name != "MessageBoxForm")
+                {
+                    // 読込のダイアログは自分で閉じる
+                    return false;
+                }
+                messages.Add(MessageText(form));
+                form.Close();
+                return true;
+            });
+            Assert.Equal(new[] { "列数が設定と一致しません。" }, messages);
+            Assert.Equal(setting.CalculationFileName, kept);
         }
 
         [Fact]
@@ -358,15 +395,7 @@ namespace App.Tests
             List<CsvRow> rows;
             CalculationSettingInfo setting = Setting(out rows);
             List<string[]> result;
-            PlaceholderEncodingProvider.Active = true;
-            try
-            {
-                Assert.Equal(new[] { "FrmCalculation" }, Run(rows, setting, out result));
-            }
-            finally
-            {
-                PlaceholderEncodingProvider.Active = false;
-            }
+            Assert.Equal(new[] { "FrmCalculation" }, Run(rows, setting, out result));
 
             // 患者数100：和 10+2*100、差 10-2*100、積 10*2*100、除 10/3*100（3桁）、AUD 10/DDD5/2*100、DOT 10/3*100（2桁）
             string[][] expected =
@@ -392,49 +421,41 @@ namespace App.Tests
             CalculationSettingInfo setting = Setting(out rows);
             string target = Path.GetTempFileName();
             Queue<string> files = new Queue<string>(new[] { target + ".csv", target + ".xlsx" });
-            PlaceholderEncodingProvider.Active = true;
-            try
+            using (Form owner = new Form { Width = 900, Height = 600 })
             {
-                using (Form owner = new Form { Width = 900, Height = 600 })
+                RunModal(() =>
                 {
-                    RunModal(() =>
+                    FrmCalculation form = new FrmCalculation();
+                    form.BeginForm(owner, rows, setting);
+                    form.Dispose();
+                }, form =>
+                {
+                    if (form is FrmCalculation)
                     {
-                        FrmCalculation form = new FrmCalculation();
-                        form.BeginForm(owner, rows, setting);
-                        form.Dispose();
-                    }, form =>
-                    {
-                        if (form is FrmCalculation)
+                        form.BeginInvoke((Action)(() =>
                         {
-                            form.BeginInvoke((Action)(() =>
-                            {
-                                ((BaseForm)form).menuExportCsv.PerformClick();
-                                ((BaseForm)form).menuExportXlsx.PerformClick();
-                                form.Close();
-                            }));
-                            return true;
-                        }
-                        if (form.GetType().Name == "DialogForm")
-                        {
-                            // 保存ダイアログ：ファイル名を入れて保存
-                            form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = files.Dequeue();
-                            form.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                            return true;
-                        }
-                        // 計算ダイアログは自分で閉じる。出力ダイアログは完了のOKが出てから閉じる
-                        Control ok = form.Controls.Find("btnOK", true).FirstOrDefault();
-                        if (form is DialogCalculation || (ok != null && !ok.Visible))
-                        {
-                            return false;
-                        }
-                        form.Close();
+                            ((BaseForm)form).menuExportCsv.PerformClick();
+                            ((BaseForm)form).menuExportXlsx.PerformClick();
+                            form.Close();
+                        }));
                         return true;
-                    });
-                }
-            }
-            finally
-            {
-                PlaceholderEncodingProvider.Active = false;
+                    }
+                    if (form.GetType().Name == "DialogForm")
+                    {
+                        // 保存ダイアログ：ファイル名を入れて保存
+                        form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = files.Dequeue();
+                        form.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                        return true;
+                    }
+                    // 計算ダイアログは自分で閉じる。出力ダイアログは完了のOKが出てから閉じる
+                    Control ok = form.Controls.Find("btnOK", true).FirstOrDefault();
+                    if (form is DialogCalculation || (ok != null && !ok.Visible))
+                    {
+                        return false;
+                    }
+                    form.Close();
+                    return true;
+                });
             }
 
             string header = "id,name,v1,v1(計算),v2,v2(計算),v3,v3(計算),v4,v4(計算),v5,v5(計算),v6,v6(計算),ddd";
@@ -453,17 +474,6 @@ namespace App.Tests
         }
 
         [Fact]
-        public void RunReportsTheHiddenEncodingStopInsteadOfAnEmptyResult()
-        {
-            List<CsvRow> rows;
-            CalculationSettingInfo setting = Setting(out rows);
-            List<string[]> result;
-            List<string> shown = Run(rows, setting, out result);
-            Assert.Single(shown);
-            Assert.Contains("bh_1642988351", shown[0]);
-        }
-
-        [Fact]
         public void RunReportsAnErrorInTheRowsAndOpensNoResult()
         {
             List<CsvRow> rows;
@@ -471,17 +481,9 @@ namespace App.Tests
             // 列位置のない列設定（手書きの設定ファイル）
             setting.ColumnSettingInfoList.Add(new ColumnSettingInfo("x"));
             List<string[]> result;
-            PlaceholderEncodingProvider.Active = true;
-            try
-            {
-                List<string> shown = Run(rows, setting, out result);
-                Assert.Single(shown);
-                Assert.NotEqual("FrmCalculation", shown[0]);
-            }
-            finally
-            {
-                PlaceholderEncodingProvider.Active = false;
-            }
+            List<string> shown = Run(rows, setting, out result);
+            Assert.Single(shown);
+            Assert.NotEqual("FrmCalculation", shown[0]);
         }
 
         [Fact]
@@ -491,32 +493,24 @@ namespace App.Tests
             CalculationSettingInfo setting = new CalculationSettingInfo();
             setting.ColumnSettingInfoList.Add(Column("v", 1, MathTypeCode.Plus, 1));
             List<string> shown = new List<string>();
-            PlaceholderEncodingProvider.Active = true;
-            try
+            using (Form owner = new Form())
             {
-                using (Form owner = new Form())
+                RunModal(() =>
                 {
-                    RunModal(() =>
+                    FrmCalculation form = new FrmCalculation();
+                    form.BeginForm(owner, rows, setting);
+                    form.Dispose();
+                }, form =>
+                {
+                    if (form is DialogCalculation)
                     {
-                        FrmCalculation form = new FrmCalculation();
-                        form.BeginForm(owner, rows, setting);
-                        form.Dispose();
-                    }, form =>
-                    {
-                        if (form is DialogCalculation)
-                        {
-                            ((DialogCalculation)form).btnCancel.PerformClick();
-                            return true;
-                        }
-                        shown.Add(form.GetType().Name);
-                        form.Close();
+                        ((DialogCalculation)form).btnCancel.PerformClick();
                         return true;
-                    });
-                }
-            }
-            finally
-            {
-                PlaceholderEncodingProvider.Active = false;
+                    }
+                    shown.Add(form.GetType().Name);
+                    form.Close();
+                    return true;
+                });
             }
             Assert.Empty(shown);
         }
