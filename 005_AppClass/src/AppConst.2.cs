@@ -162,16 +162,10 @@ namespace App.Class
         Integer = 32,
         /// <summary>小数</summary>
         Double = 64,
-        /// <summary>時分(HHMM)</summary>
-        HHMM = 128,
-        /// <summary>時(HH)</summary>
-        HH = 256,
-        /// <summary>分(MM)</summary>
-        MM = 512,
         /// <summary>計算式に利用できる列</summary>
         BIT = Numeric | Integer | Double,
         /// <summary>未判定（全ての型の候補）</summary>
-        Unknown = Date | Numeric | String | Integer | Double | HHMM,
+        Unknown = Date | Numeric | String | Integer | Double,
     }
 
     /// <summary>

@@ -247,10 +247,6 @@ namespace App.Lib
             {
                 candidates &= ~DataTypeCode.Date;
             }
-            if (!Regex.IsMatch(text, "^([01][0-9]|2[0-3]):?[0-5][0-9]$"))
-            {
-                candidates &= ~DataTypeCode.HHMM;
-            }
             return candidates | DataTypeCode.String;
         }
 

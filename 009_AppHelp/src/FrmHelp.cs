@@ -34,7 +34,7 @@ namespace App.Help
         /// <summary>
         /// ヘルプを表示する（モーダル）
         /// </summary>
-        /// <param name="ownerForm">親画面（nullの場合はアクティブウィンドウ）</param>
+        /// <param name="ownerForm">親画面</param>
         /// <param name="helpCode">ヘルプのコード</param>
         /// <param name="openMode">表示位置</param>
         public void BeginForm(Form ownerForm, HelpCode helpCode, OpenMode openMode)
@@ -48,30 +48,9 @@ namespace App.Help
                 this.ClientSize = image.Size;
             }
 
-            // 基準はアクティブウィンドウ、無ければ画面
-            Form baseForm = ownerForm ?? Form.ActiveForm;
-            Rectangle screen = Screen.PrimaryScreen.WorkingArea;
-            Rectangle area = (baseForm != null) ? baseForm.Bounds : screen;
-            int x = area.Left + (area.Width - this.Width) / 2;
-            int y = area.Top + (area.Height - this.Height) / 2;
-            switch (openMode)
-            {
-                case OpenMode.FAIDIN:
-                    x = screen.Left;
-                    y = screen.Bottom - this.Height;
-                    break;
-                case OpenMode.LEFT_CENTER:
-                case OpenMode.LEFT_CENTER_VER2:
-                    x = area.Left;
-                    break;
-                case OpenMode.UP_CENTER:
-                    y = area.Top;
-                    break;
-                case OpenMode.DOWN_CENTER:
-                    y = area.Bottom - this.Height;
-                    break;
-            }
-            this.Location = new Point(x, y);
+            // 親画面の中央（親が無ければ画面の中央）
+            Rectangle area = (ownerForm != null) ? ownerForm.Bounds : Screen.PrimaryScreen.WorkingArea;
+            this.Location = new Point(area.Left + (area.Width - this.Width) / 2, area.Top + (area.Height - this.Height) / 2);
             this.ShowDialog(ownerForm);
         }
     }
