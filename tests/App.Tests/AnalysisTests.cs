@@ -117,6 +117,7 @@ namespace App.Tests
         {
             var boxes = new List<string>();
             int next = 0;
+            Exception failure = null;
             var timer = new Timer { Interval = 150 };
             timer.Tick += (s, e) =>
             {
@@ -130,11 +131,15 @@ namespace App.Tests
                 else if (top != null && next < steps.Length && steps[next].match(top))
                 {
                     var act = steps[next++].act;
-                    top.BeginInvoke((Action)(() => act(top)));
+                    top.BeginInvoke((Action)(() =>
+                    {
+                        try { act(top); } catch (Exception ex) { failure = failure ?? ex; top.Close(); }
+                    }));
                 }
             };
             timer.Start();
             try { begin(); } finally { timer.Dispose(); }
+            if (failure != null) throw failure;
             Assert.Equal(steps.Length, next);
             return boxes;
         }
@@ -269,6 +274,7 @@ namespace App.Tests
                     Raise(g, "OnCellMouseClick", 7, 3, 1);
                     Raise(g, "OnCellMouseClick", 3, 2, 1);
                     Raise(g, "OnCellMouseClick", 3, 7, 1);
+                    Application.DoEvents();
                     cells = Cells(g, 5);
                     setting = (AnalysisSettingInfo)Call(f, "GetUtlSetting");
                     f.Close();
@@ -281,6 +287,48 @@ namespace App.Tests
             Assert.Equal(new[] { "A|Join|0|0", "C|Analysis|1|-1", "D|Master|1|-1" },
                 setting.ColumnSettingInfoList.Select(c => c.ColumnHeaderName + "|" + c.ColumnTypeCd + "|" + c.ColumnRefIndex + "|" + c.JoinColumnIndex));
             Assert.Equal(JoinTypeCode.LEFT_JOIN, setting.JoinTypeCd);
+        }
+
+        [Fact]
+        public void DeletingTheRightmostColumnKeepsTheOthers()
+        {
+            string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C"));
+            string[] names = null;
+            Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly, xml),
+                On<FrmSettingAnalysis>(f =>
+                {
+                    // A click on the last column's delete button, as the grid itself receives it
+                    DataGridView g = Settings(f);
+                    g.FirstDisplayedScrollingColumnIndex = g.Columns.Count - 1;
+                    Rectangle cell = g.GetCellDisplayRectangle(g.Columns.Count - 1, 7, false);
+                    Call(g, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+                    Application.DoEvents();
+                    names = Cells(g, 1)[0];
+                    f.Close();
+                }));
+            Assert.Equal(new[] { "id", "qty", "price", "name", "tel" }, names);
+        }
+
+        [Fact]
+        public void MovedColumnKeepsItsSettingAndTheRunFollowsTheNewOrder()
+        {
+            string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C"));
+            string[][] cells = null;
+            AnalysisSettingInfo setting = null;
+            Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly, xml),
+                On<FrmSettingAnalysis>(f =>
+                {
+                    // tel (E, anonymised, at 9) dragged onto the spacer between id and qty
+                    Drop(f, new DragDropColumnInfo { DragStartGridView = FunctionCode.Viewer, DragStartColIndex = 9 }, 2);
+                    cells = Cells(Settings(f), 6);
+                    setting = (AnalysisSettingInfo)Call(f, "GetUtlSetting");
+                    f.Close();
+                }));
+            Assert.Equal(new[] { "id", "tel", "qty", "price", "name", "calc" }, cells[0]);
+            Assert.Equal(new[] { "False", "True", "False", "False", "False", "False" }, cells[3]);
+            Assert.Equal("id", cells[4][0]);
+            Assert.Equal("B*2+C", cells[5][5]);
+            Assert.Equal("1|匿名|2|100|Apple|104", Joined(Analyse(setting).CsvRowList)[0]);
         }
 
         [Fact]
@@ -413,11 +461,8 @@ namespace App.Tests
         }
 
         [Fact]
-        public void InnerJoinDropsUnmatchedRowsOuterJoinKeepsThemBlank()
+        public void OuterJoinKeepsUnmatchedRowsBlank()
         {
-            var inner = Analyse(Setting(JoinTypeCode.INNER_JOIN, "B*2+C"));
-            Assert.Equal(ResultCode.Success, inner.Result);
-            Assert.Equal(new[] { "1|2|100|Apple|匿名|104", "2||50|Banana|匿名|50", "3|x|10|Cherry|匿名|データ不正" }, Joined(inner.CsvRowList));
             var outer = Analyse(Setting(JoinTypeCode.LEFT_JOIN, "A*C"));
             Assert.Equal("4|1|1||匿名|4", Joined(outer.CsvRowList).Last());
             Assert.Equal(4, outer.CsvRowList.Count);

@@ -723,10 +723,10 @@ namespace App.Analysis
                             dgvAnalysisData.EndEdit();
                         }
                         // The delete button removes the column and its spacer through
-                        // DeleteColumn.
+                        // DeleteColumn, once the grid has finished handling the click on that cell.
                         if (dgvAnalysisData[e.ColumnIndex, e.RowIndex].GetType() == typeof(DataGridViewButtonCell))
                         {
-                            DeleteColumn(e.ColumnIndex);
+                            BeginInvoke(new Action<int>(DeleteColumn), e.ColumnIndex);
                         }
                     }
 
@@ -1224,70 +1224,21 @@ namespace App.Analysis
             // Viewer to Viewer で有効、データと例外処理列を一緒に移動する
             if (sourceColumnIndex % 2 != 0 && destColumnIndex % 2 == 0 && sourceColumnIndex - 1 != destColumnIndex && sourceColumnIndex + 1 != destColumnIndex)
             {
-                //移動元
-                DataGridViewColumn moveFrom1 = (DataGridViewColumn)dgvAnalysisData.Columns[sourceColumnIndex - 1].Clone();
-                DataGridViewColumn moveFrom2 = (DataGridViewColumn)dgvAnalysisData.Columns[sourceColumnIndex].Clone();
-                int colFromIndex = 0; int colToIndex = 0;
-                // Inserting the setting clone first and then the spacer clone at the same index
-                // leaves the pair as spacer, setting. Both originals to the right shift by two.
-                dgvAnalysisData.Columns.Insert(destColumnIndex, moveFrom2);
-                dgvAnalysisData.Columns.Insert(destColumnIndex, moveFrom1);
-                // Example of moving left: source 5, destination 2. After the inserts the new
-                // setting is at 3 and the original setting has moved from 5 to 7, so from = 7 and
-                // to = 3.
-                if (sourceColumnIndex > destColumnIndex)
+                // The grid is rebuilt from its column settings in the new order, as
+                // OpenAnaliysisInfo does: inserting columns into a grid that has rows leaves the
+                // new cells at the end of each row under Mono.
+                List<ColumnSettingInfo> columnSettings = new List<ColumnSettingInfo>();
+                for (int colIndex = 1; colIndex < dgvAnalysisData.Columns.Count; colIndex += 2)
                 {
-                    colFromIndex = sourceColumnIndex + 2;
-                    colToIndex = destColumnIndex + 1;
+                    columnSettings.Add(GetColumnSettingInfo(colIndex));
                 }
-                else if (sourceColumnIndex < destColumnIndex)
-                {
-                    colFromIndex = sourceColumnIndex;
-                    colToIndex = destColumnIndex + 1;
-                }
-                // A cloned column does not carry the cell values or per-cell types of the rows.
-                // Each of rows 0 to 9 is rebuilt by cloning the source cell and copying its value.
-                dgvAnalysisData[colToIndex, 0] = (DataGridViewTextBoxCell)dgvAnalysisData[colFromIndex, 0].Clone();
-                dgvAnalysisData[colToIndex, 0].Value = dgvAnalysisData[colFromIndex, 0].Value;
-                // Row 1 is a combo box for file columns but a plain text cell for outlier columns,
-                // so the cell type has to be checked before casting.
-                if (dgvAnalysisData[colFromIndex, 1].GetType() == typeof(DataGridViewComboBoxCell))
-                {
-                    dgvAnalysisData[colToIndex, 1] = (DataGridViewComboBoxCell)dgvAnalysisData[colFromIndex, 1].Clone();
-                }
-                else
-                {
-                    dgvAnalysisData[colToIndex, 1] = (DataGridViewTextBoxCell)dgvAnalysisData[colFromIndex, 1].Clone();
-                }
-                dgvAnalysisData[colToIndex, 1].Value = dgvAnalysisData[colFromIndex, 1].Value;
-                dgvAnalysisData[colToIndex, 2] = (DataGridViewCheckBoxCell)dgvAnalysisData[colFromIndex, 2].Clone();
-                dgvAnalysisData[colToIndex, 2].Value = dgvAnalysisData[colFromIndex, 2].Value;
-                dgvAnalysisData[colToIndex, 3] = (DataGridViewCheckBoxCell)dgvAnalysisData[colFromIndex, 3].Clone();
-                dgvAnalysisData[colToIndex, 3].Value = dgvAnalysisData[colFromIndex, 3].Value;
-                dgvAnalysisData[colToIndex, 5] = (DataGridViewTextBoxCell)dgvAnalysisData[colFromIndex, 5].Clone();
-                dgvAnalysisData[colToIndex, 5].Value = dgvAnalysisData[colFromIndex, 5].Value;
-                dgvAnalysisData[colToIndex, 4] = (DataGridViewTextBoxCell)dgvAnalysisData[colFromIndex, 4].Clone();
-                dgvAnalysisData[colToIndex, 4].Value = dgvAnalysisData[colFromIndex, 4].Value;
-                dgvAnalysisData[colToIndex, 6] = (DataGridViewTextBoxCell)dgvAnalysisData[colFromIndex, 6].Clone();
-                dgvAnalysisData[colToIndex, 6].Value = dgvAnalysisData[colFromIndex, 6].Value;
-                dgvAnalysisData[colToIndex, 7] = (DataGridViewButtonCell)dgvAnalysisData[colFromIndex, 7].Clone();
-                dgvAnalysisData[colToIndex, 7].Value = dgvAnalysisData[colFromIndex, 7].Value;
-                dgvAnalysisData[colToIndex, 8] = (DataGridViewTextBoxCell)dgvAnalysisData[colFromIndex, 8].Clone();
-                dgvAnalysisData[colToIndex, 8].Value = dgvAnalysisData[colFromIndex, 8].Value;
-                dgvAnalysisData[colToIndex, 9] = (DataGridViewTextBoxCell)dgvAnalysisData[colFromIndex, 9].Clone();
-                dgvAnalysisData[colToIndex, 9].Value = dgvAnalysisData[colFromIndex, 9].Value;
-                // In the left-move example the old spacer and setting are now at 6 and 7. Removing
-                // index source+1 twice deletes both.
-                if (sourceColumnIndex > destColumnIndex)
-                {
-                    dgvAnalysisData.Columns.RemoveAt(sourceColumnIndex + 1);
-                    dgvAnalysisData.Columns.RemoveAt(sourceColumnIndex + 1);
-                }
-                else if (sourceColumnIndex < destColumnIndex)
-                {
-                    dgvAnalysisData.Columns.RemoveAt(sourceColumnIndex - 1);
-                    dgvAnalysisData.Columns.RemoveAt(sourceColumnIndex - 1);
-                }
+                // Setting column n sits at index 2n+1, and spacer 2n lies just before it.
+                columnSettings.Insert(destColumnIndex / 2, columnSettings[sourceColumnIndex / 2]);
+                columnSettings.RemoveAt(sourceColumnIndex > destColumnIndex ? sourceColumnIndex / 2 + 1 : sourceColumnIndex / 2);
+                int csId = _csId;
+                InitializeView();
+                columnSettings.ForEach(AddColumnSettingInfo);
+                _csId = csId;
             }
         }
 
