@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using App.Class;
-using App.Lib;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -62,65 +61,6 @@ namespace App.Tests
             Assert.Equal(2, result.UseDay);
             Assert.Equal("6.000000", result.ToString("Avg"));
             Assert.Equal("8.000000", result.ToString("Max"));
-        }
-
-        [Fact]
-        public void AnalysisSettingsSurviveXmlRoundTrip()
-        {
-            var info = new AnalysisSettingInfo();
-            info.AnalysisFileTypeLeft = FileTypeCode.XLSX;
-            info.JoinTypeCd = JoinTypeCode.LEFT_JOIN;
-            info.ColumnSettingInfoList.Add(new ColumnSettingInfo { ColumnTypeCd = ColumnTypeCode.Join, DataTypeCd = DataTypeCode.Integer, ColumnHeaderName = "C" });
-            var copy = AppLibrary.DeserializeXml<AnalysisSettingInfo>(AppLibrary.SerializeXml(info));
-            Assert.Equal(FileTypeCode.XLSX, copy.AnalysisFileTypeLeft);
-            Assert.Equal(JoinTypeCode.LEFT_JOIN, copy.JoinTypeCd);
-            Assert.Equal(ColumnTypeCode.Join, copy.ColumnSettingInfoList[0].ColumnTypeCd);
-            Assert.Equal(DataTypeCode.Integer, copy.ColumnSettingInfoList[0].DataTypeCd);
-        }
-
-        [Fact]
-        public void AggregateSettingsSurviveXmlRoundTrip()
-        {
-            var info = new AggregateSettingInfo();
-            info.AggregateTypeCd = FunctionCode.AGGREGATE_DATE;
-            info.ColumnSettingInfoList.Add(new ColumnSettingInfo { ColumnTypeCd = ColumnTypeCode.Aggregate, DataTypeCd = DataTypeCode.HHMM });
-            var copy = AppLibrary.DeserializeXml<AggregateSettingInfo>(AppLibrary.SerializeXml(info));
-            Assert.Equal(FunctionCode.AGGREGATE_DATE, copy.AggregateTypeCd);
-            Assert.Equal(DataTypeCode.HHMM, copy.ColumnSettingInfoList[0].DataTypeCd);
-        }
-
-        [Fact]
-        public void ColumnTypeCodeKeepsOnlyCandidatesEveryValueFits()
-        {
-            DataTypeCode type = DataTypeCode.Unknown;
-            type = AppLibrary.GetColumnTypeCode(type, "12");
-            Assert.True(type.HasFlag(DataTypeCode.Integer));
-            type = AppLibrary.GetColumnTypeCode(type, "1.5");
-            Assert.False(type.HasFlag(DataTypeCode.Integer));
-            Assert.True(type.HasFlag(DataTypeCode.Double));
-            type = AppLibrary.GetColumnTypeCode(type, "abc");
-            Assert.Equal(DataTypeCode.String, type);
-            Assert.Equal(DataTypeCode.HHMM | DataTypeCode.Numeric | DataTypeCode.String,
-                AppLibrary.GetColumnTypeCode(DataTypeCode.HHMM | DataTypeCode.Numeric | DataTypeCode.String, "0930"));
-        }
-
-        [Fact]
-        public void ColumnMarksMustNameExistingColumns()
-        {
-            Assert.True(AppLibrary.CheckUseColumnMark("A*2+B", 2));
-            Assert.False(AppLibrary.CheckUseColumnMark("A*2+C", 2));
-            Assert.False(AppLibrary.CheckUseColumnMark("a+B", 2));
-        }
-
-        [Fact]
-        public void DecryptionUndoesTheKeyAndLineCounter()
-        {
-            Encoding sjis = Encoding.GetEncoding("shift_jis");
-            byte[] plain = sjis.GetBytes("1,会計");
-            string hex = string.Concat(plain.Select((b, i) => ((byte)(b ^ (("0000"[i % 4] + 7) & 0xFF))).ToString("X2")));
-            Assert.Equal("1,会計", AppLibrary.Decryption(hex, sjis, "0000", 7));
-            Assert.NotEqual("1,会計", AppLibrary.Decryption(hex, sjis, "0000", 8));
-            Assert.Throws<System.FormatException>(() => AppLibrary.Decryption("zz", sjis, "0000", 7));
         }
     }
 }

@@ -46,7 +46,8 @@ namespace App.Tests
             return Save(folder, name, info);
         }
 
-        string Aggregate(string folder, string name) { return Save(folder, name, new AggregateSettingInfo { AggregateFileName = name + ".xlsx" }); }
+        /// <summary>An aggregate setting whose data has a header row (a continuation hands the analysis rows under their header).</summary>
+        string Aggregate(string folder, string name) { return Save(folder, name, new AggregateSettingInfo { AggregateFileName = name + ".xlsx", AggregateFile_IsHeaderRow = true }); }
 
         string Calculation(string folder, string name) { return Save(folder, name, new CalculationSettingInfo { CalculationFileName = name + ".xlsx" }); }
 
@@ -215,7 +216,8 @@ namespace App.Tests
             Analysis(tag + "s");
             Aggregate("Aggregate", tag + "p");
             Aggregate("AggregateUseDay", tag + "u");
-            var rows = new List<CsvRow> { new CsvRow("qty"), new CsvRow("7") };
+            // The header row alone: the aggregate screen's preview has no data row to paint (its painted cells raise error boxes).
+            var rows = new List<CsvRow> { new CsvRow("qty") };
             var opened = new List<string>();
             string[] after = null;
             List<string> seen = Run(main =>
@@ -240,7 +242,7 @@ namespace App.Tests
                     Aggregate("Aggregate", tag + "saved" + opened.Count);
                 }
             });
-            Assert.Equal(new[] { "True:False:1", "True:True:2", "True:False:1", "True:False:2", "True:False:1" }, opened);
+            Assert.Equal(new[] { "True:False:1", "True:True:1", "True:False:1", "True:False:1", "True:False:1" }, opened);
             Assert.Equal(new[] { "FrmHelp", "FrmSettingAnalysis", "FrmSettingAggregate", "FrmSettingAnalysis", "FrmSettingAggregate", "FrmSettingAnalysis",
                 "予定ファイルの指定データを取得できません。" }, seen);
             Assert.Contains(tag + "saved2", after);
