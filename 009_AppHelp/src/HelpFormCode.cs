@@ -9,9 +9,29 @@ namespace App.Help
             // Position in this array equals the HelpCode integer value.
             string[] helpCodes = new string[]{
                 "FrmHelpTop",
+                "FrmHelpAggregateEF",
+                "FrmHelpAggregateOutput",
+                "FrmHelpAggregateSetting",
+                "FrmHelpAggregateReload",
+                "FrmHelpAnalysisAddColumn",
+                "FrmHelpAnalysisAddException",
+                "FrmHelpAnalysisColumnSort",
+                "FrmHelpAnalysisJoinMaster",
+                "FrmHelpAnalysisOutput",
+                "FrmHelpAnalysisWhatException",
+                "FrmHelpCalculationAud",
+                "FrmHelpCalculationAudOutput",
+                "FrmHelpCalculationAudSetting",
+                "FrmHelpCalculationDot",
+                "FrmHelpCalculationDotOutput",
+                "FrmHelpCalculationDotSetting",
+                "FrmHelpCalculationEtcOutput",
+                "FrmHelpCalculationEtcSetting",
+                "FrmHelpDrillThrough",
+                "FrmHelpRicssOutput",
+                "FrmHelpRicssSetting",
             };
 
-            // Only value 0 has an entry; others throw IndexOutOfRangeException.
             return helpCodes[(int)helpCode];
         }
     }

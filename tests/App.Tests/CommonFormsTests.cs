@@ -257,6 +257,14 @@ namespace App.Tests
         }
 
         [Fact]
+        public void EachHelpCodeNamesItsOwnHelpForm()
+        {
+            string[] names = Enum.GetValues(typeof(App.Help.HelpCode)).Cast<App.Help.HelpCode>().Select(App.Help.HelpFormCode.GetHelpFormName).ToArray();
+            Assert.Equal("FrmHelpTop", names[0]);
+            Assert.Equal(names.Length, names.Distinct().Count());
+        }
+
+        [Fact]
         public void BaseFormOpensWithItsMenusAndTheVersionBox()
         {
             var form = new BaseForm();
