@@ -113,7 +113,8 @@ namespace App.Help
             // Alpha 0 draws nothing, not even the message.
             if (backgroundAlpha > 0)
             {
-                using (Graphics g = e.Graphics)
+                // The paint event's Graphics belongs to the framework and is not disposed here.
+                Graphics g = e.Graphics;
                 {
                     if (AlpahImage!=null)
                     {
@@ -127,17 +128,19 @@ namespace App.Help
                         // anything is drawn.
                         clrMatrix.Matrix33 = 0.5f;
                         clrMatrix.Matrix44 = 1f;
-                        ImageAttributes imgAttributes = new ImageAttributes();
-                        imgAttributes.SetColorMatrix(clrMatrix);
-                        g.DrawImage(
-                            AlpahImage,
-                            new Rectangle(0, 0, imgwidth, imgHeihgt),
-                            0,
-                            0,
-                            imgwidth,
-                            imgHeihgt,
-                            GraphicsUnit.Pixel,
-                            imgAttributes);
+                        using (ImageAttributes imgAttributes = new ImageAttributes())
+                        {
+                            imgAttributes.SetColorMatrix(clrMatrix);
+                            g.DrawImage(
+                                AlpahImage,
+                                new Rectangle(0, 0, imgwidth, imgHeihgt),
+                                0,
+                                0,
+                                imgwidth,
+                                imgHeihgt,
+                                GraphicsUnit.Pixel,
+                                imgAttributes);
+                        }
                     }
                     else
                     {
