@@ -379,11 +379,11 @@ namespace App.Special {
                                         break;
 
                                     case MathTypeCode.Count:
-                                        columnName = ConstantManager.Others.CalculationColumnNameAppendCount;
+                                        columnName += ConstantManager.Others.CalculationColumnNameAppendCount;
                                         break;
 
                                     case MathTypeCode.DistinctCount:
-                                        columnName = ConstantManager.Others.CalculationColumnNameAppendDistinctCount;
+                                        columnName += ConstantManager.Others.CalculationColumnNameAppendDistinctCount;
                                         break;
 
                                     default:
