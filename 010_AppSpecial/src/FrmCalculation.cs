@@ -634,17 +634,13 @@ namespace App.Special {
                 }
             }
 
-            // Height that stopped short of the target is snapped to the owner's full bounds and
-            // window state; if the loop reached full height this step is skipped, so the form is
-            // then left below the owner rather than moved up onto it.
-            if (this.Height != this.ParentForm.Height) {
-
-                this.Opacity = 1.0d;
-                this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y);
-                this.Height = this.ParentForm.Height;
-                this.WindowState = this.ParentForm.WindowState;
-                this.Refresh();
-            }
+            // The form is snapped to the owner's full bounds, opacity and window state, also when
+            // the loop reached full height and stopped redrawing.
+            this.Opacity = 1.0d;
+            this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y);
+            this.Height = this.ParentForm.Height;
+            this.WindowState = this.ParentForm.WindowState;
+            this.Refresh();
 
             // The minimum size is applied only after the animation, because an 800 by 600 minimum
             // would stop the height from starting at 0.
