@@ -360,6 +360,7 @@ namespace App.Aggregate
                     keyString = string.Empty;
                     rowKey = string.Empty;
                     dayString = string.Empty;
+                    drugType = DrugTypeCode.NONE;
 
                     // キャンセルチェック
                     if (((BackgroundWorker)sender).CancellationPending == true)

@@ -294,6 +294,8 @@ namespace App.Aggregate
 
                         aggregateGroupByVal = string.Empty;
 
+                        drugTypeCode = DrugTypeCode.NONE;
+
                         //로딩중지 확인
                         if ((sender as BackgroundWorker).CancellationPending)
                         {
@@ -335,9 +337,8 @@ namespace App.Aggregate
                             }
                         }
 
-						// drugTypeCode is declared outside the loop and is not reset per row. A
-						// row whose flag is none of the three strings, or that is too short, keeps
-						// the previous row's code.
+						// drugTypeCode is reset for each row above. A row whose flag is none of the
+						// three strings, or that is too short, stays NONE.
 						if ((_csvFileRowList[r].ColVal.Length > loseKgIndex) && 
 							(_csvFileRowList[r].ColVal.Length > loseKgIndex2))
 						{

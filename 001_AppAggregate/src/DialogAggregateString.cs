@@ -377,8 +377,9 @@ namespace App.Aggregate
 						}
 					}
 
-					// iDrug is declared outside the loop, so a row whose drug column is short or
-					// matches none of the three values keeps the previous row's type.
+					// iDrug is reset for each row, so a row whose drug column is short or matches
+					// none of the three values stays NONE.
+					iDrug = DrugTypeCode.NONE;
 					if (this.m_fileRowList[rownum].ColVal.Length > spriceColNum && this.m_fileRowList[rownum].ColVal.Length > iHin)
 					{
 						if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "常備")

@@ -154,6 +154,17 @@ namespace App.Tests
             Assert.Equal(new[] { "A|" + N(8), "B|" + N(12) }, Cells(fa, "Max"));
         }
 
+        /// <summary>Kind column 区分 and count column 金額: only the flagged row adds its count as use days (3), the next row one day.</summary>
+        [Fact]
+        public void UseDayKindIsTakenFromEachRowAlone()
+        {
+            var types = new Dictionary<int, DataTypeCode> { { 1, DataTypeCode.DrugType }, { 2, DataTypeCode.Date }, { 4, DataTypeCode.Count } };
+            Func<string, List<CsvRow>> rows = flag => Rows("店舗,区分,日付,数量,金額\nA," + flag + ",2023/01/05,2,3\nA,Z,2023/01/06,4,5\n");
+            Assert.Equal(new[] { "A|4" }, Cells(Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }, 2, types), rows("MALE"), true)));
+            Assert.Equal(new[] { "A|4|" + string.Concat(Enumerable.Repeat("|", 10)) }, Cells(Run(Setting(FunctionCode.AGGREGATE_DATE, new Dictionary<int, int> { { 0, 1 }, { 2, 99 } }, new[] { 3 }, 2, types), rows("確"), true), "Count"));
+            Assert.Equal(new[] { "A|3|1|4" }, Cells(Run(Setting(FunctionCode.AGGREGATE_STRING, new Dictionary<int, int> { { 0, 1 }, { 1, 99 } }, new[] { 3 }, 2, types), rows("常備"), true), "Count"));
+        }
+
         /// <summary>Double-clicks a result cell and returns the rows the drill-through form lists.</summary>
         List<string> Drill(FrmAggregate fa, int column, int row)
         {
