@@ -252,6 +252,7 @@ namespace App.Aggregate
             string rowKey;
             string keyString;
             string dayString;
+            string opeString;
             // The value -1 means no horizontal date column. In that case no month is added to
             // keyString and _yearList stays empty.
             int horizontalGroupByColumnIndex = -1;
@@ -445,6 +446,9 @@ namespace App.Aggregate
                         }
                     }
 
+                    // 操業度（行が操業度列に届かない場合は空）
+                    opeString = this.csvRowList[aggStratIndex].ColVal.Length > opeColumnIndex ? this.csvRowList[aggStratIndex].ColVal[opeColumnIndex].ToString() : string.Empty;
+
                     // 薬剤の判定
                     if (this.csvRowList[aggStratIndex].ColVal.Length > kindColumnIndex && this.csvRowList[aggStratIndex].ColVal.Length > opeColumnIndex)
                     {
@@ -483,7 +487,7 @@ namespace App.Aggregate
                             newAggregate.RowIndex = csvOutRowIndx;
 
                             // Csv新規作成する場合、ここで入力値1~4 + 年月集計1~12項目分を集計
-                            newAggregate.Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), this.csvRowList[aggStratIndex].ColVal[opeColumnIndex].ToString(), dayString);
+                            newAggregate.Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
 
                             // The entry is added only after its first Aggregate call, so every
                             // stored result already includes at least one row.
@@ -518,7 +522,7 @@ namespace App.Aggregate
                         }
                         else   // 2件目以降は集計実行
                         {
-                            _dicGroupByIndex[rowKey].Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), this.csvRowList[aggStratIndex].ColVal[opeColumnIndex].ToString(), dayString);
+                            _dicGroupByIndex[rowKey].Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
                         }
                     }
                                         
@@ -535,13 +539,13 @@ namespace App.Aggregate
                             // 集計行数指定
                             newAggregate.RowIndex = -1;
                             //　入力値1~4 + 年月集計1~12項目分を集計                            
-                            newAggregate.Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), this.csvRowList[aggStratIndex].ColVal[opeColumnIndex].ToString(), dayString);
+                            newAggregate.Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
 
                             _dicIndex.Add(keyString, newAggregate);
                         }
                         else　// 存在していれば集計実行
                         {
-                            _dicIndex[keyString].Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), this.csvRowList[aggStratIndex].ColVal[opeColumnIndex].ToString(), dayString);
+                            _dicIndex[keyString].Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
                         }
                     }
                     

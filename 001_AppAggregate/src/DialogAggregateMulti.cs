@@ -162,6 +162,7 @@ namespace App.Aggregate
 			int loseKgIndex;
 			int loseKgIndex2;
 			string aggregateDateVal;
+			string aggregateCountVal;
 			int keyDateColIndex;
 			
             CsvRow addRow;
@@ -356,6 +357,9 @@ namespace App.Aggregate
 							}
 						}
 
+                        // A row too short for the count column passes an empty count.
+                        aggregateCountVal = (_csvFileRowList[r].ColVal.Length > loseKgIndex2) ? _csvFileRowList[r].ColVal[loseKgIndex2].ToString() : string.Empty;
+
                         // A new group gets RowIndex equal to the current count of _csvRowList,
                         // which is the position its row is about to take. The per-column results
                         // below rely on that position.
@@ -377,7 +381,7 @@ namespace App.Aggregate
                             {
                                 if (_csvFileRowList[r].ColVal.Length > _valueColumnIndex[targetColumnIndex])
                                 {	
-									addResult.Aggregate(drugTypeCode, _csvFileRowList[r].ColVal[_valueColumnIndex[targetColumnIndex]].ToString(), _csvFileRowList[r].ColVal[loseKgIndex2].ToString(), aggregateDateVal);
+									addResult.Aggregate(drugTypeCode, _csvFileRowList[r].ColVal[_valueColumnIndex[targetColumnIndex]].ToString(), aggregateCountVal, aggregateDateVal);
                                 }
                             }
 
@@ -417,7 +421,7 @@ namespace App.Aggregate
                             {
                                 if (this._csvFileRowList[r].ColVal.Length > _valueColumnIndex[targetColumnIndex])
                                 {
-                                    addResult.Aggregate(drugTypeCode, _csvFileRowList[r].ColVal[_valueColumnIndex[targetColumnIndex]].ToString(), _csvFileRowList[r].ColVal[loseKgIndex2].ToString(), aggregateDateVal);
+                                    addResult.Aggregate(drugTypeCode, _csvFileRowList[r].ColVal[_valueColumnIndex[targetColumnIndex]].ToString(), aggregateCountVal, aggregateDateVal);
                                 }
                             }
                         }
@@ -443,13 +447,13 @@ namespace App.Aggregate
                                     addResult.ColumnIndex = (this._keyColumnIndex.Length + aggregateIndex);
                                     addResult.RowIndex = startIndex;
 
-                                    addResult.Aggregate(drugTypeCode, this._csvFileRowList[r].ColVal[this._valueColumnIndex[aggregateIndex]].ToString(), this._csvFileRowList[r].ColVal[loseKgIndex2].ToString(), aggregateDateVal);
+                                    addResult.Aggregate(drugTypeCode, this._csvFileRowList[r].ColVal[this._valueColumnIndex[aggregateIndex]].ToString(), aggregateCountVal, aggregateDateVal);
 									
                                     this._aggregateRowGroupByVal.Add(aggregateGroupByVal, addResult);
                                 }
                                 else
                                 {
-                                    addResult.Aggregate(drugTypeCode, this._csvFileRowList[r].ColVal[this._valueColumnIndex[aggregateIndex]].ToString(), this._csvFileRowList[r].ColVal[loseKgIndex2].ToString(), aggregateDateVal);
+                                    addResult.Aggregate(drugTypeCode, this._csvFileRowList[r].ColVal[this._valueColumnIndex[aggregateIndex]].ToString(), aggregateCountVal, aggregateDateVal);
                                 }
                             }
                         }

@@ -396,6 +396,9 @@ namespace App.Aggregate
 						}
 					}
 
+					// A row too short for the count column passes an empty count.
+					string hinVal = this.m_fileRowList[rownum].ColVal.Length > iHin ? this.m_fileRowList[rownum].ColVal[iHin].ToString() : string.Empty;
+
 					if (this.m_fileRowList[rownum].ColVal.Length > AggregateColNum)
 					{
 						if (dicVerticalCnt.ContainsKey(_strVerticalKey))
@@ -408,12 +411,12 @@ namespace App.Aggregate
 								addValue = new AggregateResult(useDayColumn);
 								addValue.ColumnIndex = -1;
 								addValue.RowIndex = -1;
-								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
+								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), hinVal, DayKey);
 								this.m_groupByResultArray.Add(_strVerticalKey, addValue);
 							}
 							else
 							{
-								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
+								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), hinVal, DayKey);
 							}
 						}
 						{
@@ -439,7 +442,7 @@ namespace App.Aggregate
 
 						if (aggregateVal != string.Empty)
 						{
-							addValue.Aggregate(iDrug, aggregateVal, this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
+							addValue.Aggregate(iDrug, aggregateVal, hinVal, DayKey);
 						}
 
 						this.m_aggregateArray.Add(key2, addValue);
@@ -475,7 +478,7 @@ namespace App.Aggregate
 					{
 						if (aggregateVal != string.Empty)
 						{
-							addValue.Aggregate(iDrug, aggregateVal, this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
+							addValue.Aggregate(iDrug, aggregateVal, hinVal, DayKey);
 						}
 					}
 

@@ -165,6 +165,18 @@ namespace App.Tests
             Assert.Equal(new[] { "A|3|1|4" }, Cells(Run(Setting(FunctionCode.AGGREGATE_STRING, new Dictionary<int, int> { { 0, 1 }, { 1, 99 } }, new[] { 3 }, 2, types), rows("常備"), true), "Count"));
         }
 
+        /// <summary>A row that ends before its count cell (as an Excel row with the cell empty) is still aggregated.</summary>
+        [Fact]
+        public void RowWithoutItsCountCellIsStillAggregated()
+        {
+            var types = new Dictionary<int, DataTypeCode> { { 1, DataTypeCode.DrugType }, { 2, DataTypeCode.Date }, { 4, DataTypeCode.Count } };
+            List<CsvRow> rows = Rows("店舗,区分,日付,数量,金額\nA,X,2023/01/05,2,3\nA,Y,2023/01/06,4\n");
+            Assert.Equal(new[] { "A|2" }, Cells(Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }, 2, types), rows, true)));
+            Assert.Equal(new[] { "A|2|" + string.Concat(Enumerable.Repeat("|", 10)) }, Cells(Run(Setting(FunctionCode.AGGREGATE_DATE, new Dictionary<int, int> { { 0, 1 }, { 2, 99 } }, new[] { 3 }, 2, types), rows, true), "Count"));
+            Assert.Equal(new[] { "A|1|1|2" }, Cells(Run(Setting(FunctionCode.AGGREGATE_STRING, new Dictionary<int, int> { { 0, 1 }, { 1, 99 } }, new[] { 3 }, 2, types), rows, true), "Count"));
+            Assert.Empty(messages);
+        }
+
         /// <summary>Double-clicks a result cell and returns the rows the drill-through form lists.</summary>
         List<string> Drill(FrmAggregate fa, int column, int row)
         {
