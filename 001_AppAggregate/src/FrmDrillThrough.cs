@@ -244,14 +244,15 @@ namespace App.Aggregate
                         // descending on each click. The header index is used directly as the
                         // ColVal index, which only works while column i is built with Tag i. Every
                         // value must parse as a double under the current culture; a blank or text
-                        // value throws FormatException, which is logged and shown, and the order
-                        // and glyph stay as they were.
-                        this.DrillThroughResult = this.DrillThroughResult.OrderByDescending(x => double.Parse(x.ColVal[e.ColumnIndex])).ToList();
+                        // value, or a cell missing from a short row (read as blank), throws
+                        // FormatException, which is logged and shown, and the order and glyph
+                        // stay as they were.
+                        this.DrillThroughResult = this.DrillThroughResult.OrderByDescending(x => double.Parse(x.ColVal.Length > e.ColumnIndex ? x.ColVal[e.ColumnIndex] : string.Empty)).ToList();
                     }
                     else
                     {
                         order = SortOrder.Ascending;
-                        this.DrillThroughResult = this.DrillThroughResult.OrderBy(x => double.Parse(x.ColVal[e.ColumnIndex])).ToList();
+                        this.DrillThroughResult = this.DrillThroughResult.OrderBy(x => double.Parse(x.ColVal.Length > e.ColumnIndex ? x.ColVal[e.ColumnIndex] : string.Empty)).ToList();
                     }
 
                     // The DataSource has to be rebound here because OrderBy returns a new list and

@@ -201,6 +201,17 @@ namespace App.Tests
             Assert.Equal(new[] { "A", "A", "A", "A" }, Drill(spread, 3, 0).Select(r => r.Split(',')[0]));
         }
 
+        [Fact]
+        public void DrillThroughSortOverAShortRowIsReported()
+        {
+            FrmAggregate fa = Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }), Rows(Data + "B,X,2023/03/01,2\n"));
+            using (AutoClose()) Call(fa, "data_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 1));
+            FrmDrillThrough form = Application.OpenForms.OfType<FrmDrillThrough>().Last();
+            using (AutoClose()) Call(form, "FrmDrillThrough_dgvDrilltThrough_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(4, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            form.Close();
+            Assert.Single(messages);
+        }
+
         /// <summary>Setting screen holding the rows as a loaded data file (not shown).</summary>
         FrmSettingAggregate Setting(List<CsvRow> rows, bool useDay = false)
         {
