@@ -564,7 +564,7 @@ namespace App.Aggregate
 
 				// 進捗情報設定
 				this.lblProgress.Text = (e.UserState as ProgressInfo).ProgressText;
-				this.lblProgressVal.Text = (e.UserState as ProgressInfo).DataCnt.ToString() + "%";
+				this.lblProgressVal.Text = ((e.UserState as ProgressInfo).DataMaxCnt > 0 ? (e.UserState as ProgressInfo).DataCnt * 100 / (e.UserState as ProgressInfo).DataMaxCnt : 0).ToString() + "%";
 
 				// Only the first report uses 0, so any later report switches the bar out of
 				// marquee mode.

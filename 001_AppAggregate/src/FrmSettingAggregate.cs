@@ -542,7 +542,6 @@ namespace App.Aggregate
                 if (this.GetIsFirstRowHeader())
                 {
                     index++;
-                    top++;
                 }
 
                 List<CsvRow> previewRows = this.GetCsvRowList().Skip(index).Take(top).ToList();   //DataGridView上では、100行に制限する
@@ -618,7 +617,7 @@ namespace App.Aggregate
 
             if (this.pnlAggregate.Controls.Count > 0)
             {
-                this.pnlAggregate.Controls.RemoveAt(0);
+                this.pnlAggregate.Controls[0].Dispose();
             }
             this.pnlAggregate.Controls.Add(settingPanel);
 
@@ -1252,7 +1251,7 @@ namespace App.Aggregate
             if (this.pnlAggregate.Controls.Count > 0)
             {
                 //一時パネルを削除
-                this.pnlAggregate.Controls.RemoveAt(0);
+                this.pnlAggregate.Controls[0].Dispose();
             }
 
             UtlAggregateSetting settingPanel = new UtlAggregateSetting();
@@ -1550,6 +1549,7 @@ namespace App.Aggregate
                 int x = e.CellBounds.X + e.CellBounds.Width - 16 - 2;
                 int y = e.CellBounds.Y + e.CellBounds.Height / 2 - 8;
                 e.Graphics.DrawImage(imgInfomation, x, y, 16, 16);
+                imgInfomation.Dispose();
 
                 //背景以外のPartsを描画する
                 paintParts = e.PaintParts & ~paintParts;

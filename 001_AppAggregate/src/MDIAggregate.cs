@@ -12,7 +12,7 @@ using System.Diagnostics; namespace App.Aggregate {
       InitializeComponent();
       this.IsContinue = false;
 
-      this.Text = String.Format("參照JSD Computer 正統性查詢與稅籍初查-大型企業查詢(Ver.{0})", this.Text);
+      this.Text = String.Format("參照JSD Computer 正統性查詢與稅籍初查-大型企業查詢(Ver.{0})", Application.ProductVersion);
       this.menuStrip.Visible = true;
       this.menuBase.Visible = false;
       this.statusStrip.Visible = true;
