@@ -162,6 +162,7 @@ namespace App.Aggregate
 			int loseKgIndex;
 			int loseKgIndex2;
 			string aggregateDateVal;
+			string aggregateCountVal;
 			int keyDateColIndex;
 			
             CsvRow addRow;
@@ -294,6 +295,8 @@ namespace App.Aggregate
 
                         aggregateGroupByVal = string.Empty;
 
+                        drugTypeCode = DrugTypeCode.NONE;
+
                         //로딩중지 확인
                         if ((sender as BackgroundWorker).CancellationPending)
                         {
@@ -335,9 +338,8 @@ namespace App.Aggregate
                             }
                         }
 
-						// drugTypeCode is declared outside the loop and is not reset per row. A
-						// row whose flag is none of the three strings, or that is too short, keeps
-						// the previous row's code.
+						// drugTypeCode is reset for each row above. A row whose flag is none of the
+						// three strings, or that is too short, stays NONE.
 						if ((_csvFileRowList[r].ColVal.Length > loseKgIndex) && 
 							(_csvFileRowList[r].ColVal.Length > loseKgIndex2))
 						{
@@ -354,6 +356,9 @@ namespace App.Aggregate
 								drugTypeCode = DrugTypeCode.EXTERNAL;
 							}
 						}
+
+                        // A row too short for the count column passes an empty count.
+                        aggregateCountVal = (_csvFileRowList[r].ColVal.Length > loseKgIndex2) ? _csvFileRowList[r].ColVal[loseKgIndex2].ToString() : string.Empty;
 
                         // A new group gets RowIndex equal to the current count of _csvRowList,
                         // which is the position its row is about to take. The per-column results
@@ -376,7 +381,7 @@ namespace App.Aggregate
                             {
                                 if (_csvFileRowList[r].ColVal.Length > _valueColumnIndex[targetColumnIndex])
                                 {	
-									addResult.Aggregate(drugTypeCode, _csvFileRowList[r].ColVal[_valueColumnIndex[targetColumnIndex]].ToString(), _csvFileRowList[r].ColVal[loseKgIndex2].ToString(), aggregateDateVal);
+									addResult.Aggregate(drugTypeCode, _csvFileRowList[r].ColVal[_valueColumnIndex[targetColumnIndex]].ToString(), aggregateCountVal, aggregateDateVal);
                                 }
                             }
 
@@ -416,7 +421,7 @@ namespace App.Aggregate
                             {
                                 if (this._csvFileRowList[r].ColVal.Length > _valueColumnIndex[targetColumnIndex])
                                 {
-                                    addResult.Aggregate(drugTypeCode, _csvFileRowList[r].ColVal[_valueColumnIndex[targetColumnIndex]].ToString(), _csvFileRowList[r].ColVal[loseKgIndex2].ToString(), aggregateDateVal);
+                                    addResult.Aggregate(drugTypeCode, _csvFileRowList[r].ColVal[_valueColumnIndex[targetColumnIndex]].ToString(), aggregateCountVal, aggregateDateVal);
                                 }
                             }
                         }
@@ -442,13 +447,13 @@ namespace App.Aggregate
                                     addResult.ColumnIndex = (this._keyColumnIndex.Length + aggregateIndex);
                                     addResult.RowIndex = startIndex;
 
-                                    addResult.Aggregate(drugTypeCode, this._csvFileRowList[r].ColVal[this._valueColumnIndex[aggregateIndex]].ToString(), this._csvFileRowList[r].ColVal[loseKgIndex2].ToString(), aggregateDateVal);
+                                    addResult.Aggregate(drugTypeCode, this._csvFileRowList[r].ColVal[this._valueColumnIndex[aggregateIndex]].ToString(), aggregateCountVal, aggregateDateVal);
 									
                                     this._aggregateRowGroupByVal.Add(aggregateGroupByVal, addResult);
                                 }
                                 else
                                 {
-                                    addResult.Aggregate(drugTypeCode, this._csvFileRowList[r].ColVal[this._valueColumnIndex[aggregateIndex]].ToString(), this._csvFileRowList[r].ColVal[loseKgIndex2].ToString(), aggregateDateVal);
+                                    addResult.Aggregate(drugTypeCode, this._csvFileRowList[r].ColVal[this._valueColumnIndex[aggregateIndex]].ToString(), aggregateCountVal, aggregateDateVal);
                                 }
                             }
                         }

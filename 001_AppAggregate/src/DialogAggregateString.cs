@@ -377,8 +377,9 @@ namespace App.Aggregate
 						}
 					}
 
-					// iDrug is declared outside the loop, so a row whose drug column is short or
-					// matches none of the three values keeps the previous row's type.
+					// iDrug is reset for each row, so a row whose drug column is short or matches
+					// none of the three values stays NONE.
+					iDrug = DrugTypeCode.NONE;
 					if (this.m_fileRowList[rownum].ColVal.Length > spriceColNum && this.m_fileRowList[rownum].ColVal.Length > iHin)
 					{
 						if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "常備")
@@ -395,6 +396,9 @@ namespace App.Aggregate
 						}
 					}
 
+					// A row too short for the count column passes an empty count.
+					string hinVal = this.m_fileRowList[rownum].ColVal.Length > iHin ? this.m_fileRowList[rownum].ColVal[iHin].ToString() : string.Empty;
+
 					if (this.m_fileRowList[rownum].ColVal.Length > AggregateColNum)
 					{
 						if (dicVerticalCnt.ContainsKey(_strVerticalKey))
@@ -407,12 +411,12 @@ namespace App.Aggregate
 								addValue = new AggregateResult(useDayColumn);
 								addValue.ColumnIndex = -1;
 								addValue.RowIndex = -1;
-								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
+								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), hinVal, DayKey);
 								this.m_groupByResultArray.Add(_strVerticalKey, addValue);
 							}
 							else
 							{
-								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
+								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), hinVal, DayKey);
 							}
 						}
 						{
@@ -438,7 +442,7 @@ namespace App.Aggregate
 
 						if (aggregateVal != string.Empty)
 						{
-							addValue.Aggregate(iDrug, aggregateVal, this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
+							addValue.Aggregate(iDrug, aggregateVal, hinVal, DayKey);
 						}
 
 						this.m_aggregateArray.Add(key2, addValue);
@@ -474,7 +478,7 @@ namespace App.Aggregate
 					{
 						if (aggregateVal != string.Empty)
 						{
-							addValue.Aggregate(iDrug, aggregateVal, this.m_fileRowList[rownum].ColVal[iHin].ToString(), DayKey);
+							addValue.Aggregate(iDrug, aggregateVal, hinVal, DayKey);
 						}
 					}
 
@@ -560,7 +564,7 @@ namespace App.Aggregate
 
 				// 進捗情報設定
 				this.lblProgress.Text = (e.UserState as ProgressInfo).ProgressText;
-				this.lblProgressVal.Text = (e.UserState as ProgressInfo).DataCnt.ToString() + "%";
+				this.lblProgressVal.Text = ((e.UserState as ProgressInfo).DataMaxCnt > 0 ? (e.UserState as ProgressInfo).DataCnt * 100 / (e.UserState as ProgressInfo).DataMaxCnt : 0).ToString() + "%";
 
 				// Only the first report uses 0, so any later report switches the bar out of
 				// marquee mode.

@@ -154,6 +154,29 @@ namespace App.Tests
             Assert.Equal(new[] { "A|" + N(8), "B|" + N(12) }, Cells(fa, "Max"));
         }
 
+        /// <summary>Kind column 区分 and count column 金額: only the flagged row adds its count as use days (3), the next row one day.</summary>
+        [Fact]
+        public void UseDayKindIsTakenFromEachRowAlone()
+        {
+            var types = new Dictionary<int, DataTypeCode> { { 1, DataTypeCode.DrugType }, { 2, DataTypeCode.Date }, { 4, DataTypeCode.Count } };
+            Func<string, List<CsvRow>> rows = flag => Rows("店舗,区分,日付,数量,金額\nA," + flag + ",2023/01/05,2,3\nA,Z,2023/01/06,4,5\n");
+            Assert.Equal(new[] { "A|4" }, Cells(Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }, 2, types), rows("MALE"), true)));
+            Assert.Equal(new[] { "A|4|" + string.Concat(Enumerable.Repeat("|", 10)) }, Cells(Run(Setting(FunctionCode.AGGREGATE_DATE, new Dictionary<int, int> { { 0, 1 }, { 2, 99 } }, new[] { 3 }, 2, types), rows("確"), true), "Count"));
+            Assert.Equal(new[] { "A|3|1|4" }, Cells(Run(Setting(FunctionCode.AGGREGATE_STRING, new Dictionary<int, int> { { 0, 1 }, { 1, 99 } }, new[] { 3 }, 2, types), rows("常備"), true), "Count"));
+        }
+
+        /// <summary>A row that ends before its count cell (as an Excel row with the cell empty) is still aggregated.</summary>
+        [Fact]
+        public void RowWithoutItsCountCellIsStillAggregated()
+        {
+            var types = new Dictionary<int, DataTypeCode> { { 1, DataTypeCode.DrugType }, { 2, DataTypeCode.Date }, { 4, DataTypeCode.Count } };
+            List<CsvRow> rows = Rows("店舗,区分,日付,数量,金額\nA,X,2023/01/05,2,3\nA,Y,2023/01/06,4\n");
+            Assert.Equal(new[] { "A|2" }, Cells(Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }, 2, types), rows, true)));
+            Assert.Equal(new[] { "A|2|" + string.Concat(Enumerable.Repeat("|", 10)) }, Cells(Run(Setting(FunctionCode.AGGREGATE_DATE, new Dictionary<int, int> { { 0, 1 }, { 2, 99 } }, new[] { 3 }, 2, types), rows, true), "Count"));
+            Assert.Equal(new[] { "A|1|1|2" }, Cells(Run(Setting(FunctionCode.AGGREGATE_STRING, new Dictionary<int, int> { { 0, 1 }, { 1, 99 } }, new[] { 3 }, 2, types), rows, true), "Count"));
+            Assert.Empty(messages);
+        }
+
         /// <summary>Double-clicks a result cell and returns the rows the drill-through form lists.</summary>
         List<string> Drill(FrmAggregate fa, int column, int row)
         {
@@ -176,6 +199,17 @@ namespace App.Tests
             FrmAggregate spread = Run(Setting(FunctionCode.AGGREGATE_STRING, new Dictionary<int, int> { { 0, 1 }, { 1, 99 } }, new[] { 3 }), Rows());
             Assert.Equal(new[] { "B,X,2023/01/10,1,50", "B,X,2023/02/28,12,70" }, Drill(spread, 1, 1));
             Assert.Equal(new[] { "A", "A", "A", "A" }, Drill(spread, 3, 0).Select(r => r.Split(',')[0]));
+        }
+
+        [Fact]
+        public void DrillThroughSortOverAShortRowIsReported()
+        {
+            FrmAggregate fa = Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }), Rows(Data + "B,X,2023/03/01,2\n"));
+            using (AutoClose()) Call(fa, "data_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 1));
+            FrmDrillThrough form = Application.OpenForms.OfType<FrmDrillThrough>().Last();
+            using (AutoClose()) Call(form, "FrmDrillThrough_dgvDrilltThrough_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(4, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            form.Close();
+            Assert.Single(messages);
         }
 
         /// <summary>Setting screen holding the rows as a loaded data file (not shown).</summary>
