@@ -63,11 +63,10 @@ namespace App.Class
         public double Avg
         {
             // Avg is recomputed on every read, so anything written through the setter is
-            // overwritten; a Sum of zero or less also yields 0, so a column holding only negative
-            // values averages to 0.
+            // overwritten; with no valid record it is 0.
             get
             {
-                if (Sum > 0 && ValidCount > 0)
+                if (ValidCount > 0)
                 {
                     AvgVal = Sum / ValidCount;
                 }
@@ -91,7 +90,7 @@ namespace App.Class
             get
             {
                 //使用日あたりの平均日量を算出
-                if (Sum > 0 && UseDay > 0)
+                if (UseDay > 0)
                 {
                     AvgVal = Sum / UseDay;
                 }
@@ -113,7 +112,7 @@ namespace App.Class
             set
             {
                 // The setter only ever raises the value, so assigning a smaller number is ignored;
-                // with MaxVal starting at 0, an all-negative column reports a maximum of 0.
+                // ToString starts it below every per-day value before feeding them.
                 if (MaxVal < value)
                 {
                     MaxVal = value;
@@ -312,6 +311,11 @@ namespace App.Class
             //使用日ごとの集計値から最大・最小・中央値用の値を作成
             if (!this.InitUseDayDicFlg())
             {
+                //前回取得時の値を破棄（値が無い場合の最大は0）
+                MaxVal = (UseDayDic.Count > 0) ? double.MinValue : 0;
+                MinVal = double.MaxValue;
+                MedianList.Clear();
+
                 foreach (var val in UseDayDic)
                 {
                     Max = val.Value;

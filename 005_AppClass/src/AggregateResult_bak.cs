@@ -19,7 +19,7 @@ namespace App.Class
         /// <summary>
         /// 最大
         /// </summary>
-        double MaxVal = 0;
+        double MaxVal = double.MinValue;
 
         /// <summary>
         /// 最小
@@ -51,11 +51,11 @@ namespace App.Class
         /// </summary>
         public double Avg
         {
-            // The value is recomputed on every read, so the setter has no lasting effect. A Sum of
-            // zero or less gives 0.
+            // The value is recomputed on every read, so the setter has no lasting effect. With no
+            // valid values it gives 0.
             get
             {
-                if (Sum > 0 && ValidCount > 0)
+                if (ValidCount > 0)
                 {
                     AvgVal = Sum / ValidCount;
                 }
@@ -77,7 +77,8 @@ namespace App.Class
             get { return MaxVal; }
             set
             {
-                // Acts as a running maximum starting from 0, so an all-negative column reports 0.
+                // Acts as a running maximum starting from double.MinValue, which it returns when
+                // there are no valid values.
                 if (MaxVal < value)
                 {
                     MaxVal = value;
@@ -188,7 +189,7 @@ namespace App.Class
         {
             Sum = 0;
             AvgVal = 0;
-            MaxVal = 0;
+            MaxVal = double.MinValue;
             MinVal = double.MaxValue;
             Count = 0;
             ValidCount = 0;

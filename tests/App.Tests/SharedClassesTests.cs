@@ -52,6 +52,38 @@ namespace App.Tests
         }
 
         [Fact]
+        public void AggregateResultStatisticsOfNegativeValues()
+        {
+            var result = new AggregateResult();
+            var perDay = new AggregateResult(true);
+            var bak = new AggregateResult_bak();
+            foreach (string value in new[] { "-4", "-2" })
+            {
+                result.Aggregate(DrugTypeCode.NONE, value, string.Empty);
+                perDay.Aggregate(DrugTypeCode.NONE, value, string.Empty);
+                bak.Aggregate(value);
+            }
+            Assert.Equal("-3.000000", result.ToString("Avg"));
+            Assert.Equal("-2.000000", result.ToString("Max"));
+            Assert.Equal("-3.000000", perDay.ToString("Avg"));
+            Assert.Equal(-3, bak.Avg);
+            Assert.Equal(-2, bak.Max);
+        }
+
+        [Fact]
+        public void AggregateResultStatisticsAfterMoreRecords()
+        {
+            var result = new AggregateResult();
+            result.Aggregate(DrugTypeCode.NONE, "5", "", "20240101");
+            Assert.Equal("5.000000", result.ToString("Min"));
+            result.Aggregate(DrugTypeCode.NONE, "3", "", "20240101");
+            result.Aggregate(DrugTypeCode.NONE, "6", "", "20240102");
+            Assert.Equal("6.000000", result.ToString("Min"));
+            Assert.Equal("7.000000", result.ToString("Med"));
+            Assert.Equal("8.000000", result.ToString("Max"));
+        }
+
+        [Fact]
         public void AggregateResultAveragesPerUseDay()
         {
             var result = new AggregateResult(true);
