@@ -69,6 +69,7 @@ namespace App.Class
             // A plain split does not handle quoted fields, so a comma inside quotes starts a new
             // column.
             this.ColVal = csvRowLine.Split(',');
+            this.SortKey = new string[1];
         }
 
         /// <summary>
@@ -95,8 +96,7 @@ namespace App.Class
         /// <param name="key">ソートキー</param>
         public void SetGroupBy(string key)
         {
-            // This works only when the parameterless constructor created SortKey; the string
-            // constructor leaves it null.
+            // Both constructors create the one-slot SortKey that this fills.
             this.SortKey[0] = key;
         }
     }

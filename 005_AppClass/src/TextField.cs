@@ -50,7 +50,7 @@ namespace App.Class
 		/// <returns>CSV行の列挙</returns>
 		static public IEnumerable<CsvRow> AssenmblyContext(string path, string separator = ",", Encoding encoding = (Encoding)null, Assembly mainResouce = (Assembly)null)
 		{
-			return EnumRow(mainResouce, path, encoding, separator ?? ",");
+			return EnumRow(mainResouce ?? Assembly.GetExecutingAssembly(), path, encoding, separator ?? ",");
 		}
 
 		/// <summary>
