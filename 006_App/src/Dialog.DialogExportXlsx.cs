@@ -332,6 +332,12 @@ namespace App
 
 				foreach (CsvRow r in this.CsvRowList)
 				{
+					// 中止ボタンが押された場合は変換を中止
+					if (bgWorker.CancellationPending)
+					{
+						this.IsCancel = true;
+						break;
+					}
 					Row row = new Row();
 
 					double val;

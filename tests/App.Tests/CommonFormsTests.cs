@@ -257,6 +257,19 @@ namespace App.Tests
         }
 
         [Fact]
+        public void XlsxExportStopsWhenCancelled()
+        {
+            var rows = Enumerable.Range(0, 200000).Select(i => new CsvRow { ColVal = new[] { i.ToString() } }).ToList();
+            var dialog = new DialogExportXlsx();
+            dialog.Shown += (s, e) => dialog.btnCancel.PerformClick();
+            dialog.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += (s, e) => dialog.Close();
+            AcceptFileDialog(Path.Combine(dir, "cancel.xlsx"));
+            var r = Run(dialog.CompleteExecuteLoadEvent, () => dialog.BeginDialog(null, FileDialogType.EXPORT_ANALYSIS, rows, new List<ColumnSettingInfo> { new ColumnSettingInfo("n") }));
+            Assert.Equal(ResultCode.Failure, r.Result);
+            Assert.Empty(r.Message);
+        }
+
+        [Fact]
         public void BaseFormOpensWithItsMenusAndTheVersionBox()
         {
             var form = new BaseForm();
