@@ -97,6 +97,11 @@ namespace App
             SheetName = string.Empty;
             _FilePath = filePath;
             _SheetCount = 0;
+            // 前回の読込のタブと中断・エラー状態を破棄
+            tabControlFile.TabPages.Clear();
+            _blnAbort = false;
+            _errFlag = false;
+            _errMsg = string.Empty;
 
             try
             {
@@ -250,14 +255,14 @@ namespace App
                 strClean = "Grd_" + tab.Name + "_s";
 
                 Controls_Tab = new List<Control>(tab.Controls.Find(strClean, false));
-                if (Controls_Tab != null)
+                if (Controls_Tab.Count > 0)
                 {
                     ((DataGridView)Controls_Tab[0]).Visible = blnTab;
                 }
 
                 strClean = "Grd_" + tab.Name;
                 Controls_Xls = new List<Control>(tab.Controls.Find(strClean, false));
-                if (Controls_Xls != null)
+                if (Controls_Xls.Count > 0)
                 {
                     ((DataGridView)Controls_Xls[0]).Visible = blnXls;
                 }
@@ -319,8 +324,11 @@ namespace App
         {
             var tmp = (TabControl)sender;
             // The selected tab's text is the sheet name, because tabs are created with the sheet
-            // name as their text.
-            SheetName = tmp.SelectedTab.Text;
+            // name as their text. Clearing the tabs for a new load leaves no tab selected.
+            if (tmp.SelectedTab != null)
+            {
+                SheetName = tmp.SelectedTab.Text;
+            }
         }
 
         /// <summary>

@@ -155,6 +155,30 @@ namespace App.Tests
         }
 
         [Fact]
+        public void XlsxPreviewLoadedAgainShowsTheSheetsOnce()
+        {
+            string path = Xlsx();
+            var panel = new UtlFileTypeXlsxSetting();
+            string shown = null;
+            int loads = 0;
+            using (var form = new Form())
+            {
+                form.Controls.Add(panel);
+                Action load = () => { try { panel.BeginPanel(form, path); } catch (Exception ex) { shown = ex.Message; form.Close(); } };
+                panel.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += (s, e) =>
+                {
+                    if (++loads < 3) { form.BeginInvoke(load); return; }
+                    shown = panel.tabControlFile.Visible + ":" + string.Join("|", panel.tabControlFile.TabPages.Cast<TabPage>().Select(t => t.Text));
+                    form.Close();
+                };
+                // 1回目の読込は中止、2回目・3回目は同じブック
+                form.Shown += (s, e) => { load(); panel.CancelAnalysis(); };
+                form.ShowDialog();
+            }
+            Assert.Equal("True:売上|Master", shown);
+        }
+
+        [Fact]
         public void EfLoaderKeepsHeaderAndDetailRowsAndCountsPatients()
         {
             string path = Write("ef.txt", string.Join("\t", Enumerable.Range(0, 24).Select(i => "列" + i)) + "\r\n"
