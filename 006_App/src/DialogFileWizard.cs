@@ -188,10 +188,10 @@ namespace App
 					// ★XLSXファイル形式の設定画面★
 					if (this.dlgPanel.Controls.Count > 0)
 					{
-						// Only index 0 is removed because the panel is kept to a single child;
-						// adding without removing would leave an older page that Find could still
-						// match in GetSettingFileType.
-						this.dlgPanel.Controls.RemoveAt(0);
+						// Only index 0 is removed (disposing it takes it off the panel) because the
+						// panel is kept to a single child; adding without removing would leave an
+						// older page that Find could still match in GetSettingFileType.
+						this.dlgPanel.Controls[0].Dispose();
 					}
 					//　ダイアログを作成
 					var utlXlsxSetting = new UtlFileTypeXlsxSetting()
@@ -233,7 +233,7 @@ namespace App
 					// ★CSVファイル形式の設定画面★
 					if (this.dlgPanel.Controls.Count > 0)
 					{
-						this.dlgPanel.Controls.RemoveAt(0);
+						this.dlgPanel.Controls[0].Dispose();
 					}
 					//　ダイアログを作成
 					var utlCsvSetting = new UtlFileTypeCsvSetting()

@@ -189,9 +189,12 @@ namespace App
 				}
 
 				// -------------
-				// 進捗ダイアログ更新
+				// 進捗ダイアログ更新（中止時は中止の表示のまま）
 				// -------------
-				progressInfo.ProgressText = new Class.Message().G("N906005400");
+				if (!CancelFlg)
+				{
+					progressInfo.ProgressText = new Class.Message().G("N906005400");
+				}
 				this.bgWorker.ReportProgress(100, progressInfo);
 				Thread.Sleep(300);
 			}
