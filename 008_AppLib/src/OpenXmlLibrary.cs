@@ -621,7 +621,7 @@ namespace App.Lib
 
         public static IEnumerable<XlsxResult<List<CsvRow>>> GetSheetsContext(string fileName)
         {
-            // Each sheet is read by ImportXlsxFile, which opens the same file again, for editing.
+            // Each sheet is read by ImportXlsxFile, which opens the same file again, read-only.
             // Sheets are read one at a time as the caller advances. A sheet whose part is not a
             // worksheet gives a result whose Csv is null.
             using (SpreadsheetDocument document = SpreadsheetDocument.Open(fileName, false))
@@ -717,11 +717,11 @@ namespace App.Lib
                                 case CellValues.SharedString:
                                     // With no shared-string part the cell keeps the empty text.
                                     if (shareString == null) break;
-                                    // The item's InnerText joins all of its text, phonetic runs
-                                    // included, unlike ReadSharedStringTable. A non-numeric index
-                                    // throws FormatException, and one past the end throws
+                                    // The item's text is joined without its phonetic runs, as in
+                                    // ReadSharedStringTable. A non-numeric index throws
+                                    // FormatException, and one past the end throws
                                     // ArgumentOutOfRangeException.
-                                    sText = shareString.SharedStringTable.ElementAt(int.Parse(xCell.InnerText)).InnerText;
+                                    sText = string.Concat(shareString.SharedStringTable.ElementAt(int.Parse(xCell.InnerText)).ChildElements.Where(x => !(x is PhoneticRun)).Select(x => x.InnerText));
                                     break;
                             }
                         }
@@ -746,9 +746,9 @@ namespace App.Lib
         {
             List<CsvRow> csvRowList = new List<CsvRow>();
 
-            // Opened for editing, so the file must be writable even though nothing is changed
-            // here. Each failure is logged and returns null rather than an empty list.
-            using (SpreadsheetDocument document = SpreadsheetDocument.Open(fileName, true))
+            // Opened read-only, as nothing is changed here. Each failure is logged and returns
+            // null rather than an empty list.
+            using (SpreadsheetDocument document = SpreadsheetDocument.Open(fileName, false))
             {
                 WorkbookPart workBook = document.WorkbookPart;
 
@@ -808,7 +808,7 @@ namespace App.Lib
                                     {
                                         break;
                                     }
-                                    val = sstPart.SharedStringTable.ElementAt(int.Parse(cell.InnerText)).InnerText;
+                                    val = string.Concat(sstPart.SharedStringTable.ElementAt(int.Parse(cell.InnerText)).ChildElements.Where(x => !(x is PhoneticRun)).Select(x => x.InnerText));
                                     break;
                             }
                         }

@@ -256,6 +256,31 @@ namespace App.Tests
             }
         }
 
+        /// <summary>A one-sheet workbook whose sheet holds the given rows.</summary>
+        string Book(string name, string sheet, params Row[] rows)
+        {
+            string path = Path.Combine(dir, name);
+            using (var doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
+            {
+                var wb = doc.AddWorkbookPart();
+                wb.Workbook = new Workbook(new Sheets());
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(new CellFormats(new CellFormat(), new CellFormat { NumberFormatId = 14 }, new CellFormat { NumberFormatId = 22 }));
+                wb.AddNewPart<SharedStringTablePart>().SharedStringTable = new SharedStringTable(new SharedStringItem(new Text("山田"), new PhoneticRun(new Text("ヤマダ")) { BaseTextStartIndex = 0, EndingBaseIndex = 2 }));
+                var ws = wb.AddNewPart<WorksheetPart>();
+                ws.Worksheet = new Worksheet(new SheetData(rows));
+                wb.Workbook.Sheets.Append(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = sheet });
+            }
+            return path;
+        }
+
+        [Fact]
+        public void XlsxImportReadsSharedTextWithoutItsReading()
+        {
+            string path = Book("kana.xlsx", "名簿", new Row(new Cell { CellReference = "A1", DataType = CellValues.SharedString, CellValue = new CellValue("0") }));
+            Assert.Equal(new[] { "名簿:山田" }, OpenXmlLibrary.GetSheetsContext(path).Select(x => x.SheetName + ":" + x.Value.Single().ColVal.Single()).ToArray());
+            Assert.Equal("山田", OpenXmlLibrary.ImportXlsxContext(path, "名簿").Single().ColVal.Single());
+        }
+
         [Fact]
         public void BaseFormOpensWithItsMenusAndTheVersionBox()
         {
