@@ -521,21 +521,20 @@ namespace App.Lib
 
             // Workbook formats are appended after the built-in list, and FirstOrDefault takes the
             // first match, so a built-in id in that list wins over a workbook entry with the same
-            // id. The list is only searched when the stylesheet has a numFmts element; otherwise
-            // sFormat stays empty.
+            // id. The built-in list is searched whether or not the stylesheet has a numFmts element.
             if (stylePart.Stylesheet.NumberingFormats != null)
             {
                 foreach (NumberingFormat n in stylePart.Stylesheet.NumberingFormats.OfType<NumberingFormat>())
                 {
                     nFormats.Add(n);
                 }
-                // Find first or default
-                NumberingFormat nf = nFormats.FirstOrDefault(x => x.NumberFormatId == cellStyleFormat);
+            }
+            // Find first or default
+            NumberingFormat nf = nFormats.FirstOrDefault(x => x.NumberFormatId == cellStyleFormat);
 
-                if (nf != null)
-                {
-                    sFormat = nf.FormatCode;
-                }
+            if (nf != null)
+            {
+                sFormat = nf.FormatCode;
             }
 
             double dValue;
@@ -547,8 +546,8 @@ namespace App.Lib
                 if (double.TryParse(sValue, out dValue))
                 {
                     // OA dates count whole days, with the fraction as the time of day, so a
-                    // fraction of 0.5 gives 12:00. An empty sFormat makes ToString use the general
-                    // "G" pattern of the current culture.
+                    // fraction of 0.5 gives 12:00. The built-in entries for ids 14-22 are .NET
+                    // date patterns.
                     sResult = DateTime.FromOADate(dValue).ToString(sFormat);
                 }
              }
@@ -595,11 +594,11 @@ namespace App.Lib
             nFormats.Add(new NumberingFormat() { NumberFormatId = 15, FormatCode = "d-MMM-yy" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 16, FormatCode = "d-MMM" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 17, FormatCode = "MMM-yy" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 18, FormatCode = "h:mm:ss AM/PM" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 19, FormatCode = "MMM-hh:MM:ss" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 20, FormatCode = "h:mm AM/PM" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 21, FormatCode = "h:mm:ss A/PM" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 22, FormatCode = "yyyy/mm/dd hh:mm" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 18, FormatCode = "h:mm:ss tt" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 19, FormatCode = "MMM-HH:mm:ss" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 20, FormatCode = "h:mm tt" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 21, FormatCode = "h:mm:ss tt" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 22, FormatCode = "yyyy/MM/dd HH:mm" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 37, FormatCode = "#,#0; (#,#0)" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 38, FormatCode = "#,#0; [red](#,#0)" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 39, FormatCode = "#,#0.00; (#,#0.00)" });

@@ -274,6 +274,16 @@ namespace App.Tests
         }
 
         [Fact]
+        public void XlsxLoaderPrintsDateCellsWithTheirMonthsAndHours()
+        {
+            string path = Book("dates.xlsx", "日付", new Row(new Cell { CellReference = "A1", StyleIndex = 1, CellValue = new CellValue("45296") },
+                new Cell { CellReference = "B1", StyleIndex = 2, CellValue = new CellValue("45296.5729166667") }));
+            var dialog = new DialogLoadXlsx();
+            var r = Run(dialog.CompleteExecuteLoadEvent, () => dialog.BeginDialog(null, path, "日付"));
+            Assert.Equal(new[] { "2024-01-05", "2024/01/05 13:45" }, r.CsvRowList[0].ColVal);
+        }
+
+        [Fact]
         public void XlsxImportReadsSharedTextWithoutItsReading()
         {
             string path = Book("kana.xlsx", "名簿", new Row(new Cell { CellReference = "A1", DataType = CellValues.SharedString, CellValue = new CellValue("0") }));
