@@ -300,20 +300,22 @@ namespace App.Lib
             if (cell.DataType == null)
             {
                 // Untyped cells return the stored text unformatted; a cell with no value element
-                // throws here.
-                return cell.CellValue.InnerText;
+                // gives an empty string.
+                return (cell.CellValue != null) ? cell.CellValue.InnerText : string.Empty;
             }
 
             // エクセルのDataType属性は以下の7パターンあるので、それぞれ型変換する
             // Boolean,Error,String,InlineString,Number,SharedString,Date
-            string text = cell.CellValue.InnerText;
+            // An inline-string cell keeps its text in an is element, not a value element.
+            string text = (cell.CellValue != null) ? cell.CellValue.InnerText : string.Empty;
             // Each branch returns a different boxed type: bool, DateTime, Exception, string or
             // double. An Error cell's Exception is returned, not thrown, so callers must test the
             // type.
             switch (cell.DataType.Value)
             {
                 case CellValues.Boolean:
-                    return text.Trim() == Convert.ToString(true);
+                    // xlsx stores a boolean as 1 or 0.
+                    return text.Trim() == "1";
 
                 case CellValues.Date:
                     return DateTime.Parse(text);
@@ -337,7 +339,7 @@ namespace App.Lib
                     }
                     return string.Empty;
                 case CellValues.InlineString:
-                    return cell.CellValue.InnerText;
+                    return cell.InlineString.InnerText;
             }
             return null;
         }

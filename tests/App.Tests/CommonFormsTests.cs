@@ -273,6 +273,11 @@ namespace App.Tests
             return path;
         }
 
+        static object Internal(string name, params object[] args)
+        {
+            return typeof(OpenXmlLibrary).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args);
+        }
+
         [Fact]
         public void XlsxLoaderPrintsDateCellsWithTheirMonthsAndHours()
         {
@@ -289,6 +294,15 @@ namespace App.Tests
             string path = Book("kana.xlsx", "名簿", new Row(new Cell { CellReference = "A1", DataType = CellValues.SharedString, CellValue = new CellValue("0") }));
             Assert.Equal(new[] { "名簿:山田" }, OpenXmlLibrary.GetSheetsContext(path).Select(x => x.SheetName + ":" + x.Value.Single().ColVal.Single()).ToArray());
             Assert.Equal("山田", OpenXmlLibrary.ImportXlsxContext(path, "名簿").Single().ColVal.Single());
+        }
+
+        [Fact]
+        public void XlsxCellValuesReadBooleansInlineTextAndEmptyCells()
+        {
+            Func<Cell, object> value = c => Internal("GetCellValue", c, null);
+            Assert.Equal(true, value(new Cell { DataType = CellValues.Boolean, CellValue = new CellValue("1") }));
+            Assert.Equal("山田", value(new Cell { DataType = CellValues.InlineString, InlineString = new InlineString(new Text("山田")) }));
+            Assert.Equal("", value(new Cell { StyleIndex = 1 }));
         }
 
         [Fact]
