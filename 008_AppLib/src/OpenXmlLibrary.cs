@@ -856,12 +856,13 @@ namespace App.Lib
                 // other.
                 Row rowTitle = new Row();
                 int colCount = 0;
+                int rowNo = 1;
                 foreach (ColumnSettingInfo colInfo in analysisSettingInfo.ColumnSettingInfoList)
                 {
                     Cell cellTitle = new Cell()
                     {
                         DataType = CellValues.String,
-                        CellReference = OpenXmlLibrary.GetColumnName(colCount + 1),
+                        CellReference = OpenXmlLibrary.GetColumnName(colCount) + rowNo,
                         CellValue = new CellValue(colInfo.ColumnName)
                     };
 
@@ -872,6 +873,7 @@ namespace App.Lib
 
                 foreach (CsvRow row in csvRowList)
                 {
+                    rowNo++;
                     Row rowData = new Row();
                     for (int i = 0; i < row.ColVal.Length; i++)
                     {
@@ -881,7 +883,7 @@ namespace App.Lib
                         Cell cellTitle = new Cell()
                         {
                             DataType = CellValues.String,
-                            CellReference = OpenXmlLibrary.GetColumnName(i + 1),
+                            CellReference = OpenXmlLibrary.GetColumnName(i) + rowNo,
                             CellValue = new CellValue(row.ColVal[i].ToString())
                         };
                         rowData.Append(cellTitle);

@@ -306,6 +306,20 @@ namespace App.Tests
         }
 
         [Fact]
+        public void XlsxLibraryExportStartsAtA1()
+        {
+            string path = Path.Combine(dir, "lib.xlsx");
+            var info = new AnalysisSettingInfo();
+            info.ColumnSettingInfoList.Add(new ColumnSettingInfo("id"));
+            info.ColumnSettingInfoList.Add(new ColumnSettingInfo("name"));
+            new OpenXmlLibrary { XlsxFileName = path, XlsxSheetName = "out" }.ExportXlsxFile(new List<CsvRow> { new CsvRow { ColVal = new[] { "1", "山田" } } }, info);
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                Assert.Equal(new[] { "A1", "B1", "A2", "B2" }, doc.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Cell>().Select(c => c.CellReference.Value).ToArray());
+            }
+        }
+
+        [Fact]
         public void BaseFormOpensWithItsMenusAndTheVersionBox()
         {
             var form = new BaseForm();
