@@ -226,12 +226,12 @@ namespace App.Lib
                 if (rowIndex > endRow)
                 {
                     // 範囲を超えたら空行で埋めて終了
-                    for (int i = nextRow; i < endRow; i++)
+                    for (int i = nextRow; i <= endRow; i++)
                     {
                         yield return null;
                     }
 
-                    break;
+                    yield break;
                 }
 
                 // Null stands in for each missing row number before this row. With nextRow 5 and
@@ -243,7 +243,7 @@ namespace App.Lib
 
                 yield return row;
 
-                nextRow++;
+                nextRow = (int)rowIndex + 1;
 
                 // Reading stops once the requested count has been reached.
                 if (nextRow > endRow)
@@ -252,7 +252,7 @@ namespace App.Lib
                 }
             }
 
-            for (int i = nextRow; i < endRow; i++)
+            for (int i = nextRow; i <= endRow; i++)
             {
                 yield return null;
             }
@@ -298,12 +298,12 @@ namespace App.Lib
                 if (columnIndex > endColumn)
                 {
                     // 範囲を超えたら空セルで埋めて終了
-                    for (int i = nextColumn; i < endColumn; i++)
+                    for (int i = nextColumn; i <= endColumn; i++)
                     {
                         yield return null;
                     }
 
-                    break;
+                    yield break;
                 }
 
                 // Null stands in for each absent column before this cell.
@@ -314,7 +314,7 @@ namespace App.Lib
 
                 yield return cell;
 
-                nextColumn++;
+                nextColumn = columnIndex + 1;
 
                 if (nextColumn > endColumn)
                 {
@@ -322,7 +322,7 @@ namespace App.Lib
                 }
             }
 
-            for (int i = nextColumn; i < endColumn; i++)
+            for (int i = nextColumn; i <= endColumn; i++)
             {
                 yield return null;
             }

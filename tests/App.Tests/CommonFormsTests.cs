@@ -305,6 +305,23 @@ namespace App.Tests
             Assert.Equal("", value(new Cell { StyleIndex = 1 }));
         }
 
+        /// <summary>Rows 1, 3, 4 and 9, each with cells A, C, D and I, read by range (start, count).</summary>
+        [Fact]
+        public void XlsxRangeReadersPadEachMissingRowAndCellOnce()
+        {
+            string path = Book("gaps.xlsx", "gaps", new[] { 1u, 3u, 4u, 9u }.Select(r => new Row(new[] { "A", "C", "D", "I" }.Select(c => new Cell { CellReference = c + r })) { RowIndex = r }).ToArray());
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                WorksheetPart ws = doc.WorkbookPart.WorksheetParts.Single();
+                Func<int, int, string> rows = (s, n) => string.Join(",", ((IEnumerable<Row>)Internal("ReadWorksheetRows", ws, s, n)).Select(r => r == null ? "-" : r.RowIndex.Value.ToString()));
+                Func<int, int, string> cells = (s, n) => string.Join(",", ((IEnumerable<Cell>)Internal("ReadRowCells", ws.Worksheet.Descendants<Row>().First(), s, n)).Select(c => c == null ? "-" : c.CellReference.Value));
+                Assert.Equal("1,-,3,4,-,-", rows(1, 6));
+                Assert.Equal("4,-,-,-,-,9,-,-", rows(4, 8));
+                Assert.Equal("A1,-,C1,D1,-,-", cells(1, 6));
+                Assert.Equal("D1,-,-,-,-,I1,-,-", cells(4, 8));
+            }
+        }
+
         [Fact]
         public void XlsxLibraryExportStartsAtA1()
         {
