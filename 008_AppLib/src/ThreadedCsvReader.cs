@@ -221,10 +221,11 @@ namespace App.Lib
                             // 改行コード部分からシークする
                             fs.Seek(StartPointer - LineCodeSize, SeekOrigin.Begin);
 
-                            // When the byte before the range is a break, lineCnt becomes that
+                            // When a whole break ends just before the range, lineCnt becomes that
                             // character's code (non-zero) and the first ReadLine yields a whole
-                            // row. Otherwise lineCnt stays 0 and the first line read is treated as
-                            // a partial line and skipped.
+                            // row. Otherwise (a lone LF in a CRLF file included) lineCnt stays 0,
+                            // ReadSize starts where the reader stands, and the first line read is
+                            // treated as a partial line and skipped.
                             int chInt2 = sr.Read();
                             if (chInt2 == (int)'\r' && sr.Peek() == (int)'\n')
                             {
@@ -235,9 +236,14 @@ namespace App.Lib
                             {
                                 lineCnt = chInt2;
                             }
-                            else if (chInt2 == (int)'\n')
+                            else if (chInt2 == (int)'\n' && LineCodeSize == 1)
                             {
                                 lineCnt = chInt2;
+                            }
+                            else
+                            {
+                                // 行の途中: 読み込み位置は1文字目の次
+                                ReadSize = StartPointer - LineCodeSize + enc.GetByteCount(((char)chInt2).ToString());
                             }
                         }
                         else
@@ -256,9 +262,10 @@ namespace App.Lib
                             dt.Columns.Add(OpenXmlLibrary.GetColumnName(index), typeof(Double));
                         }
                         dt.Columns.Add("Dummy1", typeof(Double));
-                        // Dummy1 is an expression column; its value is computed when a row is
-                        // added to the table and then appended to the line text.
-                        dt.Columns["Dummy1"].Expression = "ID";
+                        // Dummy1 is an expression column; its value, column D (the line's end
+                        // offset), is computed when a row is added to the table and then
+                        // appended to the line text.
+                        dt.Columns["Dummy1"].Expression = "D";
 
 
 
@@ -285,10 +292,9 @@ namespace App.Lib
                                     ReadSize += enc.GetByteCount(line) + LineCodeSize;  // 改行を加算
 
                                     lineCnt = 1;
-                                    // This replaces the skipped line. At end of file it returns
-                                    // null, and the Split below then throws; the catch logs the
-                                    // error and ends this range.
-                                    line = sr.ReadLine(); // ヘッダーは読み込まないので次の行
+                                    // The loop reads the next line, unless the skipped line ended
+                                    // at or past the range end or the file ended.
+                                    continue; // ヘッダーは読み込まないので次の行
                                 }
 
                                 // 改行コードを含めて読み込んだバイトをカウント

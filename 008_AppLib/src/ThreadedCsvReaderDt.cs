@@ -237,9 +237,14 @@ namespace App.Lib
                             {
                                 lineCnt = chInt;
                             }
-                            else if (chInt == (int)'\n')
+                            else if (chInt == (int)'\n' && LineCodeSize == 1)
                             {
                                 lineCnt = chInt;
+                            }
+                            else
+                            {
+                                // 行の途中: 読み込み位置は1文字目の次
+                                ReadSize = StartPointer - LineCodeSize + enc.GetByteCount(((char)chInt).ToString());
                             }
                         }
                         else
@@ -257,8 +262,8 @@ namespace App.Lib
                                 break;
                             }
 
-                            // The line skipped here is not counted a second time below: after the
-                            // skip the counter is added only once, for the replacement line.
+                            // The line skipped here is counted once; the loop then reads the
+                            // next line, unless the skipped line ended at or past the range end.
                             if (0 ==lineCnt)
                             {
                                 // タイトル行
@@ -271,9 +276,7 @@ namespace App.Lib
                                 ReadSize += enc.GetByteCount(line) + LineCodeSize;  // 改行を加算
 
                                 lineCnt = 1;
-                                // At end of file this yields null, and the following Split throws.
-                                // The error is logged and the preview stays as filled so far.
-                                line = sr.ReadLine(); // ヘッダーは読み込まないので次の行
+                                continue; // ヘッダーは読み込まないので次の行
                             }
 
                             //カンマ区切りで分ける
@@ -283,7 +286,7 @@ namespace App.Lib
                             DataRow dr = dtPreviewT.NewRow();
 
                             //新しい行に読み込んだデータを挿入していく
-                            for (int index = 0; index < dtPreviewT.Columns.Count; index++)
+                            for (int index = 0; index < dtPreviewT.Columns.Count && index < row.Length; index++)
                             {
                                 //1列ずつ挿入していく
                                 dr[index] = row[index];

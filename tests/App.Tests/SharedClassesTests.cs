@@ -1,7 +1,10 @@
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
 using App.Class;
+using App.Lib;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -33,6 +36,32 @@ namespace App.Tests
             var rows = TextField.StreamContext(stream, "\t", Encoding.UTF8).ToList();
             Assert.Equal(2, rows.Count);
             Assert.Equal(new[] { "1", "2" }, rows[1].ColVal);
+        }
+
+        /// <summary>Three ranges of a CRLF file (17 bytes a line), each starting at a line's second byte.</summary>
+        [Fact]
+        public void ThreadedCsvReaderTakesEachLineOnceWithItsEndOffset()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, string.Concat(Enumerable.Range(1, 4).Select(n => n + ",0,0,0,0,1,2,3\r\n")));
+            long[] bounds = { 0, 18, 35, 68 };
+            var readers = Enumerable.Range(0, 3).Select(i => new ThreadedCsvReader { FileName = path, LineCodeSize = 2, StartPointer = bounds[i], EndPointer = bounds[i + 1] }).ToList();
+            readers.ForEach(r => { r.Start(); r.Join(); });
+            Assert.Equal(new[] { "1", "2", "3", "4" }, readers.SelectMany(r => r.CsvRowList).Select(x => x.ColVal[0]).ToArray());
+            Assert.Equal("17", readers[0].CsvRowList[0].ColVal[8]);
+        }
+
+        [Fact]
+        public void ThreadedCsvReaderDtKeepsShortRows()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "a,b,c\r\nd\r\ne,f,g\r\n");
+            var reader = new ThreadedCsvReaderDt { FileName = path, LineCodeSize = 2, EndPointer = new FileInfo(path).Length };
+            reader.ThreadedFileReader();
+            foreach (string name in new[] { "x", "y", "z" }) reader.DtPreviewT.Columns.Add(name);
+            reader.Start();
+            reader.Join();
+            Assert.Equal(new object[] { "a", "d", "e" }, reader.DtPreviewT.Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
         }
 
         [Fact]
