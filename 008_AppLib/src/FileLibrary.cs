@@ -129,9 +129,9 @@ namespace App.Lib
 				//ヘッダー行作成
 				foreach (ColumnSettingInfo colInfo in analysisSettingInfo.ColumnSettingInfoList)
 				{
-					// Column names and values are wrapped in quotes as they are, and the rows are
-					// written in list order.
-					stream.Write(demiliter + "\"" + colInfo.ColumnName + "\"");
+					// Column names and values are wrapped in quotes with embedded quotes doubled, and
+					// the rows are written in list order.
+					stream.Write(demiliter + "\"" + colInfo.ColumnName.Replace("\"", "\"\"") + "\"");
 					demiliter = ",";
 				}
 				stream.WriteLine();
@@ -145,7 +145,7 @@ namespace App.Lib
 					{
 						// Every row is written with its own field count, which need not match the
 						// header.
-						stream.Write(demiliter + "\"" + row.ColVal[i].ToString() + "\"");
+						stream.Write(demiliter + "\"" + row.ColVal[i].ToString().Replace("\"", "\"\"") + "\"");
 						demiliter = ",";
 					}
 					stream.WriteLine();

@@ -65,6 +65,18 @@ namespace App.Tests
         }
 
         [Fact]
+        public void FileLibraryCsvDoublesEmbeddedQuotes()
+        {
+            string path = Path.GetTempFileName();
+            var info = new AnalysisSettingInfo();
+            info.ColumnSettingInfoList.Add(new ColumnSettingInfo("name"));
+            info.ColumnSettingInfoList.Add(new ColumnSettingInfo("memo \"A\""));
+            FileLibrary.ExportData(path, new List<CsvRow> { new CsvRow { ColVal = new[] { "山田", "say \"hi\", bye" } } }, info, false);
+            Assert.Equal(new[] { "name|memo \"A\"", "山田|say \"hi\", bye" },
+                TextField.Context(path, ",", Encoding.GetEncoding("shift_jis")).Select(x => string.Join("|", x.ColVal)).ToArray());
+        }
+
+        [Fact]
         public void AggregateResultStatistics()
         {
             var result = new AggregateResult();
