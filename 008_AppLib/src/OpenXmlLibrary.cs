@@ -300,20 +300,22 @@ namespace App.Lib
             if (cell.DataType == null)
             {
                 // Untyped cells return the stored text unformatted; a cell with no value element
-                // throws here.
-                return cell.CellValue.InnerText;
+                // gives an empty string.
+                return (cell.CellValue != null) ? cell.CellValue.InnerText : string.Empty;
             }
 
             // エクセルのDataType属性は以下の7パターンあるので、それぞれ型変換する
             // Boolean,Error,String,InlineString,Number,SharedString,Date
-            string text = cell.CellValue.InnerText;
+            // An inline-string cell keeps its text in an is element, not a value element.
+            string text = (cell.CellValue != null) ? cell.CellValue.InnerText : string.Empty;
             // Each branch returns a different boxed type: bool, DateTime, Exception, string or
             // double. An Error cell's Exception is returned, not thrown, so callers must test the
             // type.
             switch (cell.DataType.Value)
             {
                 case CellValues.Boolean:
-                    return text.Trim() == Convert.ToString(true);
+                    // xlsx stores a boolean as 1 or 0.
+                    return text.Trim() == "1";
 
                 case CellValues.Date:
                     return DateTime.Parse(text);
@@ -337,7 +339,7 @@ namespace App.Lib
                     }
                     return string.Empty;
                 case CellValues.InlineString:
-                    return cell.CellValue.InnerText;
+                    return cell.InlineString.InnerText;
             }
             return null;
         }
@@ -521,21 +523,20 @@ namespace App.Lib
 
             // Workbook formats are appended after the built-in list, and FirstOrDefault takes the
             // first match, so a built-in id in that list wins over a workbook entry with the same
-            // id. The list is only searched when the stylesheet has a numFmts element; otherwise
-            // sFormat stays empty.
+            // id. The built-in list is searched whether or not the stylesheet has a numFmts element.
             if (stylePart.Stylesheet.NumberingFormats != null)
             {
                 foreach (NumberingFormat n in stylePart.Stylesheet.NumberingFormats.OfType<NumberingFormat>())
                 {
                     nFormats.Add(n);
                 }
-                // Find first or default
-                NumberingFormat nf = nFormats.FirstOrDefault(x => x.NumberFormatId == cellStyleFormat);
+            }
+            // Find first or default
+            NumberingFormat nf = nFormats.FirstOrDefault(x => x.NumberFormatId == cellStyleFormat);
 
-                if (nf != null)
-                {
-                    sFormat = nf.FormatCode;
-                }
+            if (nf != null)
+            {
+                sFormat = nf.FormatCode;
             }
 
             double dValue;
@@ -547,8 +548,8 @@ namespace App.Lib
                 if (double.TryParse(sValue, out dValue))
                 {
                     // OA dates count whole days, with the fraction as the time of day, so a
-                    // fraction of 0.5 gives 12:00. An empty sFormat makes ToString use the general
-                    // "G" pattern of the current culture.
+                    // fraction of 0.5 gives 12:00. The built-in entries for ids 14-22 are .NET
+                    // date patterns.
                     sResult = DateTime.FromOADate(dValue).ToString(sFormat);
                 }
              }
@@ -595,11 +596,11 @@ namespace App.Lib
             nFormats.Add(new NumberingFormat() { NumberFormatId = 15, FormatCode = "d-MMM-yy" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 16, FormatCode = "d-MMM" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 17, FormatCode = "MMM-yy" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 18, FormatCode = "h:mm:ss AM/PM" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 19, FormatCode = "MMM-hh:MM:ss" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 20, FormatCode = "h:mm AM/PM" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 21, FormatCode = "h:mm:ss A/PM" });
-            nFormats.Add(new NumberingFormat() { NumberFormatId = 22, FormatCode = "yyyy/mm/dd hh:mm" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 18, FormatCode = "h:mm:ss tt" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 19, FormatCode = "MMM-HH:mm:ss" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 20, FormatCode = "h:mm tt" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 21, FormatCode = "h:mm:ss tt" });
+            nFormats.Add(new NumberingFormat() { NumberFormatId = 22, FormatCode = "yyyy/MM/dd HH:mm" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 37, FormatCode = "#,#0; (#,#0)" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 38, FormatCode = "#,#0; [red](#,#0)" });
             nFormats.Add(new NumberingFormat() { NumberFormatId = 39, FormatCode = "#,#0.00; (#,#0.00)" });
@@ -621,7 +622,7 @@ namespace App.Lib
 
         public static IEnumerable<XlsxResult<List<CsvRow>>> GetSheetsContext(string fileName)
         {
-            // Each sheet is read by ImportXlsxFile, which opens the same file again, for editing.
+            // Each sheet is read by ImportXlsxFile, which opens the same file again, read-only.
             // Sheets are read one at a time as the caller advances. A sheet whose part is not a
             // worksheet gives a result whose Csv is null.
             using (SpreadsheetDocument document = SpreadsheetDocument.Open(fileName, false))
@@ -717,11 +718,11 @@ namespace App.Lib
                                 case CellValues.SharedString:
                                     // With no shared-string part the cell keeps the empty text.
                                     if (shareString == null) break;
-                                    // The item's InnerText joins all of its text, phonetic runs
-                                    // included, unlike ReadSharedStringTable. A non-numeric index
-                                    // throws FormatException, and one past the end throws
+                                    // The item's text is joined without its phonetic runs, as in
+                                    // ReadSharedStringTable. A non-numeric index throws
+                                    // FormatException, and one past the end throws
                                     // ArgumentOutOfRangeException.
-                                    sText = shareString.SharedStringTable.ElementAt(int.Parse(xCell.InnerText)).InnerText;
+                                    sText = string.Concat(shareString.SharedStringTable.ElementAt(int.Parse(xCell.InnerText)).ChildElements.Where(x => !(x is PhoneticRun)).Select(x => x.InnerText));
                                     break;
                             }
                         }
@@ -746,9 +747,9 @@ namespace App.Lib
         {
             List<CsvRow> csvRowList = new List<CsvRow>();
 
-            // Opened for editing, so the file must be writable even though nothing is changed
-            // here. Each failure is logged and returns null rather than an empty list.
-            using (SpreadsheetDocument document = SpreadsheetDocument.Open(fileName, true))
+            // Opened read-only, as nothing is changed here. Each failure is logged and returns
+            // null rather than an empty list.
+            using (SpreadsheetDocument document = SpreadsheetDocument.Open(fileName, false))
             {
                 WorkbookPart workBook = document.WorkbookPart;
 
@@ -808,7 +809,7 @@ namespace App.Lib
                                     {
                                         break;
                                     }
-                                    val = sstPart.SharedStringTable.ElementAt(int.Parse(cell.InnerText)).InnerText;
+                                    val = string.Concat(sstPart.SharedStringTable.ElementAt(int.Parse(cell.InnerText)).ChildElements.Where(x => !(x is PhoneticRun)).Select(x => x.InnerText));
                                     break;
                             }
                         }
@@ -855,12 +856,13 @@ namespace App.Lib
                 // other.
                 Row rowTitle = new Row();
                 int colCount = 0;
+                int rowNo = 1;
                 foreach (ColumnSettingInfo colInfo in analysisSettingInfo.ColumnSettingInfoList)
                 {
                     Cell cellTitle = new Cell()
                     {
                         DataType = CellValues.String,
-                        CellReference = OpenXmlLibrary.GetColumnName(colCount + 1),
+                        CellReference = OpenXmlLibrary.GetColumnName(colCount) + rowNo,
                         CellValue = new CellValue(colInfo.ColumnName)
                     };
 
@@ -871,6 +873,7 @@ namespace App.Lib
 
                 foreach (CsvRow row in csvRowList)
                 {
+                    rowNo++;
                     Row rowData = new Row();
                     for (int i = 0; i < row.ColVal.Length; i++)
                     {
@@ -880,7 +883,7 @@ namespace App.Lib
                         Cell cellTitle = new Cell()
                         {
                             DataType = CellValues.String,
-                            CellReference = OpenXmlLibrary.GetColumnName(i + 1),
+                            CellReference = OpenXmlLibrary.GetColumnName(i) + rowNo,
                             CellValue = new CellValue(row.ColVal[i].ToString())
                         };
                         rowData.Append(cellTitle);

@@ -280,6 +280,86 @@ namespace App.Tests
             }
         }
 
+        /// <summary>A one-sheet workbook whose sheet holds the given rows.</summary>
+        string Book(string name, string sheet, params Row[] rows)
+        {
+            string path = Path.Combine(dir, name);
+            using (var doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
+            {
+                var wb = doc.AddWorkbookPart();
+                wb.Workbook = new Workbook(new Sheets());
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(new CellFormats(new CellFormat(), new CellFormat { NumberFormatId = 14 }, new CellFormat { NumberFormatId = 22 }));
+                wb.AddNewPart<SharedStringTablePart>().SharedStringTable = new SharedStringTable(new SharedStringItem(new Text("山田"), new PhoneticRun(new Text("ヤマダ")) { BaseTextStartIndex = 0, EndingBaseIndex = 2 }));
+                var ws = wb.AddNewPart<WorksheetPart>();
+                ws.Worksheet = new Worksheet(new SheetData(rows));
+                wb.Workbook.Sheets.Append(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = sheet });
+            }
+            return path;
+        }
+
+        static object Internal(string name, params object[] args)
+        {
+            return typeof(OpenXmlLibrary).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args);
+        }
+
+        [Fact]
+        public void XlsxLoaderPrintsDateCellsWithTheirMonthsAndHours()
+        {
+            string path = Book("dates.xlsx", "日付", new Row(new Cell { CellReference = "A1", StyleIndex = 1, CellValue = new CellValue("45296") },
+                new Cell { CellReference = "B1", StyleIndex = 2, CellValue = new CellValue("45296.5729166667") }));
+            var dialog = new DialogLoadXlsx();
+            var r = Run(dialog.CompleteExecuteLoadEvent, () => dialog.BeginDialog(null, path, "日付"));
+            Assert.Equal(new[] { "2024-01-05", "2024/01/05 13:45" }, r.CsvRowList[0].ColVal);
+        }
+
+        [Fact]
+        public void XlsxImportReadsSharedTextWithoutItsReading()
+        {
+            string path = Book("kana.xlsx", "名簿", new Row(new Cell { CellReference = "A1", DataType = CellValues.SharedString, CellValue = new CellValue("0") }));
+            Assert.Equal(new[] { "名簿:山田" }, OpenXmlLibrary.GetSheetsContext(path).Select(x => x.SheetName + ":" + x.Value.Single().ColVal.Single()).ToArray());
+            Assert.Equal("山田", OpenXmlLibrary.ImportXlsxContext(path, "名簿").Single().ColVal.Single());
+        }
+
+        [Fact]
+        public void XlsxCellValuesReadBooleansInlineTextAndEmptyCells()
+        {
+            Func<Cell, object> value = c => Internal("GetCellValue", c, null);
+            Assert.Equal(true, value(new Cell { DataType = CellValues.Boolean, CellValue = new CellValue("1") }));
+            Assert.Equal("山田", value(new Cell { DataType = CellValues.InlineString, InlineString = new InlineString(new Text("山田")) }));
+            Assert.Equal("", value(new Cell { StyleIndex = 1 }));
+        }
+
+        /// <summary>Rows 1, 3, 4 and 9, each with cells A, C, D and I, read by range (start, count).</summary>
+        [Fact]
+        public void XlsxRangeReadersPadEachMissingRowAndCellOnce()
+        {
+            string path = Book("gaps.xlsx", "gaps", new[] { 1u, 3u, 4u, 9u }.Select(r => new Row(new[] { "A", "C", "D", "I" }.Select(c => new Cell { CellReference = c + r })) { RowIndex = r }).ToArray());
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                WorksheetPart ws = doc.WorkbookPart.WorksheetParts.Single();
+                Func<int, int, string> rows = (s, n) => string.Join(",", ((IEnumerable<Row>)Internal("ReadWorksheetRows", ws, s, n)).Select(r => r == null ? "-" : r.RowIndex.Value.ToString()));
+                Func<int, int, string> cells = (s, n) => string.Join(",", ((IEnumerable<Cell>)Internal("ReadRowCells", ws.Worksheet.Descendants<Row>().First(), s, n)).Select(c => c == null ? "-" : c.CellReference.Value));
+                Assert.Equal("1,-,3,4,-,-", rows(1, 6));
+                Assert.Equal("4,-,-,-,-,9,-,-", rows(4, 8));
+                Assert.Equal("A1,-,C1,D1,-,-", cells(1, 6));
+                Assert.Equal("D1,-,-,-,-,I1,-,-", cells(4, 8));
+            }
+        }
+
+        [Fact]
+        public void XlsxLibraryExportStartsAtA1()
+        {
+            string path = Path.Combine(dir, "lib.xlsx");
+            var info = new AnalysisSettingInfo();
+            info.ColumnSettingInfoList.Add(new ColumnSettingInfo("id"));
+            info.ColumnSettingInfoList.Add(new ColumnSettingInfo("name"));
+            new OpenXmlLibrary { XlsxFileName = path, XlsxSheetName = "out" }.ExportXlsxFile(new List<CsvRow> { new CsvRow { ColVal = new[] { "1", "山田" } } }, info);
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                Assert.Equal(new[] { "A1", "B1", "A2", "B2" }, doc.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Cell>().Select(c => c.CellReference.Value).ToArray());
+            }
+        }
+
         [Fact]
         public void EachHelpCodeNamesItsOwnHelpForm()
         {
