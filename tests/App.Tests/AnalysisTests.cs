@@ -242,6 +242,18 @@ namespace App.Tests
         }
 
         [Fact]
+        public void DamagedSettingsFileFromTheLoadMenuIsReportedAndTheScreenStays()
+        {
+            string broken = Path.Combine(dir, "broken.xml");
+            File.WriteAllText(broken, "not a setting");
+            var boxes = Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly),
+                On<FrmSettingAnalysis>(f => f.menuFileLoad.PerformClick()),
+                FileDialog(broken),
+                On<FrmSettingAnalysis>(f => f.Close()));
+            Assert.Single(boxes);
+        }
+
+        [Fact]
         public void WizardLoadsBothFilesIntoTheirPreviews()
         {
             string left = Xlsx("analysis.xlsx", AnalysisLines), right = Xlsx("master.xlsx", MasterLines);

@@ -1089,7 +1089,15 @@ namespace App.Analysis
             if (result.ResultCode == ResultCode.Success)
             {
                 settingFileName = result.Value;
-                OpenAnaliysisInfo(settingFileName);
+                try
+                {
+                    OpenAnaliysisInfo(settingFileName);
+                }
+                catch (Exception ex)
+                {
+                    AppLibrary.ErrLog("EXC", this.Name + ".MenuFileLoad_Click", ex.Message);
+                    MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
         /// <summary>
