@@ -425,6 +425,24 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ViewerAddOfAFileThatFailsToLoadAddsNoRows()
+        {
+            string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C")), more = Xlsx("more.xlsx", new[] { "id,qty,price", "2,5,3" });
+            int[] rows = new int[2];
+            // the workbook is damaged after the wizard has read its sheets
+            var wizard = Wizard(more);
+            wizard[2] = On<DialogFileWizard>(w => { File.WriteAllText(more, "damaged"); ((Button)Hidden(w, "A906005488")).PerformClick(); }, w => Hidden(w, "A906005488").Enabled);
+            var boxes = Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly, xml),
+                new[] { On<FrmSettingAnalysis>(f => f.menuAnalysis.PerformClick()),
+                    On<FrmAnalysisData>(v => { rows[0] = ((DataGridView)Field(v, "ResultGridView")).RowCount; v.menuFileAddLoad.PerformClick(); }) }
+                .Concat(wizard).Concat(Then(
+                    On<FrmAnalysisData>(v => { rows[1] = ((DataGridView)Field(v, "ResultGridView")).RowCount; v.Close(); }),
+                    On<FrmSettingAnalysis>(f => f.Close()))).ToArray());
+            Assert.Equal(3, boxes.Count);
+            Assert.Equal(new[] { 3, 3 }, rows);
+        }
+
+        [Fact]
         public void ContinuationReturnsTheOutputRowsUnderAHeaderWithTheSavedJoin()
         {
             var s = Setting(JoinTypeCode.INNER_JOIN, "B*2+C");

@@ -223,16 +223,22 @@ namespace App.Analysis
                 // This must finish before the analysis dialog. Its completion handler
                 // (DelegateCompleteExecuteLoadingEvent2) replaces AnalysisCsvRowList, and that
                 // list is what gets passed on the dialog call below.
+                List<CsvRow> previousRowList = this.AnalysisCsvRowList;
                 this.ExecuteLoadingAnalysisFile(FunctionCode.ANALYSIS_L, fileType, filePath, info.AnalysisFile_SheetNameLeft);
 
-                dlgAnalysis = new DialogAnalysis();
-                dlgAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent;
+                // A load that failed, was cancelled or had no loader for the type leaves the
+                // previous rows in place; they are not analysed and appended a second time.
+                if (this.AnalysisCsvRowList != previousRowList)
+                {
+                    dlgAnalysis = new DialogAnalysis();
+                    dlgAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent;
 
-                // The result handler appends, so rows from this file are added after any rows
-                // already in the grid.
-                dlgAnalysis.BeginDialog(this.AnalysisFormParent, this.AnalysisCsvRowList, this.AnalysisCsvRowMstList, info);
+                    // The result handler appends, so rows from this file are added after any rows
+                    // already in the grid.
+                    dlgAnalysis.BeginDialog(this.AnalysisFormParent, this.AnalysisCsvRowList, this.AnalysisCsvRowMstList, info);
 
-                dlgAnalysis.Dispose();
+                    dlgAnalysis.Dispose();
+                }
             }
 
             dlg.Dispose();
@@ -272,23 +278,27 @@ namespace App.Analysis
                 info.AnalysisFile_SheetNameLeft = dlg.SheetName;
 
                 // The new file is loaded before the old results are dropped. If this load reports
-                // NG, AnalysisCsvRowList keeps the previous data.
+                // NG, AnalysisCsvRowList keeps the previous data, and the old results stay shown.
+                List<CsvRow> previousRowList = this.AnalysisCsvRowList;
                 this.ExecuteLoadingAnalysisFile(FunctionCode.ANALYSIS_L, fileType, filePath, info.AnalysisFile_SheetNameLeft);
 
-                // The grid is unbound before the list is cleared, so it does not keep showing a
-                // list that is being emptied.
-                this.ResultGridView.DataSource = null;
+                if (this.AnalysisCsvRowList != previousRowList)
+                {
+                    // The grid is unbound before the list is cleared, so it does not keep showing a
+                    // list that is being emptied.
+                    this.ResultGridView.DataSource = null;
 
-                // The old results are emptied so that the handler's AddRange leaves only rows from
-                // this analysis.
-                this.AnalysisCsvResultRowList.Clear();
+                    // The old results are emptied so that the handler's AddRange leaves only rows from
+                    // this analysis.
+                    this.AnalysisCsvResultRowList.Clear();
 
-                dlgAnalysis = new DialogAnalysis();
-                dlgAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent;
+                    dlgAnalysis = new DialogAnalysis();
+                    dlgAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent;
 
-                dlgAnalysis.BeginDialog(this.AnalysisFormParent, this.AnalysisCsvRowList, this.AnalysisCsvRowMstList, info);
+                    dlgAnalysis.BeginDialog(this.AnalysisFormParent, this.AnalysisCsvRowList, this.AnalysisCsvRowMstList, info);
 
-                dlgAnalysis.Dispose();
+                    dlgAnalysis.Dispose();
+                }
             }
 
             dlg.Dispose();
@@ -408,6 +418,9 @@ namespace App.Analysis
                                 }
                             }
 
+                            // The same list object is bound again after an add, so the grid is
+                            // unbound first; otherwise it keeps the old row count.
+                            this.ResultGridView.DataSource = null;
                             this.ResultGridView.DataSource = this.AnalysisCsvResultRowList;
                         }
                         else if (evArgs.Result == ResultCode.Failure && evArgs.Message.Length > 0)
