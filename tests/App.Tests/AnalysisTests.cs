@@ -458,6 +458,20 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ContinuationWhoseRunFailsShowsTheMessageAndStaysOpen()
+        {
+            var s = Setting(JoinTypeCode.INNER_JOIN, "B*(C");
+            string xml = SettingFile(s);
+            var fsa = new FrmSettingAnalysis { IsContinueFlg = true };
+            var boxes = Drive(() => fsa.BeginForm(null, GetType().Assembly, xml),
+                LoadFiles(s.AnalysisFileNameLeft, s.AnalysisFileNameRight).Concat(Then(
+                    On<FrmSettingAnalysis>(f => f.menuAnalysis.PerformClick()),
+                    On<FrmSettingAnalysis>(f => f.Close()))).ToArray());
+            Assert.Single(boxes);
+            Assert.Null(fsa.AnalysisRowList);
+        }
+
+        [Fact]
         public void IncompleteSettingIsRefusedAndMarksTheColumn()
         {
             var s = Setting(JoinTypeCode.INNER_JOIN, "B*2+C");
