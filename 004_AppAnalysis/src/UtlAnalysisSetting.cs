@@ -221,9 +221,8 @@ namespace App.Analysis
                     // result is Number.
                     DataTypeCode dataTypeCode = DataTypeCode.Numeric | DataTypeCode.Date | DataTypeCode.String;
 
-                    // The loop starts at grid row 1, so the value in the first shown row never
-                    // takes part in the type check.
-                    for (int i = 1; i < dgvAnalysisData.RowCount; i++)
+                    // Every shown row, from grid row 0, takes part in the type check.
+                    for (int i = 0; i < dgvAnalysisData.RowCount; i++)
                     {
                         var dgvColumn = dgvAnalysisData.Columns[nColNo];
                         // 列Indexを取得

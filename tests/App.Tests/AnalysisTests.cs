@@ -302,6 +302,40 @@ namespace App.Tests
         }
 
         [Fact]
+        public void DoubleClickedColumnTypeCountsTheFirstShownRow()
+        {
+            string left = Xlsx("analysis.xlsx", new[] { "id,code", "1,X7", "2,8" });
+            string type = null;
+            Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly),
+                new[] { On<FrmSettingAnalysis>(f => f.menuFileLoadAnalysis.PerformClick()) }.Concat(Wizard(left)).Concat(Then(On<FrmSettingAnalysis>(f =>
+                {
+                    Raise(Grid(Sources(f).Panel1), "OnCellMouseDoubleClick", 1, 1, 2);
+                    type = Cells(Settings(f), 2)[1][0];
+                    f.Close();
+                }))).ToArray());
+            Assert.Equal("文字列", type);
+        }
+
+        [Fact]
+        public void DragHeldAtTheRightEdgeScrollsNoFurtherThanTheColumns()
+        {
+            string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C"));
+            int offset = -1, hidden = 0;
+            Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly, xml),
+                On<FrmSettingAnalysis>(f =>
+                {
+                    DataGridView g = Settings(f);
+                    Point edge = g.PointToScreen(new Point(g.Width - 20, 40));
+                    var e = new DragEventArgs(new DataObject(new DragDropColumnInfo()), 0, edge.X, edge.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+                    for (int i = 0; i < 150; i++) Call(f, "dgvAnalysisData_DragOver", g, e);
+                    offset = g.HorizontalScrollingOffset;
+                    hidden = g.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) + g.RowHeadersWidth - g.ClientSize.Width;
+                    f.Close();
+                }));
+            Assert.InRange(offset, 0, Math.Max(0, hidden));
+        }
+
+        [Fact]
         public void DeletingTheRightmostColumnKeepsTheOthers()
         {
             string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C"));

@@ -504,17 +504,17 @@ namespace App.Analysis
             }
             if (dgvAnalysisData.Width - 100 < mousePoint.X)
             {
-                // x is the full content width: the row header width plus every column width. This
-                // is used as the upper limit for the scroll offset.
+                // x is the width out of view: every column width less the client width beside the
+                // row headers (0 or less when all fit). This is the upper limit for the scroll offset.
                 x = 0;
-                x = dgvAnalysisData.RowHeadersWidth;
+                x = dgvAnalysisData.RowHeadersWidth - dgvAnalysisData.ClientSize.Width;
                 foreach (DataGridViewColumn dgvc in dgvAnalysisData.Columns)
                 {
                     x += dgvc.Width;
                 }
                 if (dgvAnalysisData.HorizontalScrollingOffset > x - 10)
                 {
-                    dgvAnalysisData.HorizontalScrollingOffset = x;
+                    dgvAnalysisData.HorizontalScrollingOffset = Math.Max(x, 0);
                 }
                 else
                 {
@@ -794,9 +794,9 @@ namespace App.Analysis
             columnSetting.ColumnException = string.Empty;
 
             DataTypeCode workDataType = DataTypeCode.Unknown;
-            // Sampling starts at grid row 1, so grid row 0 is not included. Each cell value is a
+            // Sampling starts at grid row 0, the first shown data row. Each cell value is a
             // string array, and the column Tag gives the field index inside it.
-            for (int y = 1; y < _dgvAnalysisData.RowCount; y++)
+            for (int y = 0; y < _dgvAnalysisData.RowCount; y++)
             {
                 var dgvc = _dgvAnalysisData.Columns[colIndex];
                 int txtIndex = (int)dgvc.Tag;
@@ -871,7 +871,7 @@ namespace App.Analysis
             columnSetting.ColumnRefIndex = colIndex;
             columnSetting.ColumnException = string.Empty;
             DataTypeCode workDataType = DataTypeCode.Unknown;
-            for (int y = 1; y < _dgvAnalysisData.RowCount; y++)
+            for (int y = 0; y < _dgvAnalysisData.RowCount; y++)
             {
                 var dgvc = _dgvAnalysisData.Columns[colIndex];
                 int txtIndex = (int)dgvc.Tag;
