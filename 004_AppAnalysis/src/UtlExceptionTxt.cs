@@ -74,12 +74,16 @@ namespace App.Analysis
       this.utlColumnName.Text = columnName;
       this.rtbOperationString.Text = exception;
       this.rtbOperationString.AllowDrop = true;
-      // Handlers are added, never removed, so each further call to BeginPanel adds another pair,
-      // and one drop then inserts the column name once per call made.
+      // Handlers from an earlier call are removed first, so a further call to BeginPanel does not
+      // pile them up and one drop inserts the column name once.
+      this.rtbOperationString.DragEnter -= new DragEventHandler(this.EXCEPTION_DragEnter);
+      this.rtbOperationString.DragDrop -= new DragEventHandler(this.EXCEPTION_DragDrop);
       this.rtbOperationString.DragEnter += new DragEventHandler(this.EXCEPTION_DragEnter);
       this.rtbOperationString.DragDrop += new DragEventHandler(this.EXCEPTION_DragDrop);
 
       this.AllowDrop = true;
+      this.DragEnter -= new DragEventHandler(this.EXCEPTION_DragEnter);
+      this.DragDrop -= new DragEventHandler(this.EXCEPTION_DragDrop);
       this.DragEnter += new DragEventHandler(this.EXCEPTION_DragEnter);
       this.DragDrop += new DragEventHandler(this.EXCEPTION_DragDrop);
 
@@ -110,11 +114,10 @@ namespace App.Analysis
       if (e.Data.GetDataPresent(typeof(DragDropColumnInfo)))
       {
         DragDropColumnInfo infoData = (DragDropColumnInfo)e.Data.GetData(typeof(DragDropColumnInfo));
-        // The header name goes in at the caret; the caret then moves on by one character only,
-        // whatever the length of the name inserted.
+        // The header name goes in at the caret; the caret then moves on past the name inserted.
         int location = this.rtbOperationString.SelectionStart;
         this.rtbOperationString.Text = this.rtbOperationString.Text.Insert(location, infoData.ColumnHeaderName);
-        this.rtbOperationString.SelectionStart = location + 1;
+        this.rtbOperationString.SelectionStart = location + infoData.ColumnHeaderName.Length;
       }
     }
 
@@ -126,9 +129,8 @@ namespace App.Analysis
       // 数値を入力
       int location = this.rtbOperationString.SelectionStart;
       this.rtbOperationString.Text = this.rtbOperationString.Text.Insert(location, ((Button)sender).Tag.ToString());
-      // The caret moves on by one character, so a Tag longer than one character leaves the caret
-      // inside the inserted text.
-      this.rtbOperationString.SelectionStart = location + 1;
+      // The caret moves on past the whole Tag inserted.
+      this.rtbOperationString.SelectionStart = location + ((Button)sender).Tag.ToString().Length;
     }
 
     /// <summary>
@@ -323,7 +325,7 @@ namespace App.Analysis
         MessageBox.Show(this, "数と記号が不足しています。" + OpenXmlLibrary.GetColumnName(this.EditColumnIndex) + "関数を正しく入力してください。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         legal = false;
       }
-      else if (System.Text.RegularExpressions.Regex.IsMatch(text, @"^" + OpenXmlLibrary.GetColumnName(this.EditColumnIndex) + @"")   // 数と記号が不足
+      else if (System.Text.RegularExpressions.Regex.IsMatch(text, @"^" + OpenXmlLibrary.GetColumnName(this.EditColumnIndex) + @"$")   // 数と記号が不足
       )
       {
         MessageBox.Show(this, "数と記号が不足しています。" + OpenXmlLibrary.GetColumnName(this.EditColumnIndex) + "関数を正しく入力してください。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

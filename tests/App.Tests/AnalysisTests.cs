@@ -429,6 +429,21 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ReopenedExpressionPanelTakesOneDropAndTextStartingWithTheEditedLetter()
+        {
+            var panel = new UtlExceptionTxt();
+            panel.BeginPanel(null, 1, 5, "B*2+", "calc");
+            panel.BeginPanel(null, 1, 5, "B*2+", "calc");
+            panel.rtbOperationString.SelectionStart = 4;
+            Call(panel.rtbOperationString, "OnDragDrop", new DragEventArgs(new DataObject(new DragDropColumnInfo { ColumnHeaderName = "C" }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+            bool ok = false;
+            var boxes = Drive(() => ok = panel.CheckOperation());
+            Assert.Equal("B*2+C", panel.rtbOperationString.Text);
+            Assert.Empty(boxes);
+            Assert.True(ok);
+        }
+
+        [Fact]
         public void RunShowsTheRowsInTheViewerWhichAddsAFileAndExportsThem()
         {
             string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C")), more = Xlsx("more.xlsx", new[] { "id,qty,price", "2,5,3", "9,1,1" });
