@@ -102,11 +102,9 @@ namespace App.Analysis
 
                 if (isFirstRowHeader)
                 {
+                    // With a header row, the first row is skipped and the same 100 data rows are
+                    // taken. For example, 500 rows with a header gives Skip(1).Take(100).
                     offset += 1;
-                    // With a header row, the first row is skipped and one more row is taken. For
-                    // example, 500 rows with a header gives Skip(1).Take(101), so 101 data rows
-                    // are shown; without a header it is Skip(0).Take(100).
-                    count += 1;
                 }
 
                 var reloadRowList

@@ -411,7 +411,7 @@ namespace App.Analysis
                 progressBar.Maximum = (e.UserState as ProgressInfo).DataMaxCnt;
                 progressBar.Value = (e.UserState as ProgressInfo).DataCnt;
                 labelProgressMessage.Text = (e.UserState as ProgressInfo).ProgressText;
-                labelCnt.Text = (e.UserState as ProgressInfo).DataCnt.ToString() + " / ";
+                labelCnt.Text = (e.UserState as ProgressInfo).DataCnt.ToString() + " / " + (e.UserState as ProgressInfo).DataMaxCnt.ToString();
                 // Percentage 0 comes only from the first "準備中..." report, which is repainted at
                 // once so it appears before the heavy work starts.
                 if (e.ProgressPercentage == 0)
@@ -439,13 +439,13 @@ namespace App.Analysis
                 else if (!cancel)
                 {
                     evt.Result = ResultCode.Success;
-                    evt.Message = "分析処理を中断しました。";
+                    evt.Message = "";
                     evt.CsvRowList = _outputRowList;
                 }
                 else
                 {
                     evt.Result = ResultCode.Failure;
-                    evt.Message = "";
+                    evt.Message = "分析処理を中断しました。";
                 }
             }
             catch (Exception err)

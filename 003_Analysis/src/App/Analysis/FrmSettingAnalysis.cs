@@ -413,8 +413,8 @@ namespace App.Analysis
                             columnSetting.ColumnException = dropColumnInfo.ColumnException;
                             AddColumnSettingInfo(columnSetting);
                             // The new column is always last, so its index is Count - 1. It is
-                            // moved to the target column's position.
-                            MoveColumn(dgvAnalysisData.Columns.Count - 1, colIndex);
+                            // moved to the target column's position: the spacer just before it.
+                            MoveColumn(dgvAnalysisData.Columns.Count - 1, colIndex - colIndex % 2);
                         }
                     }
                     else
