@@ -102,11 +102,9 @@ namespace App.Analysis
 
                 if (isFirstRowHeader)
                 {
+                    // With a header row, the first row is skipped and the same 100 data rows are
+                    // taken. For example, 500 rows with a header gives Skip(1).Take(100).
                     offset += 1;
-                    // With a header row, the first row is skipped and one more row is taken. For
-                    // example, 500 rows with a header gives Skip(1).Take(101), so 101 data rows
-                    // are shown; without a header it is Skip(0).Take(100).
-                    count += 1;
                 }
 
                 var reloadRowList
@@ -221,9 +219,8 @@ namespace App.Analysis
                     // result is Number.
                     DataTypeCode dataTypeCode = DataTypeCode.Numeric | DataTypeCode.Date | DataTypeCode.String;
 
-                    // The loop starts at grid row 1, so the value in the first shown row never
-                    // takes part in the type check.
-                    for (int i = 1; i < dgvAnalysisData.RowCount; i++)
+                    // Every shown row, from grid row 0, takes part in the type check.
+                    for (int i = 0; i < dgvAnalysisData.RowCount; i++)
                     {
                         var dgvColumn = dgvAnalysisData.Columns[nColNo];
                         // 列Indexを取得

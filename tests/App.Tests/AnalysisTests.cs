@@ -242,6 +242,18 @@ namespace App.Tests
         }
 
         [Fact]
+        public void DamagedSettingsFileFromTheLoadMenuIsReportedAndTheScreenStays()
+        {
+            string broken = Path.Combine(dir, "broken.xml");
+            File.WriteAllText(broken, "not a setting");
+            var boxes = Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly),
+                On<FrmSettingAnalysis>(f => f.menuFileLoad.PerformClick()),
+                FileDialog(broken),
+                On<FrmSettingAnalysis>(f => f.Close()));
+            Assert.Single(boxes);
+        }
+
+        [Fact]
         public void WizardLoadsBothFilesIntoTheirPreviews()
         {
             string left = Xlsx("analysis.xlsx", AnalysisLines), right = Xlsx("master.xlsx", MasterLines);
@@ -287,6 +299,40 @@ namespace App.Tests
             Assert.Equal(new[] { "A|Join|0|0", "C|Analysis|1|-1", "D|Master|1|-1" },
                 setting.ColumnSettingInfoList.Select(c => c.ColumnHeaderName + "|" + c.ColumnTypeCd + "|" + c.ColumnRefIndex + "|" + c.JoinColumnIndex));
             Assert.Equal(JoinTypeCode.LEFT_JOIN, setting.JoinTypeCd);
+        }
+
+        [Fact]
+        public void DoubleClickedColumnTypeCountsTheFirstShownRow()
+        {
+            string left = Xlsx("analysis.xlsx", new[] { "id,code", "1,X7", "2,8" });
+            string type = null;
+            Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly),
+                new[] { On<FrmSettingAnalysis>(f => f.menuFileLoadAnalysis.PerformClick()) }.Concat(Wizard(left)).Concat(Then(On<FrmSettingAnalysis>(f =>
+                {
+                    Raise(Grid(Sources(f).Panel1), "OnCellMouseDoubleClick", 1, 1, 2);
+                    type = Cells(Settings(f), 2)[1][0];
+                    f.Close();
+                }))).ToArray());
+            Assert.Equal("文字列", type);
+        }
+
+        [Fact]
+        public void DragHeldAtTheRightEdgeScrollsNoFurtherThanTheColumns()
+        {
+            string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C"));
+            int offset = -1, hidden = 0;
+            Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly, xml),
+                On<FrmSettingAnalysis>(f =>
+                {
+                    DataGridView g = Settings(f);
+                    Point edge = g.PointToScreen(new Point(g.Width - 20, 40));
+                    var e = new DragEventArgs(new DataObject(new DragDropColumnInfo()), 0, edge.X, edge.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+                    for (int i = 0; i < 150; i++) Call(f, "dgvAnalysisData_DragOver", g, e);
+                    offset = g.HorizontalScrollingOffset;
+                    hidden = g.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) + g.RowHeadersWidth - g.ClientSize.Width;
+                    f.Close();
+                }));
+            Assert.InRange(offset, 0, Math.Max(0, hidden));
         }
 
         [Fact]
@@ -383,6 +429,21 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ReopenedExpressionPanelTakesOneDropAndTextStartingWithTheEditedLetter()
+        {
+            var panel = new UtlExceptionTxt();
+            panel.BeginPanel(null, 1, 5, "B*2+", "calc");
+            panel.BeginPanel(null, 1, 5, "B*2+", "calc");
+            panel.rtbOperationString.SelectionStart = 4;
+            Call(panel.rtbOperationString, "OnDragDrop", new DragEventArgs(new DataObject(new DragDropColumnInfo { ColumnHeaderName = "C" }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+            bool ok = false;
+            var boxes = Drive(() => ok = panel.CheckOperation());
+            Assert.Equal("B*2+C", panel.rtbOperationString.Text);
+            Assert.Empty(boxes);
+            Assert.True(ok);
+        }
+
+        [Fact]
         public void RunShowsTheRowsInTheViewerWhichAddsAFileAndExportsThem()
         {
             string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C")), more = Xlsx("more.xlsx", new[] { "id,qty,price", "2,5,3", "9,1,1" });
@@ -413,6 +474,24 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ViewerAddOfAFileThatFailsToLoadAddsNoRows()
+        {
+            string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C")), more = Xlsx("more.xlsx", new[] { "id,qty,price", "2,5,3" });
+            int[] rows = new int[2];
+            // the workbook is damaged after the wizard has read its sheets
+            var wizard = Wizard(more);
+            wizard[2] = On<DialogFileWizard>(w => { File.WriteAllText(more, "damaged"); ((Button)Hidden(w, "A906005488")).PerformClick(); }, w => Hidden(w, "A906005488").Enabled);
+            var boxes = Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly, xml),
+                new[] { On<FrmSettingAnalysis>(f => f.menuAnalysis.PerformClick()),
+                    On<FrmAnalysisData>(v => { rows[0] = ((DataGridView)Field(v, "ResultGridView")).RowCount; v.menuFileAddLoad.PerformClick(); }) }
+                .Concat(wizard).Concat(Then(
+                    On<FrmAnalysisData>(v => { rows[1] = ((DataGridView)Field(v, "ResultGridView")).RowCount; v.Close(); }),
+                    On<FrmSettingAnalysis>(f => f.Close()))).ToArray());
+            Assert.Equal(3, boxes.Count);
+            Assert.Equal(new[] { 3, 3 }, rows);
+        }
+
+        [Fact]
         public void ContinuationReturnsTheOutputRowsUnderAHeaderWithTheSavedJoin()
         {
             var s = Setting(JoinTypeCode.INNER_JOIN, "B*2+C");
@@ -425,6 +504,20 @@ namespace App.Tests
             Assert.Empty(boxes);
             Assert.False(fsa.menuFileLoad.Enabled);
             Assert.Equal(new[] { "id|qty|price|name|calc", "1|2|100|Apple|104", "2||50|Banana|50", "3|x|10|Cherry|データ不正" }, Joined(fsa.AnalysisRowList));
+        }
+
+        [Fact]
+        public void ContinuationWhoseRunFailsShowsTheMessageAndStaysOpen()
+        {
+            var s = Setting(JoinTypeCode.INNER_JOIN, "B*(C");
+            string xml = SettingFile(s);
+            var fsa = new FrmSettingAnalysis { IsContinueFlg = true };
+            var boxes = Drive(() => fsa.BeginForm(null, GetType().Assembly, xml),
+                LoadFiles(s.AnalysisFileNameLeft, s.AnalysisFileNameRight).Concat(Then(
+                    On<FrmSettingAnalysis>(f => f.menuAnalysis.PerformClick()),
+                    On<FrmSettingAnalysis>(f => f.Close()))).ToArray());
+            Assert.Single(boxes);
+            Assert.Null(fsa.AnalysisRowList);
         }
 
         [Fact]
