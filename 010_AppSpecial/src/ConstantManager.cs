@@ -74,14 +74,14 @@ namespace App.Special {
             public const string CalculationColumnNameAppendMin = "(最小)";
 
             /// <summary>
-            /// 計算列名の付加文字（件数）
+            /// 計算列名（件数）
             /// </summary>
-            public const string CalculationColumnNameAppendCount = "(件数)";
+            public const string CalculationColumnNameAppendCount = "件数";
 
             /// <summary>
-            /// 計算列名の付加文字（重複を除いた件数）
+            /// 計算列名（重複を除いた件数）
             /// </summary>
-            public const string CalculationColumnNameAppendDistinctCount = "(重複除く件数)";
+            public const string CalculationColumnNameAppendDistinctCount = "件数(重複除く)";
 
             /// <summary>
             /// 計算列名の付加文字（計算）
