@@ -316,14 +316,19 @@ namespace App
 					else if( c.AggregateExportFlg )
 					{
 						// A column counts toward totals only when it is not itself output. Indexes
-						// are positions in SettingInfo, matching the positions in each row's
-						// ColVal.
+						// are positions of the columns in each row's ColVal.
 						dicAggregate.Add( i0, true );
+					}
+					else
+					{
+						// A column with both flags off is not in the rows (the analysis hands over
+						// its output columns only), so it takes no position.
+						continue;
 					}
 					if ((DataTypeCode)c.DataTypeCd == DataTypeCode.Numeric)
 					{
-						// Numeric marking is independent of OutputFlg, so a hidden column can also
-						// be numeric; the key is the SettingInfo position.
+						// Numeric marking is independent of OutputFlg, so an aggregate-only column
+						// can also be numeric; the key is the position in the rows.
 						dicNumeric.Add( i0, true );
 					}
 					i0 += 1;

@@ -217,16 +217,19 @@ namespace App
                         }
                         else if (info.AggregateExportFlg)
                         {
-                            // Columns with OutputFlg false are skipped only when
-                            // AggregateExportFlg is also set; a column with both flags false gets
-                            // no header cell but its values are still written, so header and data
-                            // can differ in column count.
+                            // Columns with OutputFlg false are in the rows, and skipped, only when
+                            // AggregateExportFlg is set.
                             skipCols.Add(colIndex, true);
                         }
-                        // surroundCols is filled for every setting column whatever its output
-                        // flags, so its keys line up with the ColVal index i. Without settings
-                        // this stays empty and every value is treated as numeric: commas stripped,
-                        // no quotes.
+                        else
+                        {
+                            // A column with both flags false is not in the rows (the analysis
+                            // hands over its output columns only), so it takes no position.
+                            continue;
+                        }
+                        // surroundCols is filled for every column in the rows, so its keys line
+                        // up with the ColVal index i. Without settings this stays empty and every
+                        // value is treated as numeric: commas stripped, no quotes.
                         if (info.DataTypeCd != DataTypeCode.Numeric)
                         {
                             surroundCols.Add(colIndex, true);

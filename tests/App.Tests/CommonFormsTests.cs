@@ -262,6 +262,14 @@ namespace App.Tests
             Assert.Equal("LineAnalysisWizard.csv", offered());
             Assert.Equal(new[] { "id|name|city", "1|山田太郎|Tokyo, Japan", "2|佐藤花子|大阪" },
                 App.Class.TextField.Context(path, ",", Sjis).Select(x => string.Join("|", x.ColVal)).ToArray());
+
+            // as the analysis viewer hands them: a hidden numeric column is not in the rows
+            var hidden = new List<ColumnSettingInfo> { new ColumnSettingInfo("id") { DataTypeCd = DataTypeCode.Numeric, OutputFlg = false }, new ColumnSettingInfo("city") };
+            dialog = new DialogExportCsv();
+            dialog.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += (s, e) => dialog.Close();
+            AcceptFileDialog(path = Path.Combine(dir, "hidden.csv"));
+            dialog.BeginDialog(null, FileDialogType.EXPORT_ANALYSIS, new List<CsvRow> { new CsvRow { ColVal = new[] { "Tokyo, Japan" } } }, hidden, false, "LineAnalysisWizard.csv");
+            Assert.Equal(new[] { "city", "Tokyo, Japan" }, App.Class.TextField.Context(path, ",", Sjis).Select(x => string.Join("|", x.ColVal)).ToArray());
         }
 
         [Fact]
@@ -277,6 +285,17 @@ namespace App.Tests
             using (var doc = SpreadsheetDocument.Open(path, false))
             {
                 Assert.All(doc.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Cell>(), c => Assert.Matches("^[A-Z]+[0-9]+$", c.CellReference.Value));
+            }
+
+            // as the analysis viewer hands them: a hidden text column is not in the rows
+            var hidden = new List<ColumnSettingInfo> { new ColumnSettingInfo("name") { OutputFlg = false }, new ColumnSettingInfo("id") { DataTypeCd = DataTypeCode.Numeric } };
+            dialog = new DialogExportXlsx();
+            dialog.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += (s, e) => dialog.Close();
+            AcceptFileDialog(path = Path.Combine(dir, "hidden.xlsx"));
+            dialog.BeginDialog(null, FileDialogType.EXPORT_ANALYSIS, new List<CsvRow> { new CsvRow { ColVal = new[] { "7" } } }, hidden);
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                Assert.Equal(CellValues.Number, doc.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Cell>().Last().DataType.Value);
             }
         }
 
