@@ -85,15 +85,13 @@ using System.Diagnostics; namespace App.Aggregate {
           this.Refresh(); Thread.Sleep(5);
         }
       }
-      // The last frame may stop short of the target, so snap to the owner's bounds and window
-      // state.
-      if (this.Height != this.OwnerWindow.Height) {
-        this.Opacity = 1;
-        this.Location = new System.Drawing.Point(this.OwnerWindow.Location.X, this.OwnerWindow.Location.Y);
-        this.Height = this.OwnerWindow.Height;
-        this.WindowState = this.OwnerWindow.WindowState;
-        this.Refresh();
-      }
+      // The last frame may stop short of the target, or reach it with the opacity and position of
+      // the frame before, so snap to the owner's bounds, opacity and window state.
+      this.Opacity = 1;
+      this.Location = new System.Drawing.Point(this.OwnerWindow.Location.X, this.OwnerWindow.Location.Y);
+      this.Height = this.OwnerWindow.Height;
+      this.WindowState = this.OwnerWindow.WindowState;
+      this.Refresh();
       // Only when IsContinue was set before BeginForm does the window go on to resize itself from
       // the owner's size to 800x600.
       if (this.IsContinue) {

@@ -537,19 +537,16 @@ namespace App.Analysis
                 }
             }
 
-            // 画面調整
-            if (this.Height != this.AnalysisFormParent.Height)
-            {
-                this.Opacity = 1;
+            // 画面調整（高さが先に届いていても、不透明度・位置・状態を親に合わせる）
+            this.Opacity = 1;
 
-                this.Location = new Point(
-                    this.AnalysisFormParent.Location.X, this.AnalysisFormParent.Location.Y);
+            this.Location = new Point(
+                this.AnalysisFormParent.Location.X, this.AnalysisFormParent.Location.Y);
 
-                this.Height = this.AnalysisFormParent.Height;
-                this.WindowState = this.AnalysisFormParent.WindowState;
+            this.Height = this.AnalysisFormParent.Height;
+            this.WindowState = this.AnalysisFormParent.WindowState;
 
-                this.Refresh();
-            }
+            this.Refresh();
 
             // The 800x600 minimum is set only after the animation. Set earlier, it would block the
             // zero and small heights the animation passes through.
