@@ -110,6 +110,31 @@ namespace App.Tests
         {
             List<string> shown = new List<string>();
             List<string[]> lines = new List<string[]>();
+            RunResult(rows, setting, form =>
+            {
+                if (form is DialogCalculation)
+                {
+                    return true;
+                }
+                shown.Add(form is FrmCalculation ? "FrmCalculation" : MessageText(form));
+                if (form is FrmCalculation)
+                {
+                    DataGridView grid = (DataGridView)form.Controls.Find("dataGridView_List", true)[0];
+                    lines.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray());
+                    lines.AddRange(((List<CsvRow>)grid.DataSource).Select(r => r.ColVal));
+                }
+                form.Close();
+                return true;
+            });
+            result = lines;
+            return shown;
+        }
+
+        /// <summary>
+        /// 計算結果画面を所有画面の上で開き、開いた画面ごとに onForm を呼ぶ
+        /// </summary>
+        private static void RunResult(List<CsvRow> rows, CalculationSettingInfo setting, Func<Form, bool> onForm)
+        {
             using (Form owner = new Form { Width = 900, Height = 600 })
             {
                 RunModal(() =>
@@ -117,25 +142,8 @@ namespace App.Tests
                     FrmCalculation form = new FrmCalculation();
                     form.BeginForm(owner, rows, setting);
                     form.Dispose();
-                }, form =>
-                {
-                    if (form is DialogCalculation)
-                    {
-                        return true;
-                    }
-                    shown.Add(form is FrmCalculation ? "FrmCalculation" : MessageText(form));
-                    if (form is FrmCalculation)
-                    {
-                        DataGridView grid = (DataGridView)form.Controls.Find("dataGridView_List", true)[0];
-                        lines.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray());
-                        lines.AddRange(((List<CsvRow>)grid.DataSource).Select(r => r.ColVal));
-                    }
-                    form.Close();
-                    return true;
-                });
+                }, onForm);
             }
-            result = lines;
-            return shown;
         }
 
         /// <summary>
@@ -421,42 +429,34 @@ namespace App.Tests
             CalculationSettingInfo setting = Setting(out rows);
             string target = Path.GetTempFileName();
             Queue<string> files = new Queue<string>(new[] { target + ".csv", target + ".xlsx" });
-            using (Form owner = new Form { Width = 900, Height = 600 })
+            RunResult(rows, setting, form =>
             {
-                RunModal(() =>
+                if (form is FrmCalculation)
                 {
-                    FrmCalculation form = new FrmCalculation();
-                    form.BeginForm(owner, rows, setting);
-                    form.Dispose();
-                }, form =>
-                {
-                    if (form is FrmCalculation)
+                    form.BeginInvoke((Action)(() =>
                     {
-                        form.BeginInvoke((Action)(() =>
-                        {
-                            ((BaseForm)form).menuExportCsv.PerformClick();
-                            ((BaseForm)form).menuExportXlsx.PerformClick();
-                            form.Close();
-                        }));
-                        return true;
-                    }
-                    if (form.GetType().Name == "DialogForm")
-                    {
-                        // 保存ダイアログ：ファイル名を入れて保存
-                        form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = files.Dequeue();
-                        form.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                        return true;
-                    }
-                    // 計算ダイアログは自分で閉じる。出力ダイアログは完了のOKが出てから閉じる
-                    Control ok = form.Controls.Find("btnOK", true).FirstOrDefault();
-                    if (form is DialogCalculation || (ok != null && !ok.Visible))
-                    {
-                        return false;
-                    }
-                    form.Close();
+                        ((BaseForm)form).menuExportCsv.PerformClick();
+                        ((BaseForm)form).menuExportXlsx.PerformClick();
+                        form.Close();
+                    }));
                     return true;
-                });
-            }
+                }
+                if (form.GetType().Name == "DialogForm")
+                {
+                    // 保存ダイアログ：ファイル名を入れて保存
+                    form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = files.Dequeue();
+                    form.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                    return true;
+                }
+                // 計算ダイアログは自分で閉じる。出力ダイアログは完了のOKが出てから閉じる
+                Control ok = form.Controls.Find("btnOK", true).FirstOrDefault();
+                if (form is DialogCalculation || (ok != null && !ok.Visible))
+                {
+                    return false;
+                }
+                form.Close();
+                return true;
+            });
 
             string header = "id,name,v1,v1(計算),v2,v2(計算),v3,v3(計算),v4,v4(計算),v5,v5(計算),v6,v6(計算),ddd";
             string row4 = "4," + Mask + ",8,208,8,-192,8,1600,8,266.667,8,Infinity,8,266.67,0";
@@ -493,25 +493,17 @@ namespace App.Tests
             CalculationSettingInfo setting = new CalculationSettingInfo();
             setting.ColumnSettingInfoList.Add(Column("v", 1, MathTypeCode.Plus, 1));
             List<string> shown = new List<string>();
-            using (Form owner = new Form())
+            RunResult(rows, setting, form =>
             {
-                RunModal(() =>
+                if (form is DialogCalculation)
                 {
-                    FrmCalculation form = new FrmCalculation();
-                    form.BeginForm(owner, rows, setting);
-                    form.Dispose();
-                }, form =>
-                {
-                    if (form is DialogCalculation)
-                    {
-                        ((DialogCalculation)form).btnCancel.PerformClick();
-                        return true;
-                    }
-                    shown.Add(form.GetType().Name);
-                    form.Close();
+                    ((DialogCalculation)form).btnCancel.PerformClick();
                     return true;
-                });
-            }
+                }
+                shown.Add(form.GetType().Name);
+                form.Close();
+                return true;
+            });
             Assert.Empty(shown);
         }
     }
