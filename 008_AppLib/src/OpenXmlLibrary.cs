@@ -182,6 +182,13 @@ namespace App.Lib
                 return ReadSharedStringTable(workBook);
             }
         }
+        /// <summary>
+        /// 共有文字列の項目から、ふりがな（PhoneticRun）を除いた文字列を取得する
+        /// </summary>
+        private static string GetSharedStringText(OpenXmlElement item)
+        {
+            return string.Concat(item.ChildElements.Where(x => !(x is PhoneticRun)).Select(x => x.InnerText));
+        }
         private static Dictionary<int, string> ReadSharedStringTable(WorkbookPart workBook)
         {
             int iLine;
@@ -722,7 +729,7 @@ namespace App.Lib
                                     // ReadSharedStringTable. A non-numeric index throws
                                     // FormatException, and one past the end throws
                                     // ArgumentOutOfRangeException.
-                                    sText = string.Concat(shareString.SharedStringTable.ElementAt(int.Parse(xCell.InnerText)).ChildElements.Where(x => !(x is PhoneticRun)).Select(x => x.InnerText));
+                                    sText = GetSharedStringText(shareString.SharedStringTable.ElementAt(int.Parse(xCell.InnerText)));
                                     break;
                             }
                         }
@@ -809,7 +816,7 @@ namespace App.Lib
                                     {
                                         break;
                                     }
-                                    val = string.Concat(sstPart.SharedStringTable.ElementAt(int.Parse(cell.InnerText)).ChildElements.Where(x => !(x is PhoneticRun)).Select(x => x.InnerText));
+                                    val = GetSharedStringText(sstPart.SharedStringTable.ElementAt(int.Parse(cell.InnerText)));
                                     break;
                             }
                         }
