@@ -37,7 +37,7 @@ public sealed partial class MainDialog : BaseDialog
 	}
 	
 	/// <summary>
-	/// ST-0072: 自動実行予約画面の表示
+	/// 自動実行予約画面の表示
 	/// </summary>
 	public void LoadAllFileLists()
 	{
@@ -65,7 +65,7 @@ public sealed partial class MainDialog : BaseDialog
 	}
 	
 	/// <summary>
-	/// ST-0073: サイレント起動実行
+	/// サイレント起動実行
 	/// </summary>	
 	private void RunButton_Click(object sender, EventArgs e)
 	{
@@ -274,7 +274,7 @@ public sealed partial class MainDialog : BaseDialog
 	}
 	
 	/// <summary>
-	/// ST-0074: サイレント起動 (master&amp;キャッシュ整合)の実行
+	/// サイレント起動 (master&amp;キャッシュ整合)の実行
 	/// </summary>
 	private void RunScheduledContinuation(Assembly assembly)
 	{
@@ -336,7 +336,7 @@ public sealed partial class MainDialog : BaseDialog
 		}
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectLinkLatest_Click(object sender, EventArgs e)
 	{
@@ -345,84 +345,84 @@ public sealed partial class MainDialog : BaseDialog
 		this.linkLatestRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectAggregateLatest_Click(object sender, EventArgs e)
 	{
 		this.aggregateLatestRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectCollectionPrevious_Click(object sender, EventArgs e)
 	{
 		this.collectionPreviousRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectMacroLatestBackup_Click(object sender, EventArgs e)
 	{
 		this.macroLatestBackupRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectMacroPastBackup_Click(object sender, EventArgs e)
 	{
 		this.macroPastBackupRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectCameraSchedule_Click(object sender, EventArgs e)
 	{
 		this.cameraScheduleRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectLinkFile_Click(object sender, EventArgs e)
 	{
 		this.linkFileRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectAggregateFile_Click(object sender, EventArgs e)
 	{
 		this.aggregateFileRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectMacroPreviousBook_Click(object sender, EventArgs e)
 	{
 		this.macroPreviousBookRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectMacroPastBook_Click(object sender, EventArgs e)
 	{
 		this.macroPastBookRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectCameraFile_Click(object sender, EventArgs e)
 	{
 		this.cameraFileRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectCollectionFile_Click(object sender, EventArgs e)
 	{
 		this.collectionFileRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0076: Webリンクへアクセス
+	/// Webリンクへアクセス
 	/// </summary>
 	private void StatusLink_Click(object sender, EventArgs e)
 	{
@@ -444,7 +444,7 @@ public sealed partial class MainDialog : BaseDialog
         help.Dispose();
 	}
 	/// <summary>
-	/// ST-0122: ファイルパス取得（管理表示）
+	/// ファイルパス取得（管理表示）
 	/// </summary>
 	private void LoadFileList(FileTypeCode fileTypeCode)
 	{
