@@ -256,7 +256,7 @@ public sealed partial class MainDialog : BaseDialog
 						this.cameraFileComboBox.Focus();
 					}
 				}
-				// Csv06 is the list behind cameraFileComboBox.
+				// CALCULATION_ETC_CFG is the list behind cameraFileComboBox.
 				this.LoadFileList(FileTypeCode.CALCULATION_ETC_CFG);
 				break;
 		    }
@@ -526,7 +526,7 @@ public sealed partial class MainDialog : BaseDialog
 				}
 				break;
 			case FileTypeCode.CONTINUE_CFG:
-				// The schedule combo draws on the same two Csv01 sources as the link-file combo.
+				// The schedule combo draws on the same two ANALYSIS_CFG sources as the link-file combo.
 				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_ANALYSIS, FileTypeCode.ANALYSIS_CFG);
                 this.masterScheduleComboBox.Items.Clear();
                 foreach (FileInfo fileInfo in result.Value)
