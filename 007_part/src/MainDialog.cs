@@ -41,7 +41,6 @@ public sealed partial class MainDialog : BaseDialog
 	/// </summary>
 	public void LoadAllFileLists()
 	{
-		Result<FileInfo[]> result = new Result<FileInfo[]>();
 		try
 		{
 			// Each LoadFileList call catches and reports its own errors, so one failing list does
