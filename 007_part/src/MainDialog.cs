@@ -284,14 +284,14 @@ public sealed partial class MainDialog : BaseDialog
 			//予定ファイルで集計開始シートを起動
 			List<CsvRow> list = null;
 			ConboBoxFile conboBoxFile = (ConboBoxFile)this.masterScheduleComboBox.SelectedItem;
-			FrmSettingAnalysis frm1 = new FrmSettingAnalysis();
-			frm1.IsContinueFlg = true;
-			frm1.DisabledOpenAnaliysisInfo();
-			frm1.BeginForm(this, assembly, conboBoxFile.Path);
+			FrmSettingAnalysis frmAnalysis = new FrmSettingAnalysis();
+			frmAnalysis.IsContinueFlg = true;
+			frmAnalysis.DisabledOpenAnaliysisInfo();
+			frmAnalysis.BeginForm(this, assembly, conboBoxFile.Path);
 			// The row list must be read before Dispose. A null list means the schedule file gave
 			// nothing to continue with, and the aggregate step is skipped with a warning.
-			list = frm1.AnalysisRowList;
-			frm1.Dispose();
+			list = frmAnalysis.AnalysisRowList;
+			frmAnalysis.Dispose();
 			if(list != null)
 			{
 				conboBoxFile = (ConboBoxFile)this.masterTargetComboBox.SelectedItem;
@@ -299,19 +299,19 @@ public sealed partial class MainDialog : BaseDialog
 				// A path without "Aggregate" runs nothing further and shows no message.
 				if(conboBoxFile.Path.Contains("AggregateUseDay"))
 				{
-					FrmSettingAggregate frm3 = new FrmSettingAggregate();
-					frm3.IsContinueFlg = true;
-					frm3.DisabledFileOpen(true);
-					frm3.BeginFormUseDay(this, assembly, conboBoxFile.Path, list);
-					frm3.Dispose();
+					FrmSettingAggregate frmAggregate = new FrmSettingAggregate();
+					frmAggregate.IsContinueFlg = true;
+					frmAggregate.DisabledFileOpen(true);
+					frmAggregate.BeginFormUseDay(this, assembly, conboBoxFile.Path, list);
+					frmAggregate.Dispose();
 				}
 				else if(conboBoxFile.Path.Contains("Aggregate"))
 				{
-					FrmSettingAggregate frm2 = new FrmSettingAggregate();
-					frm2.IsContinueFlg = true;
-					frm2.DisabledFileOpen(true);
-					frm2.BeginForm(this, assembly, conboBoxFile.Path, list);
-					frm2.Dispose();
+					FrmSettingAggregate frmAggregate = new FrmSettingAggregate();
+					frmAggregate.IsContinueFlg = true;
+					frmAggregate.DisabledFileOpen(true);
+					frmAggregate.BeginForm(this, assembly, conboBoxFile.Path, list);
+					frmAggregate.Dispose();
 				}
 			}
 			else
