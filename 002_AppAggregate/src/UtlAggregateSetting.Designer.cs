@@ -226,7 +226,7 @@ namespace App.Aggregate
             // 
             // trnspcyPreview
             // 
-            this.trnspcyPreview.AlpahImage = null;
+            this.trnspcyPreview.AlphaImage = null;
             this.trnspcyPreview.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));

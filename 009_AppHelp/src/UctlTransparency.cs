@@ -23,7 +23,7 @@ namespace App.Help
 
         public string Message { get; set; }
 
-        public Image AlpahImage { get; set; }
+        public Image AlphaImage { get; set; }
 
 
         /// <summary>
@@ -116,10 +116,10 @@ namespace App.Help
                 // The paint event's Graphics belongs to the framework and is not disposed here.
                 Graphics g = e.Graphics;
                 {
-                    if (AlpahImage!=null)
+                    if (AlphaImage!=null)
                     {
-                        int imgwidth = AlpahImage.Width;
-                        int imgHeihgt = AlpahImage.Height;
+                        int imgwidth = AlphaImage.Width;
+                        int imgHeihgt = AlphaImage.Height;
                         ColorMatrix clrMatrix = new ColorMatrix();
                         clrMatrix.Matrix00 = 1f;
                         clrMatrix.Matrix11 = 1f;
@@ -132,7 +132,7 @@ namespace App.Help
                         {
                             imgAttributes.SetColorMatrix(clrMatrix);
                             g.DrawImage(
-                                AlpahImage,
+                                AlphaImage,
                                 new Rectangle(0, 0, imgwidth, imgHeihgt),
                                 0,
                                 0,
