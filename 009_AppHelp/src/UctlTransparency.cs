@@ -119,7 +119,7 @@ namespace App.Help
                     if (AlphaImage!=null)
                     {
                         int imgwidth = AlphaImage.Width;
-                        int imgHeihgt = AlphaImage.Height;
+                        int imgHeight = AlphaImage.Height;
                         ColorMatrix clrMatrix = new ColorMatrix();
                         clrMatrix.Matrix00 = 1f;
                         clrMatrix.Matrix11 = 1f;
@@ -133,11 +133,11 @@ namespace App.Help
                             imgAttributes.SetColorMatrix(clrMatrix);
                             g.DrawImage(
                                 AlphaImage,
-                                new Rectangle(0, 0, imgwidth, imgHeihgt),
+                                new Rectangle(0, 0, imgwidth, imgHeight),
                                 0,
                                 0,
                                 imgwidth,
-                                imgHeihgt,
+                                imgHeight,
                                 GraphicsUnit.Pixel,
                                 imgAttributes);
                         }
