@@ -7,7 +7,7 @@ namespace App.Help
         public static string GetHelpFormName(HelpCode helpCode)
         {
             // Position in this array equals the HelpCode integer value.
-            string[] helpCodes = new string[]{
+            string[] helpFormNames = new string[]{
                 "FrmHelpTop",
                 "FrmHelpAggregateEF",
                 "FrmHelpAggregateOutput",
@@ -32,7 +32,7 @@ namespace App.Help
                 "FrmHelpRicssSetting",
             };
 
-            return helpCodes[(int)helpCode];
+            return helpFormNames[(int)helpCode];
         }
     }
 }
