@@ -37,11 +37,10 @@ public sealed partial class MainDialog : BaseDialog
 	}
 	
 	/// <summary>
-	/// ST-0072: 自動実行予約画面の表示
+	/// 自動実行予約画面の表示
 	/// </summary>
 	public void LoadAllFileLists()
 	{
-		Result<FileInfo[]> result = new Result<FileInfo[]>();
 		try
 		{
 			// Each LoadFileList call catches and reports its own errors, so one failing list does
@@ -65,7 +64,7 @@ public sealed partial class MainDialog : BaseDialog
 	}
 	
 	/// <summary>
-	/// ST-0073: サイレント起動実行
+	/// サイレント起動実行
 	/// </summary>	
 	private void RunButton_Click(object sender, EventArgs e)
 	{
@@ -256,7 +255,7 @@ public sealed partial class MainDialog : BaseDialog
 						this.cameraFileComboBox.Focus();
 					}
 				}
-				// Csv06 is the list behind cameraFileComboBox.
+				// CALCULATION_ETC_CFG is the list behind cameraFileComboBox.
 				this.LoadFileList(FileTypeCode.CALCULATION_ETC_CFG);
 				break;
 		    }
@@ -274,7 +273,7 @@ public sealed partial class MainDialog : BaseDialog
 	}
 	
 	/// <summary>
-	/// ST-0074: サイレント起動 (master&amp;キャッシュ整合)の実行
+	/// サイレント起動 (master&amp;キャッシュ整合)の実行
 	/// </summary>
 	private void RunScheduledContinuation(Assembly assembly)
 	{
@@ -285,14 +284,14 @@ public sealed partial class MainDialog : BaseDialog
 			//予定ファイルで集計開始シートを起動
 			List<CsvRow> list = null;
 			ConboBoxFile conboBoxFile = (ConboBoxFile)this.masterScheduleComboBox.SelectedItem;
-			FrmSettingAnalysis frm1 = new FrmSettingAnalysis();
-			frm1.IsContinueFlg = true;
-			frm1.DisabledOpenAnaliysisInfo();
-			frm1.BeginForm(this, assembly, conboBoxFile.Path);
+			FrmSettingAnalysis frmAnalysis = new FrmSettingAnalysis();
+			frmAnalysis.IsContinueFlg = true;
+			frmAnalysis.DisabledOpenAnaliysisInfo();
+			frmAnalysis.BeginForm(this, assembly, conboBoxFile.Path);
 			// The row list must be read before Dispose. A null list means the schedule file gave
 			// nothing to continue with, and the aggregate step is skipped with a warning.
-			list = frm1.AnalysisRowList;
-			frm1.Dispose();
+			list = frmAnalysis.AnalysisRowList;
+			frmAnalysis.Dispose();
 			if(list != null)
 			{
 				conboBoxFile = (ConboBoxFile)this.masterTargetComboBox.SelectedItem;
@@ -300,19 +299,19 @@ public sealed partial class MainDialog : BaseDialog
 				// A path without "Aggregate" runs nothing further and shows no message.
 				if(conboBoxFile.Path.Contains("AggregateUseDay"))
 				{
-					FrmSettingAggregate frm3 = new FrmSettingAggregate();
-					frm3.IsContinueFlg = true;
-					frm3.DisabledFileOpen(true);
-					frm3.BeginFormUseDay(this, assembly, conboBoxFile.Path, list);
-					frm3.Dispose();
+					FrmSettingAggregate frmAggregate = new FrmSettingAggregate();
+					frmAggregate.IsContinueFlg = true;
+					frmAggregate.DisabledFileOpen(true);
+					frmAggregate.BeginFormUseDay(this, assembly, conboBoxFile.Path, list);
+					frmAggregate.Dispose();
 				}
 				else if(conboBoxFile.Path.Contains("Aggregate"))
 				{
-					FrmSettingAggregate frm2 = new FrmSettingAggregate();
-					frm2.IsContinueFlg = true;
-					frm2.DisabledFileOpen(true);
-					frm2.BeginForm(this, assembly, conboBoxFile.Path, list);
-					frm2.Dispose();
+					FrmSettingAggregate frmAggregate = new FrmSettingAggregate();
+					frmAggregate.IsContinueFlg = true;
+					frmAggregate.DisabledFileOpen(true);
+					frmAggregate.BeginForm(this, assembly, conboBoxFile.Path, list);
+					frmAggregate.Dispose();
 				}
 			}
 			else
@@ -336,7 +335,7 @@ public sealed partial class MainDialog : BaseDialog
 		}
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectLinkLatest_Click(object sender, EventArgs e)
 	{
@@ -345,84 +344,84 @@ public sealed partial class MainDialog : BaseDialog
 		this.linkLatestRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectAggregateLatest_Click(object sender, EventArgs e)
 	{
 		this.aggregateLatestRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectCollectionPrevious_Click(object sender, EventArgs e)
 	{
 		this.collectionPreviousRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectMacroLatestBackup_Click(object sender, EventArgs e)
 	{
 		this.macroLatestBackupRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectMacroPastBackup_Click(object sender, EventArgs e)
 	{
 		this.macroPastBackupRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectCameraSchedule_Click(object sender, EventArgs e)
 	{
 		this.cameraScheduleRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectLinkFile_Click(object sender, EventArgs e)
 	{
 		this.linkFileRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectAggregateFile_Click(object sender, EventArgs e)
 	{
 		this.aggregateFileRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectMacroPreviousBook_Click(object sender, EventArgs e)
 	{
 		this.macroPreviousBookRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectMacroPastBook_Click(object sender, EventArgs e)
 	{
 		this.macroPastBookRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectCameraFile_Click(object sender, EventArgs e)
 	{
 		this.cameraFileRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0075: コントロールのクリックでラベルのマークを入れる・外す
+	/// コントロールのクリックでラベルのマークを入れる・外す
 	/// </summary>
 	private void SelectCollectionFile_Click(object sender, EventArgs e)
 	{
 		this.collectionFileRadioButton.Checked = true;
 	}
 	/// <summary>
-	/// ST-0076: Webリンクへアクセス
+	/// Webリンクへアクセス
 	/// </summary>
 	private void StatusLink_Click(object sender, EventArgs e)
 	{
@@ -444,7 +443,7 @@ public sealed partial class MainDialog : BaseDialog
         help.Dispose();
 	}
 	/// <summary>
-	/// ST-0122: ファイルパス取得（管理表示）
+	/// ファイルパス取得（管理表示）
 	/// </summary>
 	private void LoadFileList(FileTypeCode fileTypeCode)
 	{
@@ -526,7 +525,7 @@ public sealed partial class MainDialog : BaseDialog
 				}
 				break;
 			case FileTypeCode.CONTINUE_CFG:
-				// The schedule combo draws on the same two Csv01 sources as the link-file combo.
+				// The schedule combo draws on the same two ANALYSIS_CFG sources as the link-file combo.
 				result = AppLibrary.GetFileInfo(FileDialogType.SAVE_ANALYSIS, FileTypeCode.ANALYSIS_CFG);
                 this.masterScheduleComboBox.Items.Clear();
                 foreach (FileInfo fileInfo in result.Value)
