@@ -24,7 +24,7 @@ using TextField = App.Class.TextField;
 
 namespace App.Tests
 {
-    /// <summary>Analysis screens (003_Analysis, 004_AppAnalysis) driven through their Begin methods under X.</summary>
+    /// <summary>Analysis screens (Analysis/) driven through their Begin methods under X.</summary>
     public class AnalysisTests : IDisposable
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;

@@ -15,7 +15,7 @@ using Xunit;
 namespace App.Tests
 {
     /// <summary>
-    /// 計算画面（010_AppSpecial、011_AppSpecial）の試験
+    /// 計算画面（Special/）の試験
     /// </summary>
     public class CalculationTests
     {

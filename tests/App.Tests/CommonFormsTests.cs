@@ -14,7 +14,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    /// <summary>Common forms (006_App, 009_AppHelp) driven through their Begin methods under X.</summary>
+    /// <summary>Common forms (namespace App at the root, Help/) driven through their Begin methods under X.</summary>
     public class CommonFormsTests : IDisposable
     {
         static readonly Encoding Sjis = Encoding.GetEncoding("shift_jis");
