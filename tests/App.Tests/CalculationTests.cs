@@ -168,7 +168,7 @@ namespace App.Tests
         }
 
         [Theory]
-        // メイン画面の Csv10／Csv11／Csv14 に当たる種別
+        // メイン画面のマクロ・カメラタブが渡す種別
         [InlineData(FileTypeCode.CALCULATION_AUD_CFG, "btnBrowserHelp")]
         [InlineData(FileTypeCode.CALCULATION_DOT_CFG, "btnExplainCalc")]
         [InlineData(FileTypeCode.CALCULATION_ETC_CFG, null)]
