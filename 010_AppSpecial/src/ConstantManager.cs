@@ -40,7 +40,7 @@ namespace App.Special {
             /// <summary>
             /// 一覧のデータプロパティ名（CsvRow.ColVal）
             /// </summary>
-            public const string CrscpListColumnName = "ColVal";
+            public const string ListDataPropertyName = "ColVal";
         }
 
         /// <summary>

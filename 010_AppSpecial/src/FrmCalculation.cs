@@ -330,7 +330,7 @@ namespace App.Special {
                                 column.HeaderText = columnName;
 
                                 // データプロパティ
-                                column.DataPropertyName = ConstantManager.Parameter.CrscpListColumnName;
+                                column.DataPropertyName = ConstantManager.Parameter.ListDataPropertyName;
                                 column.Tag = cnt;
 
                                 // 編集不可
@@ -398,7 +398,7 @@ namespace App.Special {
                                 column.HeaderText = columnName;
 
                                 // データプロパティ
-                                column.DataPropertyName = ConstantManager.Parameter.CrscpListColumnName;
+                                column.DataPropertyName = ConstantManager.Parameter.ListDataPropertyName;
                                 column.Tag = cnt;
 
                                 // 編集不可

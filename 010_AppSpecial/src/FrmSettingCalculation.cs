@@ -319,7 +319,7 @@ namespace App.Special
                     DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
                     column.HeaderText = this.GetHeaderText(x);
                     column.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    column.DataPropertyName = ConstantManager.Parameter.CrscpListColumnName;
+                    column.DataPropertyName = ConstantManager.Parameter.ListDataPropertyName;
                     column.Tag = x;
                     column.ReadOnly = true;
                     column.SortMode = DataGridViewColumnSortMode.NotSortable;
