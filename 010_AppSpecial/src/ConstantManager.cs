@@ -18,7 +18,7 @@ namespace App.Special {
             /// <summary>
             /// 計算結果（ログ用）
             /// </summary>
-            public const string Crsp = "計算結果";
+            public const string CalculationForLog = "計算結果";
         }
 
         /// <summary>

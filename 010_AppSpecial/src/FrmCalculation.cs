@@ -539,7 +539,7 @@ namespace App.Special {
         private void menuExportCsv_Click(object sender, EventArgs e) {
 
             // ログ
-            AppLibrary.WriteLog(ConstantManager.SourceName.AppErrSource, this.Name + "menuExportCsv_Click：選択 ", ConstantManager.FormTitle.Crsp, "FileDialogType=Export");
+            AppLibrary.WriteLog(ConstantManager.SourceName.AppErrSource, this.Name + "menuExportCsv_Click：選択 ", ConstantManager.FormTitle.CalculationForLog, "FileDialogType=Export");
 
             DialogExportCsv dialog = new DialogExportCsv();
 
@@ -568,7 +568,7 @@ namespace App.Special {
         private void menuExportXlsx_Click(object sender, EventArgs e) {
 
             // ログ
-            AppLibrary.WriteLog(ConstantManager.SourceName.AppErrSource, this.Name + "menuExportXlsx_Click：選択 ", ConstantManager.FormTitle.Crsp, "FileDialogType=Export");
+            AppLibrary.WriteLog(ConstantManager.SourceName.AppErrSource, this.Name + "menuExportXlsx_Click：選択 ", ConstantManager.FormTitle.CalculationForLog, "FileDialogType=Export");
 
             DialogExportXlsx dialog = new DialogExportXlsx();
 
