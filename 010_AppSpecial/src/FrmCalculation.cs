@@ -110,7 +110,7 @@ namespace App.Special {
         /// <summary>
         /// 親フォーム
         /// </summary>
-        private Form ParentForm {
+        private Form CalculationFormParent {
             get { return parentForm; }
             set { parentForm = value; }
         }
@@ -234,7 +234,7 @@ namespace App.Special {
             ) {
 
             try {
-                this.ParentForm = ownerForm;
+                this.CalculationFormParent = ownerForm;
                 this.OrgCsvRowList = rowList;
                 this.CalculationSettingInfo = calculationSettingInfo;
 
@@ -258,12 +258,12 @@ namespace App.Special {
                 // Width and position follow the owner at this moment; the Shown handler reads them
                 // again in case the owner moved in the meantime.
                 this.Height = 0;
-                this.Width = this.ParentForm.Width;
-                this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y + this.ParentForm.Height);
+                this.Width = this.CalculationFormParent.Width;
+                this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y + this.CalculationFormParent.Height);
 
                 // Modal display blocks here until the form is closed; an exception anywhere in
                 // this setup is logged and shown, and the form is then not opened.
-                this.ShowDialog(this.ParentForm);
+                this.ShowDialog(this.CalculationFormParent);
 
             } catch (Exception ex) {
 
@@ -598,11 +598,11 @@ namespace App.Special {
             // the top edge upward so the bottom edge stays just below the owner, with opacity
             // equal to height divided by target; for example, at 600 of 1200 pixels the opacity is
             // 0.5.
-            double destinationHeight = this.ParentForm.Height;
+            double destinationHeight = this.CalculationFormParent.Height;
 
-            this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y + this.ParentForm.Height);
+            this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y + this.CalculationFormParent.Height);
             this.Height = 0;
-            this.Width = this.ParentForm.Width;
+            this.Width = this.CalculationFormParent.Width;
 
             this.Refresh();
 
@@ -624,10 +624,10 @@ namespace App.Special {
 
                 // Once the eased height reaches the target the loop only spins until the time runs
                 // out, without redrawing.
-                if (this.Height < this.ParentForm.Height) {
+                if (this.Height < this.CalculationFormParent.Height) {
 
-                    this.Opacity = (double)this.Height / (double)this.ParentForm.Height;
-                    this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y + this.ParentForm.Height - this.Height);
+                    this.Opacity = (double)this.Height / (double)this.CalculationFormParent.Height;
+                    this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y + this.CalculationFormParent.Height - this.Height);
                     this.Refresh();
 
                     Thread.Sleep(5);
@@ -637,9 +637,9 @@ namespace App.Special {
             // The form is snapped to the owner's full bounds, opacity and window state, also when
             // the loop reached full height and stopped redrawing.
             this.Opacity = 1.0d;
-            this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y);
-            this.Height = this.ParentForm.Height;
-            this.WindowState = this.ParentForm.WindowState;
+            this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y);
+            this.Height = this.CalculationFormParent.Height;
+            this.WindowState = this.CalculationFormParent.WindowState;
             this.Refresh();
 
             // The minimum size is applied only after the animation, because an 800 by 600 minimum
