@@ -497,15 +497,15 @@ namespace App.Special {
                     // Tag holds the index into each row's string array, set when the column was
                     // built; every runtime column must carry an int Tag or this cast throws and
                     // the error box appears for every cell painted.
-                    int cnt = (int)column.Tag;
+                    int valueIndex = (int)column.Tag;
                     // All runtime columns bind to the same data property, so e.Value is the whole
                     // string array of the row and the Tag picks one element out of it.
-                    string[] viewArr = (string[])e.Value;
+                    string[] values = (string[])e.Value;
 
                     // Rows shorter than the column list show blank instead of throwing; for
                     // example, a row of 3 values under a column with Tag 4 shows an empty cell.
-                    if (viewArr.Length > cnt) {
-                        e.Value = viewArr[cnt].ToString();
+                    if (values.Length > valueIndex) {
+                        e.Value = values[valueIndex].ToString();
                         e.FormattingApplied = true;
                     } else {
                         e.Value = string.Empty;
