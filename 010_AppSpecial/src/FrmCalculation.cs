@@ -155,12 +155,11 @@ namespace App.Special {
             this.InitializeComponent();
 
             // プロパティ変更
-            Type t = typeof(DataGridView);
             // Reflection turns on the grid's non-public double buffering so the slide-in animation
             // and large row counts redraw without flicker; GetProperty returns null if the name in
             // ConstantManager does not match, and SetValue would then throw inside the
             // constructor.
-            PropertyInfo pi = t.GetProperty(ConstantManager.Others.DataGridViewDoubleBufferedPropertyName, (BindingFlags.Instance | BindingFlags.NonPublic));
+            PropertyInfo pi = typeof(DataGridView).GetProperty(ConstantManager.Others.DataGridViewDoubleBufferedPropertyName, (BindingFlags.Instance | BindingFlags.NonPublic));
             pi.SetValue(dataGridView_List, true, null);
 
             // フォームタイトル編集
