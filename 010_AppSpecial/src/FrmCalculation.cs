@@ -625,7 +625,7 @@ namespace App.Special {
                 // out, without redrawing.
                 if (this.Height < this.CalculationFormParent.Height) {
 
-                    this.Opacity = (double)this.Height / (double)this.CalculationFormParent.Height;
+                    this.Opacity = (double)this.Height / this.CalculationFormParent.Height;
                     this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y + this.CalculationFormParent.Height - this.Height);
                     this.Refresh();
 
