@@ -26,10 +26,9 @@ namespace App.Special
         {
             InitializeComponent();
             // ダブルバッファを有効にする
-            Type dGVType = typeof(DataGridView);
             // DoubleBuffered is protected on DataGridView, so it can only be set through
             // reflection; without it the grid flickers while scrolling.
-            PropertyInfo pi = dGVType.GetProperty("DoubleBuffered",BindingFlags.NonPublic | BindingFlags.Instance);
+            PropertyInfo pi = typeof(DataGridView).GetProperty("DoubleBuffered",BindingFlags.NonPublic | BindingFlags.Instance);
             pi.SetValue(dgvCalculationData, true, null);
 
             dgvCalculationData.EnableHeadersVisualStyles = false;
