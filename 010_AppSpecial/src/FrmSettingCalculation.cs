@@ -327,7 +327,7 @@ namespace App.Special
                 }
 
                 //DataGridView上では、100行に制限する
-                this.settingPanel.dgvCalculationData.DataSource = this.csvRowList.Skip(start).Take(100).ToList();
+                this.settingPanel.dgvCalculationData.DataSource = this.csvRowList.Skip(start).Take(AppConst.PREVIEW_MAX_LINE).ToList();
 
                 if (resetColumns)
                 {
@@ -340,7 +340,7 @@ namespace App.Special
                 this.menuFileLoadCalculationSame.Enabled = true;
                 this.btnDatafileCalculationSame.Enabled = true;
 
-                if (this.csvRowList.Count - start > 100)
+                if (this.csvRowList.Count - start > AppConst.PREVIEW_MAX_LINE)
                 {
                     this.settingPanel.trnspcyPreview.LockControl(this.settingPanel.dgvCalculationData, "先頭100行を表示しています。");
                 }
