@@ -655,15 +655,15 @@ namespace App.Special
             {
                 //読込ファイルなしの場合、設定の列だけ作成する
                 this.SetFileList(this.csvRowList, false);
-                foreach (ColumnSettingInfo set in settingInfo.ColumnSettingInfoList)
+                foreach (ColumnSettingInfo columnSetting in settingInfo.ColumnSettingInfoList)
                 {
-                    this.AddGridColumn(this.dataGridView.Columns.Count, set.ColumnName);
+                    this.AddGridColumn(this.dataGridView.Columns.Count, columnSetting.ColumnName);
                 }
             }
-            foreach (ColumnSettingInfo set in settingInfo.ColumnSettingInfoList)
+            foreach (ColumnSettingInfo columnSetting in settingInfo.ColumnSettingInfoList)
             {
-                set.CalculationDddFlg |= (set.ColumnIndex == settingInfo.CalculationDddIindex);
-                this.SetColumnSetting(set.ColumnIndex, set);
+                columnSetting.CalculationDddFlg |= (columnSetting.ColumnIndex == settingInfo.CalculationDddIindex);
+                this.SetColumnSetting(columnSetting.ColumnIndex, columnSetting);
             }
             this.menuFileLoadCalculationSame.Enabled = true;
             this.btnDatafileCalculationSame.Enabled = true;
