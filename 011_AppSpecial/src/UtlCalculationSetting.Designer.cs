@@ -209,7 +209,7 @@ namespace App.Special
             this.btnExplainCalc.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.btnExplainCalc.UseVisualStyleBackColor = false;
             this.btnExplainCalc.Visible = false;
-            this.btnExplainCalc.Click += new System.EventHandler(this.btnHelpExplainCalc_Click);
+            this.btnExplainCalc.Click += new System.EventHandler(this.btnExplainCalc_Click);
             // 
             // UTL_CalculationSetting
             // 

@@ -178,7 +178,7 @@ namespace App.Special
         /// </summary>
         /// <param name="sender">"計算式について"の説明画面を呼び出す</param>
         /// <param name="e">"計算式について"の説明画面を呼び出す</param>
-        private void btnHelpExplainCalc_Click(object sender, EventArgs e)
+        private void btnExplainCalc_Click(object sender, EventArgs e)
         {
             FrmHelp frmHelp = new FrmHelp();
             frmHelp.BeginForm(ownerForm, HelpCode.CalculationDot, OpenMode.POPUP);
