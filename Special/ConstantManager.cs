@@ -18,7 +18,7 @@ namespace App.Special {
             /// <summary>
             /// 計算結果（ログ用）
             /// </summary>
-            public const string Crsp = "計算結果";
+            public const string CalculationForLog = "計算結果";
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace App.Special {
             /// <summary>
             /// 一覧のデータプロパティ名（CsvRow.ColVal）
             /// </summary>
-            public const string CrscpListColumnName = "ColVal";
+            public const string ListDataPropertyName = "ColVal";
         }
 
         /// <summary>

@@ -110,7 +110,7 @@ namespace App.Special {
         /// <summary>
         /// 親フォーム
         /// </summary>
-        private Form ParentForm {
+        private Form CalculationFormParent {
             get { return parentForm; }
             set { parentForm = value; }
         }
@@ -155,12 +155,11 @@ namespace App.Special {
             this.InitializeComponent();
 
             // プロパティ変更
-            Type t = typeof(DataGridView);
             // Reflection turns on the grid's non-public double buffering so the slide-in animation
             // and large row counts redraw without flicker; GetProperty returns null if the name in
             // ConstantManager does not match, and SetValue would then throw inside the
             // constructor.
-            PropertyInfo pi = t.GetProperty(ConstantManager.Others.DataGridViewDoubleBufferedPropertyName, (BindingFlags.Instance | BindingFlags.NonPublic));
+            PropertyInfo pi = typeof(DataGridView).GetProperty(ConstantManager.Others.DataGridViewDoubleBufferedPropertyName, (BindingFlags.Instance | BindingFlags.NonPublic));
             pi.SetValue(dataGridView_List, true, null);
 
             // フォームタイトル編集
@@ -234,7 +233,7 @@ namespace App.Special {
             ) {
 
             try {
-                this.ParentForm = ownerForm;
+                this.CalculationFormParent = ownerForm;
                 this.OrgCsvRowList = rowList;
                 this.CalculationSettingInfo = calculationSettingInfo;
 
@@ -258,12 +257,12 @@ namespace App.Special {
                 // Width and position follow the owner at this moment; the Shown handler reads them
                 // again in case the owner moved in the meantime.
                 this.Height = 0;
-                this.Width = this.ParentForm.Width;
-                this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y + this.ParentForm.Height);
+                this.Width = this.CalculationFormParent.Width;
+                this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y + this.CalculationFormParent.Height);
 
                 // Modal display blocks here until the form is closed; an exception anywhere in
                 // this setup is logged and shown, and the form is then not opened.
-                this.ShowDialog(this.ParentForm);
+                this.ShowDialog(this.CalculationFormParent);
 
             } catch (Exception ex) {
 
@@ -330,7 +329,7 @@ namespace App.Special {
                                 column.HeaderText = columnName;
 
                                 // データプロパティ
-                                column.DataPropertyName = ConstantManager.Parameter.CrscpListColumnName;
+                                column.DataPropertyName = ConstantManager.Parameter.ListDataPropertyName;
                                 column.Tag = cnt;
 
                                 // 編集不可
@@ -398,7 +397,7 @@ namespace App.Special {
                                 column.HeaderText = columnName;
 
                                 // データプロパティ
-                                column.DataPropertyName = ConstantManager.Parameter.CrscpListColumnName;
+                                column.DataPropertyName = ConstantManager.Parameter.ListDataPropertyName;
                                 column.Tag = cnt;
 
                                 // 編集不可
@@ -497,15 +496,15 @@ namespace App.Special {
                     // Tag holds the index into each row's string array, set when the column was
                     // built; every runtime column must carry an int Tag or this cast throws and
                     // the error box appears for every cell painted.
-                    int cnt = (int)column.Tag;
+                    int valueIndex = (int)column.Tag;
                     // All runtime columns bind to the same data property, so e.Value is the whole
                     // string array of the row and the Tag picks one element out of it.
-                    string[] viewArr = (string[])e.Value;
+                    string[] values = (string[])e.Value;
 
                     // Rows shorter than the column list show blank instead of throwing; for
                     // example, a row of 3 values under a column with Tag 4 shows an empty cell.
-                    if (viewArr.Length > cnt) {
-                        e.Value = viewArr[cnt].ToString();
+                    if (values.Length > valueIndex) {
+                        e.Value = values[valueIndex].ToString();
                         e.FormattingApplied = true;
                     } else {
                         e.Value = string.Empty;
@@ -539,7 +538,7 @@ namespace App.Special {
         private void menuExportCsv_Click(object sender, EventArgs e) {
 
             // ログ
-            AppLibrary.WriteLog(ConstantManager.SourceName.AppErrSource, this.Name + "menuExportCsv_Click：選択 ", ConstantManager.FormTitle.Crsp, "FileDialogType=Export");
+            AppLibrary.WriteLog(ConstantManager.SourceName.AppErrSource, this.Name + "menuExportCsv_Click：選択 ", ConstantManager.FormTitle.CalculationForLog, "FileDialogType=Export");
 
             DialogExportCsv dialog = new DialogExportCsv();
 
@@ -568,7 +567,7 @@ namespace App.Special {
         private void menuExportXlsx_Click(object sender, EventArgs e) {
 
             // ログ
-            AppLibrary.WriteLog(ConstantManager.SourceName.AppErrSource, this.Name + "menuExportXlsx_Click：選択 ", ConstantManager.FormTitle.Crsp, "FileDialogType=Export");
+            AppLibrary.WriteLog(ConstantManager.SourceName.AppErrSource, this.Name + "menuExportXlsx_Click：選択 ", ConstantManager.FormTitle.CalculationForLog, "FileDialogType=Export");
 
             DialogExportXlsx dialog = new DialogExportXlsx();
 
@@ -598,11 +597,11 @@ namespace App.Special {
             // the top edge upward so the bottom edge stays just below the owner, with opacity
             // equal to height divided by target; for example, at 600 of 1200 pixels the opacity is
             // 0.5.
-            double destinationHeight = this.ParentForm.Height;
+            double destinationHeight = this.CalculationFormParent.Height;
 
-            this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y + this.ParentForm.Height);
+            this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y + this.CalculationFormParent.Height);
             this.Height = 0;
-            this.Width = this.ParentForm.Width;
+            this.Width = this.CalculationFormParent.Width;
 
             this.Refresh();
 
@@ -624,10 +623,10 @@ namespace App.Special {
 
                 // Once the eased height reaches the target the loop only spins until the time runs
                 // out, without redrawing.
-                if (this.Height < this.ParentForm.Height) {
+                if (this.Height < this.CalculationFormParent.Height) {
 
-                    this.Opacity = (double)this.Height / (double)this.ParentForm.Height;
-                    this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y + this.ParentForm.Height - this.Height);
+                    this.Opacity = (double)this.Height / this.CalculationFormParent.Height;
+                    this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y + this.CalculationFormParent.Height - this.Height);
                     this.Refresh();
 
                     Thread.Sleep(5);
@@ -637,9 +636,9 @@ namespace App.Special {
             // The form is snapped to the owner's full bounds, opacity and window state, also when
             // the loop reached full height and stopped redrawing.
             this.Opacity = 1.0d;
-            this.Location = new Point(this.ParentForm.Location.X, this.ParentForm.Location.Y);
-            this.Height = this.ParentForm.Height;
-            this.WindowState = this.ParentForm.WindowState;
+            this.Location = new Point(this.CalculationFormParent.Location.X, this.CalculationFormParent.Location.Y);
+            this.Height = this.CalculationFormParent.Height;
+            this.WindowState = this.CalculationFormParent.WindowState;
             this.Refresh();
 
             // The minimum size is applied only after the animation, because an 800 by 600 minimum

@@ -319,7 +319,7 @@ namespace App.Special
                     DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
                     column.HeaderText = this.GetHeaderText(x);
                     column.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    column.DataPropertyName = ConstantManager.Parameter.CrscpListColumnName;
+                    column.DataPropertyName = ConstantManager.Parameter.ListDataPropertyName;
                     column.Tag = x;
                     column.ReadOnly = true;
                     column.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -327,7 +327,7 @@ namespace App.Special
                 }
 
                 //DataGridView上では、100行に制限する
-                this.settingPanel.dgvCalculationData.DataSource = this.csvRowList.Skip(start).Take(100).ToList();
+                this.settingPanel.dgvCalculationData.DataSource = this.csvRowList.Skip(start).Take(AppConst.PREVIEW_MAX_LINE).ToList();
 
                 if (resetColumns)
                 {
@@ -340,7 +340,7 @@ namespace App.Special
                 this.menuFileLoadCalculationSame.Enabled = true;
                 this.btnDatafileCalculationSame.Enabled = true;
 
-                if (this.csvRowList.Count - start > 100)
+                if (this.csvRowList.Count - start > AppConst.PREVIEW_MAX_LINE)
                 {
                     this.settingPanel.trnspcyPreview.LockControl(this.settingPanel.dgvCalculationData, "先頭100行を表示しています。");
                 }
@@ -655,15 +655,15 @@ namespace App.Special
             {
                 //読込ファイルなしの場合、設定の列だけ作成する
                 this.SetFileList(this.csvRowList, false);
-                foreach (ColumnSettingInfo set in settingInfo.ColumnSettingInfoList)
+                foreach (ColumnSettingInfo columnSetting in settingInfo.ColumnSettingInfoList)
                 {
-                    this.AddGridColumn(this.dataGridView.Columns.Count, set.ColumnName);
+                    this.AddGridColumn(this.dataGridView.Columns.Count, columnSetting.ColumnName);
                 }
             }
-            foreach (ColumnSettingInfo set in settingInfo.ColumnSettingInfoList)
+            foreach (ColumnSettingInfo columnSetting in settingInfo.ColumnSettingInfoList)
             {
-                set.CalculationDddFlg |= (set.ColumnIndex == settingInfo.CalculationDddIindex);
-                this.SetColumnSetting(set.ColumnIndex, set);
+                columnSetting.CalculationDddFlg |= (columnSetting.ColumnIndex == settingInfo.CalculationDddIindex);
+                this.SetColumnSetting(columnSetting.ColumnIndex, columnSetting);
             }
             this.menuFileLoadCalculationSame.Enabled = true;
             this.btnDatafileCalculationSame.Enabled = true;

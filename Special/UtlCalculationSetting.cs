@@ -26,10 +26,9 @@ namespace App.Special
         {
             InitializeComponent();
             // ダブルバッファを有効にする
-            Type dGVType = typeof(DataGridView);
             // DoubleBuffered is protected on DataGridView, so it can only be set through
             // reflection; without it the grid flickers while scrolling.
-            PropertyInfo pi = dGVType.GetProperty("DoubleBuffered",BindingFlags.NonPublic | BindingFlags.Instance);
+            PropertyInfo pi = typeof(DataGridView).GetProperty("DoubleBuffered",BindingFlags.NonPublic | BindingFlags.Instance);
             pi.SetValue(dgvCalculationData, true, null);
 
             dgvCalculationData.EnableHeadersVisualStyles = false;
@@ -179,7 +178,7 @@ namespace App.Special
         /// </summary>
         /// <param name="sender">"計算式について"の説明画面を呼び出す</param>
         /// <param name="e">"計算式について"の説明画面を呼び出す</param>
-        private void btnHelpExplainCalc_Click(object sender, EventArgs e)
+        private void btnExplainCalc_Click(object sender, EventArgs e)
         {
             FrmHelp frmHelp = new FrmHelp();
             frmHelp.BeginForm(ownerForm, HelpCode.CalculationDot, OpenMode.POPUP);
