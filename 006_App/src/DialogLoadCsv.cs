@@ -22,7 +22,7 @@ namespace App
 		/// フィールド変数定義
 		/// </summary>
 		private string _FilePath;
-		private string _DemiliterString;
+		private string _DelimiterString;
 		private List<CsvRow> _CsvRow;
 		public Form OwnerForm;
 		public CompleteExecuteLoadingEventClass CompleteEvent;
@@ -36,10 +36,10 @@ namespace App
 			get { return _FilePath; }
 			set { _FilePath = value; }
 		}
-		private string DemiliterString
+		private string DelimiterString
 		{
-			get { return _DemiliterString; }
-			set { _DemiliterString = value; }
+			get { return _DelimiterString; }
+			set { _DelimiterString = value; }
 		}
 
 		/// <summary>
@@ -107,15 +107,15 @@ namespace App
 		/// </summary>
 		/// <param name="ownerForm">オーナーフォーム</param>
 		/// <param name="filePath">ファイルパス</param>
-		/// <param name="demiliterString">区切り文字列</param>
-		public void BeginDialog(Form ownerForm, string filePath, string demiliterString)
+		/// <param name="delimiterString">区切り文字列</param>
+		public void BeginDialog(Form ownerForm, string filePath, string delimiterString)
 		{
 			// --------------------------
 			// 実行処理の初期化
 			// --------------------------
 			OwnerForm = ownerForm;
 			FilePath = filePath;
-			DemiliterString = demiliterString;
+			DelimiterString = delimiterString;
 			CsvRowList = new List<CsvRow>();
 
 			//プログレスバー：マーキー
@@ -151,7 +151,7 @@ namespace App
 					// ----------------
 					// ファイル解析
 					// ----------------
-					IEnumerable<CsvRow> csvRowsEnum = TextField.Context(FilePath, DemiliterString, enc);
+					IEnumerable<CsvRow> csvRowsEnum = TextField.Context(FilePath, DelimiterString, enc);
 					progressInfo.DataCnt = 0;
 
 					foreach (CsvRow csvRow in csvRowsEnum)
