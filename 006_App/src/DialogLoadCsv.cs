@@ -55,7 +55,7 @@ namespace App
 			get { return _ErrorFlg; }
 			set { _ErrorFlg = value; }
 		}
-		private string ErrorMessage_
+		private string ErrorMessage
 		{
 			get { return _ErrorMessage; }
 			set { _ErrorMessage = value; }
@@ -203,7 +203,7 @@ namespace App
 				// Errors are passed back through fields rather than e.Error, and
 				// RunWorkerCompleted gives ErrorFlg priority over cancellation.
 				ErrorFlg = true;
-				ErrorMessage_ = ex.Message;
+				ErrorMessage = ex.Message;
 				// エラーログ
 				Lib.AppLibrary.ErrLog((new Class.Message().G("A906010511")), (this.Name + (new Class.Message().G("A906006178"))), ex.Message);
 			}
@@ -240,7 +240,7 @@ namespace App
 					// エラー
 					//  ----------
 					re.Result = ResultCode.Failure;
-					re.Message = ErrorMessage_;
+					re.Message = ErrorMessage;
 				}
 				else if (!CancelFlg)
 				{
