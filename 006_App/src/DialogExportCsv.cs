@@ -100,7 +100,7 @@ namespace App
             this._errorFlag = value;
         }
 
-        private string GetErrotMessageProp()
+        private string GetErrorMessageProp()
         {
             return this._errorMessage;
         }
@@ -369,7 +369,7 @@ namespace App
                 if (this.GetErrorFlagProp())
                 {
                     completeEvent.Result = ResultCode.Failure;
-                    completeEvent.Message = this.GetErrotMessageProp();
+                    completeEvent.Message = this.GetErrorMessageProp();
                     this.lblState.Text = "異常終了しました。";
                 }
                 else if (!this.GetCancelFlagProp())
