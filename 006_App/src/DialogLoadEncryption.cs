@@ -51,7 +51,7 @@ namespace App
 		/// <summary>
 		/// Stored by BeginDialog but never read in the methods of this class.
 		/// </summary>
-		private System.Reflection.Assembly m_varRefeference;
+		private System.Reflection.Assembly m_varReference;
 		private bool m_blnUserCancel;
 		private string m_strResult;
 		private bool m_blnNGflg;//20160921 変数追加
@@ -90,11 +90,11 @@ namespace App
 		{
 			get
 			{
-				return m_varRefeference;
+				return m_varReference;
 			}
 			set
 			{
-				m_varRefeference = value;
+				m_varReference = value;
 			}
 		}
 		/// <summary>
@@ -172,11 +172,11 @@ namespace App
 		/// ダイアログの表示
 		/// </summary>
 		//============================================================================
-		public void BeginDialog(System.Windows.Forms.Form ownerForm,string filePath,System.Reflection.Assembly mainReaource)
+		public void BeginDialog(System.Windows.Forms.Form ownerForm,string filePath,System.Reflection.Assembly mainResource)
 		{
 			OwnerForm = ownerForm;
 			FileName = filePath;
-			MainResource = mainReaource;
+			MainResource = mainResource;
 			this.CsvRowList =new List<CsvRow>();
 			//============================================================================
 			// ダイアログを表示する前に初期化処理を記述します
