@@ -221,35 +221,35 @@ namespace App
 				// A missing file throws when it is opened and is reported as an error.
 				{
 					//TextFieldParserでファイルを開く
-					using (IEnumerator<CsvRow> AA= TextField.Context(this.FileName, '\t'.ToString() , enc).GetEnumerator()){
+					using (IEnumerator<CsvRow> rowEnumerator= TextField.Context(this.FileName, '\t'.ToString() , enc).GetEnumerator()){
 						//ファイルを1行ずつ読み込む
 						pi.DataCnt=0;
-						while (AA.MoveNext()){
+						while (rowEnumerator.MoveNext()){
 							if ((sender as System.ComponentModel.BackgroundWorker).CancellationPending == false)
 							{
 								// The first row is always kept without checks, so it reaches the
 								// caller as element 0 of CsvRowList.
 								if(pi.DataCnt==0){
 									//配列に格納
-									this.CsvRowList.Add(AA.Current);//明細データを全件（skip不可）
+									this.CsvRowList.Add(rowEnumerator.Current);//明細データを全件（skip不可）
 									pi.DataCnt = pi.DataCnt + 1;
 								}else{
 									// A detail row needs at least 24 columns; a shorter row throws
 									// IndexOutOfRangeException and the whole load fails as a
 									// format error.
-									if(string.IsNullOrEmpty(AA.Current.ColVal[6])==false
-									&& string.IsNullOrEmpty(AA.Current.ColVal[2])==false
-									&& string.IsNullOrEmpty(AA.Current.ColVal[3])==false
-									&& string.IsNullOrEmpty(AA.Current.ColVal[8])==false
-									&& string.IsNullOrEmpty(AA.Current.ColVal[0])==false
-									&& string.IsNullOrEmpty(AA.Current.ColVal[1])==false
-									&& string.IsNullOrEmpty(AA.Current.ColVal[23])==false){
+									if(string.IsNullOrEmpty(rowEnumerator.Current.ColVal[6])==false
+									&& string.IsNullOrEmpty(rowEnumerator.Current.ColVal[2])==false
+									&& string.IsNullOrEmpty(rowEnumerator.Current.ColVal[3])==false
+									&& string.IsNullOrEmpty(rowEnumerator.Current.ColVal[8])==false
+									&& string.IsNullOrEmpty(rowEnumerator.Current.ColVal[0])==false
+									&& string.IsNullOrEmpty(rowEnumerator.Current.ColVal[1])==false
+									&& string.IsNullOrEmpty(rowEnumerator.Current.ColVal[23])==false){
 										// Only rows whose column 8 starts with "1" and whose
 										// column 6 is not "会計取消" are kept, but the grouping below
 										// runs for every row that passed the null checks.
-										if(AA.Current.ColVal[6] != "会計取消" && AA.Current.ColVal[8].Substring(0,1)=="1"){//User会計(非表示をのぞく）&& 会計取消以外）
+										if(rowEnumerator.Current.ColVal[6] != "会計取消" && rowEnumerator.Current.ColVal[8].Substring(0,1)=="1"){//User会計(非表示をのぞく）&& 会計取消以外）
 											//配列に格納
-											this.CsvRowList.Add(AA.Current);//明細データを全件（skip不可）
+											this.CsvRowList.Add(rowEnumerator.Current);//明細データを全件（skip不可）
 											pi.DataCnt = pi.DataCnt + 1;
 											// Progress is reported every 321 kept rows to limit UI
 											// updates; the header row is counted in DataCnt.
@@ -262,9 +262,9 @@ namespace App
 										// The key joins columns 0, 1 and 23 with "|", for example
 										// "P01|A7|X|". Each distinct key counts as one patient
 										// visit.
-										strKey =AA.Current.ColVal[0]+"|";//Patinet_ID
-										strKey = strKey + AA.Current.ColVal[1]+"|";//AccountID
-										strKey = strKey + AA.Current.ColVal[23]+"|";//[24] 会計
+										strKey =rowEnumerator.Current.ColVal[0]+"|";//Patinet_ID
+										strKey = strKey + rowEnumerator.Current.ColVal[1]+"|";//AccountID
+										strKey = strKey + rowEnumerator.Current.ColVal[23]+"|";//[24] 会計
 										bool StressJudge =true;
 										// The "Stress" setting decides which rows are left out of
 										// the count: "external" skips rows where column 23 equals
@@ -272,11 +272,11 @@ namespace App
 										// from column 2 and column 23 equals column 2, and
 										// "inside" skips rows where column 3 equals column 2. Any
 										// other value counts every row.
-										if(isStress.ToUpper() == "external".ToUpper() && AA.Current.ColVal[23] == AA.Current.ColVal[2]) {
+										if(isStress.ToUpper() == "external".ToUpper() && rowEnumerator.Current.ColVal[23] == rowEnumerator.Current.ColVal[2]) {
 											StressJudge = false;
-										}else if (isStress.ToUpper() == "internal".ToUpper() && AA.Current.ColVal[3] != AA.Current.ColVal[2] && AA.Current.ColVal[23] == AA.Current.ColVal[2]) {
+										}else if (isStress.ToUpper() == "internal".ToUpper() && rowEnumerator.Current.ColVal[3] != rowEnumerator.Current.ColVal[2] && rowEnumerator.Current.ColVal[23] == rowEnumerator.Current.ColVal[2]) {
 											StressJudge = false;
-										}else if (isStress.ToUpper() == "inside".ToUpper() && AA.Current.ColVal[3] == AA.Current.ColVal[2]) {
+										}else if (isStress.ToUpper() == "inside".ToUpper() && rowEnumerator.Current.ColVal[3] == rowEnumerator.Current.ColVal[2]) {
 											StressJudge = false;
 										}else {
 											StressJudge = true;

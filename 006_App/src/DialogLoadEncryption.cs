@@ -231,22 +231,22 @@ namespace App
 						pi.ProgressText = "解凍済みデータデータ読込み(長い場合があります)";
 						this.backgroundWorker1.ReportProgress(0, pi);
 						//PFでファイルを開く
-						using (IEnumerator<CsvRow> AA= TextField.StreamContext(ss, ','.ToString() , enc).GetEnumerator()){
+						using (IEnumerator<CsvRow> rowEnumerator= TextField.StreamContext(ss, ','.ToString() , enc).GetEnumerator()){
 
 							//ファイルを1行ずつ読み込む
 							pi.DataCnt=0;
-							while (AA.MoveNext()){
+							while (rowEnumerator.MoveNext()){
 								if ((sender as System.ComponentModel.BackgroundWorker).CancellationPending == false)
 								{
 									// Both branches keep the row. The only difference is that the
 									// first row skips the check for the 321-row progress report.
 									if(pi.DataCnt==0){
 										//配列に格納
-										this.CsvRowList.Add(AA.Current);//明細データを全件（skip不可）
+										this.CsvRowList.Add(rowEnumerator.Current);//明細データを全件（skip不可）
 										pi.DataCnt = pi.DataCnt + 1;
 									}else{
 										//配列に格納
-										this.CsvRowList.Add(AA.Current);//明細データを全件（skip不可）
+										this.CsvRowList.Add(rowEnumerator.Current);//明細データを全件（skip不可）
 										pi.DataCnt = pi.DataCnt + 1;
 										if (pi.DataCnt% 321 == 0) {
 											this.backgroundWorker1.ReportProgress(100, pi);
