@@ -52,7 +52,7 @@ namespace App
 		private List<CsvRow> m_varCsvRowList;
 		private Dictionary<string, bool> m_varGroupByDic;
 		private bool m_blnUserCancel;
-		private string m_strResult;
+		private string m_strErrorMessage;
 		private bool m_blnNGflg;//20160921 変数追加
 		/// <summary>
 		/// 読込ファイル名
@@ -113,15 +113,15 @@ namespace App
 		/// <summary>
 		/// エラーメッセージ
 		/// </summary>
-		private string Result
+		private string ErrorMessage
 		{
 			get
 			{
-				return m_strResult;
+				return m_strErrorMessage;
 			}
 			set
 			{
-				m_strResult = value;
+				m_strErrorMessage = value;
 			}
 		}
 		/// <summary>
@@ -309,17 +309,17 @@ namespace App
 
 			}catch (System.IndexOutOfRangeException ex){
 				NGflg =true;
-				Result = "ファイルフォーマットが異なります";
+				ErrorMessage = "ファイルフォーマットが異なります";
 
 				AppLibrary.ErrLog("FileClear",this.Name +"_backgroundWorker1_DoWork",ex.Message);
 			}catch (MalformedLineException ex){
 				NGflg =true;
-				Result = "ファイルフォーマットが異なります";
+				ErrorMessage = "ファイルフォーマットが異なります";
 
 				AppLibrary.ErrLog("FileClear",this.Name +"_backgroundWorker1_DoWork",ex.Message);
 			}catch(Exception ex){
 				NGflg =true;
-				Result = ex.Message;
+				ErrorMessage = ex.Message;
 				AppLibrary.ErrLog("FileClear",this.Name + "_backgroundWorker1_DoWork", ex.Message);
 			}
 		}
@@ -362,7 +362,7 @@ namespace App
 				{
 					//NG
 					ev.Result = ResultCode.Failure;
-					ev.Message = Result;
+					ev.Message = ErrorMessage;
 
 				}else if(this.UserCancel == false){
 					//OK

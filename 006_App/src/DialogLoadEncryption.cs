@@ -53,7 +53,7 @@ namespace App
 		/// </summary>
 		private System.Reflection.Assembly m_varReference;
 		private bool m_blnUserCancel;
-		private string m_strResult;
+		private string m_strErrorMessage;
 		private bool m_blnNGflg;//20160921 変数追加
 		/// <summary>
 		/// 読込ファイル名
@@ -114,15 +114,15 @@ namespace App
 		/// <summary>
 		/// エラーメッセージ
 		/// </summary>
-		private string Result
+		private string ErrorMessage
 		{
 			get
 			{
-				return m_strResult;
+				return m_strErrorMessage;
 			}
 			set
 			{
-				m_strResult = value;
+				m_strErrorMessage = value;
 			}
 		}
 		/// <summary>
@@ -270,17 +270,17 @@ namespace App
 
 			}catch (System.FormatException ex){
 				NGflg =true;
-				Result = "ファイルフォーマットが異なります";
+				ErrorMessage = "ファイルフォーマットが異なります";
 
 				AppLibrary.ErrLog("FileClear",this.Name +"_backgroundWorker1_DoWork", ex.Message);
 			}catch (MalformedLineException ex){
 				NGflg =true;
-				Result = "ファイルフォーマットが異なります";
+				ErrorMessage = "ファイルフォーマットが異なります";
 
 				AppLibrary.ErrLog("FileClear",this.Name +"_backgroundWorker1_DoWork", ex.Message);
 			}catch(Exception ex){
 				NGflg =true;
-				Result = ex.Message;
+				ErrorMessage = ex.Message;
 				AppLibrary.ErrLog("FileClear",this.Name + "_backgroundWorker1_DoWork", ex.Message);
 			}finally{
 				// The MemoryStream may already be closed by the StreamWriter. Closing it again
@@ -327,7 +327,7 @@ namespace App
 				{
 					//NG
 					ev.Result = ResultCode.Failure;
-					ev.Message = Result;
+					ev.Message = ErrorMessage;
 
 				}else if(this.UserCancel == false){
 					//OK
