@@ -205,7 +205,7 @@ namespace App
 			ProgressInfo pi ;
 			string strKey;
 			bool blnEx;
-			string isStress;
+			string stressSetting;
 			Encoding enc = System.Text.Encoding.GetEncoding("shift_jis");	//ファイルの文字コードの移管定
 
 			pi = new ProgressInfo();
@@ -213,7 +213,7 @@ namespace App
 			{
 				// Read once before the loop. A missing setting would make the ToUpper calls below
 				// throw, which ends up in the general catch as a failure.
-				isStress = AppLibrary.GetAppSetting("Stress");
+				stressSetting = AppLibrary.GetAppSetting("Stress");
 				pi.ProgressText = "ファイル読込み開始";
 				this.backgroundWorker1.ReportProgress(0, pi);
 				System.Threading.Thread.Sleep(300);
@@ -272,11 +272,11 @@ namespace App
 										// from column 2 and column 23 equals column 2, and
 										// "inside" skips rows where column 3 equals column 2. Any
 										// other value counts every row.
-										if(isStress.ToUpper() == "external".ToUpper() && rowEnumerator.Current.ColVal[23] == rowEnumerator.Current.ColVal[2]) {
+										if(stressSetting.ToUpper() == "external".ToUpper() && rowEnumerator.Current.ColVal[23] == rowEnumerator.Current.ColVal[2]) {
 											StressJudge = false;
-										}else if (isStress.ToUpper() == "internal".ToUpper() && rowEnumerator.Current.ColVal[3] != rowEnumerator.Current.ColVal[2] && rowEnumerator.Current.ColVal[23] == rowEnumerator.Current.ColVal[2]) {
+										}else if (stressSetting.ToUpper() == "internal".ToUpper() && rowEnumerator.Current.ColVal[3] != rowEnumerator.Current.ColVal[2] && rowEnumerator.Current.ColVal[23] == rowEnumerator.Current.ColVal[2]) {
 											StressJudge = false;
-										}else if (isStress.ToUpper() == "inside".ToUpper() && rowEnumerator.Current.ColVal[3] == rowEnumerator.Current.ColVal[2]) {
+										}else if (stressSetting.ToUpper() == "inside".ToUpper() && rowEnumerator.Current.ColVal[3] == rowEnumerator.Current.ColVal[2]) {
 											StressJudge = false;
 										}else {
 											StressJudge = true;
