@@ -213,15 +213,15 @@ namespace App
 				// exception message.
 				using (StreamReader sr = new StreamReader(new System.IO.FileStream(this.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read), enc)){
 					using (System.IO.StreamWriter sw =new StreamWriter(ss ,enc  )){
-						string strKeyWord="";
+						string strDecryptedLine="";
 						while (sr.Peek() > -1){
 							dec_cnt++;
 							// Each line is decrypted with a counter running from 1 through 200 and
 							// then back to 0: line 201 gets 0 and line 202 gets 1. The order of
 							// the lines therefore determines how each one is decrypted.
-							strKeyWord =AppLibrary.Decryption(sr.ReadLine() ,enc,"0000",dec_cnt %201 );
+							strDecryptedLine =AppLibrary.Decryption(sr.ReadLine() ,enc,"0000",dec_cnt %201 );
 							//解凍したデータをStreamWriterに書込む。(AddRecordToFieldCollectionメソッドでは、StreamReaderでデータを読込るため）
-							sw.WriteLine(strKeyWord);
+							sw.WriteLine(strDecryptedLine);
 						}
 
 						// Flush makes sure all decrypted text is in the MemoryStream before the
