@@ -245,23 +245,23 @@ namespace App
             // 最初にタブのコントロールを格納するリスト
             List<Control> Controls_Tab;
             List<Control> Controls_Xls;
-            string strClean = string.Empty;
+            string gridName = string.Empty;
 
             foreach (TabPage tab in tabControlFile.TabPages)
             {
-                strClean = string.Empty;
+                gridName = string.Empty;
                 // This name must match the pattern set in CreateDatagridview: "Grd_" + tab name +
                 // "_s".
-                strClean = "Grd_" + tab.Name + "_s";
+                gridName = "Grd_" + tab.Name + "_s";
 
-                Controls_Tab = new List<Control>(tab.Controls.Find(strClean, false));
+                Controls_Tab = new List<Control>(tab.Controls.Find(gridName, false));
                 if (Controls_Tab.Count > 0)
                 {
                     ((DataGridView)Controls_Tab[0]).Visible = blnTab;
                 }
 
-                strClean = "Grd_" + tab.Name;
-                Controls_Xls = new List<Control>(tab.Controls.Find(strClean, false));
+                gridName = "Grd_" + tab.Name;
+                Controls_Xls = new List<Control>(tab.Controls.Find(gridName, false));
                 if (Controls_Xls.Count > 0)
                 {
                     ((DataGridView)Controls_Xls[0]).Visible = blnXls;
@@ -322,12 +322,12 @@ namespace App
         /// <param name="e"></param>
         private void TabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var tmp = (TabControl)sender;
+            var tabControl = (TabControl)sender;
             // The selected tab's text is the sheet name, because tabs are created with the sheet
             // name as their text. Clearing the tabs for a new load leaves no tab selected.
-            if (tmp.SelectedTab != null)
+            if (tabControl.SelectedTab != null)
             {
-                SheetName = tmp.SelectedTab.Text;
+                SheetName = tabControl.SelectedTab.Text;
             }
         }
 
@@ -338,14 +338,14 @@ namespace App
         /// <param name="e"></param>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            ProgressInfo ret = new ProgressInfo();
+            ProgressInfo progressInfo = new ProgressInfo();
 
             try
             {
-                ret.ProgressText = AppLibrary.C2S("082c0773febbd65f5cb8");
+                progressInfo.ProgressText = AppLibrary.C2S("082c0773febbd65f5cb8");
                 // The pause after this report gives the UI thread time to repaint before the file
                 // is read.
-                this.backgroundWorker1.ReportProgress(0, ret);
+                this.backgroundWorker1.ReportProgress(0, progressInfo);
                 System.Threading.Thread.Sleep(300);
 
                 if (File.Exists(_FilePath))
@@ -356,7 +356,7 @@ namespace App
                     // between sheets, not partway through one.
                     SheetsCxt = OpenXmlLibrary.GetXlsxSheetValues(_FilePath);
 
-                    foreach (XlsxResult<List<CsvRow>> rease in SheetsCxt)
+                    foreach (XlsxResult<List<CsvRow>> sheetResult in SheetsCxt)
                     {
                         // Cancellation is checked only here, before each sheet.
                         if (!((BackgroundWorker)sender).CancellationPending)
@@ -365,13 +365,13 @@ namespace App
                             // touched from the worker thread.
                             if (InvokeRequired)
                             {
-                                this.Invoke(new dlgCreateDatagridview(CreateDatagridview), new object[] { rease.SheetName, rease.Value });
+                                this.Invoke(new dlgCreateDatagridview(CreateDatagridview), new object[] { sheetResult.SheetName, sheetResult.Value });
                             }
                         }
                         else
                         {
-                            ret.ProgressText = AppLibrary.C2S("082c0773febbd65ffc6b");
-                            this.backgroundWorker1.ReportProgress(100, ret);
+                            progressInfo.ProgressText = AppLibrary.C2S("082c0773febbd65ffc6b");
+                            this.backgroundWorker1.ReportProgress(100, progressInfo);
                             // The abort flag makes RunWorkerCompleted keep the progress panel
                             // instead of showing the tabs.
                             _blnAbort = true;
@@ -382,8 +382,8 @@ namespace App
 
                 // This final report also runs after a cancel, so it follows the cancel report
                 // above.
-                ret.ProgressText = AppLibrary.C2S("082c0773febbd640bc2b");
-                this.backgroundWorker1.ReportProgress(100, ret);
+                progressInfo.ProgressText = AppLibrary.C2S("082c0773febbd640bc2b");
+                this.backgroundWorker1.ReportProgress(100, progressInfo);
                 System.Threading.Thread.Sleep(300);
             }
             catch (Exception Ex)
@@ -421,7 +421,7 @@ namespace App
         /// <param name="e"></param>
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            var tags = new CompleteExecuteLoadingEventArgs();
+            var ev = new CompleteExecuteLoadingEventArgs();
 
             try
             {
@@ -448,7 +448,7 @@ namespace App
             }
 
             // The completion event is raised in every case: success, error or cancel.
-            CompleteEvent.EventTrigger(this, tags);
+            CompleteEvent.EventTrigger(this, ev);
         }
         /// <summary>
         /// キャンセルボタンクリック時
