@@ -346,7 +346,7 @@ namespace App
 					Row row = new Row();
 
 					double val;
-					CellValues tgv = CellValues.Boolean;
+					CellValues cellType = CellValues.Boolean;
 
 					for (i = 0; i < r.ColVal.Length; i++)
 					{
@@ -356,7 +356,7 @@ namespace App
 						{
 							if (double.TryParse(r.ColVal[i], out val) == true)
 							{
-								tgv = CellValues.Number;
+								cellType = CellValues.Number;
 								// This strips the text from MsgF0421 only after the parse has
 								// already succeeded on the original text, so the removal does not
 								// affect whether the cell becomes a number.
@@ -364,12 +364,12 @@ namespace App
 							}
 							else
 							{
-								tgv = CellValues.String;
+								cellType = CellValues.String;
 							}
 						}
 						else
 						{
-							tgv = CellValues.String;
+							cellType = CellValues.String;
 						}
 
 						// If no column is an aggregate-only column, every value in the row is
@@ -384,7 +384,7 @@ namespace App
 								// cells; data rows start at sheet row 2.
 								Cell cell = new Cell
 								{
-									DataType = tgv,
+									DataType = cellType,
 									CellReference = OpenXmlLibrary.GetColumnName(row.ChildElements.Count) + (info.DataCnt + 2),
 									CellValue = new CellValue(r.ColVal[i].ToString())
 								};
@@ -396,7 +396,7 @@ namespace App
 
 							Cell cell = new Cell
 							{
-								DataType = tgv,
+								DataType = cellType,
 								CellReference = OpenXmlLibrary.GetColumnName(row.ChildElements.Count) + (info.DataCnt + 2),
 								CellValue = new CellValue(r.ColVal[i].ToString())
 							};
