@@ -290,7 +290,7 @@ namespace App
 				// 項目設定情報(Excel1行目)を書き込む
 				//
 				int ExcelRowNo = 0;
-				int i0 = 0;
+				int colIndex = 0;
 				Dictionary<int, bool> dicAggregate = new Dictionary<int, bool>();
 				Dictionary<int, bool> dicNumeric = new Dictionary<int, bool>();
 				Row ExcelRow = new Row();
@@ -317,7 +317,7 @@ namespace App
 					{
 						// A column counts toward totals only when it is not itself output. Indexes
 						// are positions of the columns in each row's ColVal.
-						dicAggregate.Add( i0, true );
+						dicAggregate.Add( colIndex, true );
 					}
 					else
 					{
@@ -329,9 +329,9 @@ namespace App
 					{
 						// Numeric marking is independent of OutputFlg, so an aggregate-only column
 						// can also be numeric; the key is the position in the rows.
-						dicNumeric.Add( i0, true );
+						dicNumeric.Add( colIndex, true );
 					}
-					i0 += 1;
+					colIndex += 1;
 				}
 				OpenXmlSheetData.Append(ExcelRow);
 
