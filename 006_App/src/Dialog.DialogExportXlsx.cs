@@ -289,7 +289,7 @@ namespace App
 				//
 				// 項目設定情報(Excel1行目)を書き込む
 				//
-				int ExcelRowNo = 0;
+				int ExcelColNo = 0;
 				int colIndex = 0;
 				Dictionary<int, bool> dicAggregate = new Dictionary<int, bool>();
 				Dictionary<int, bool> dicNumeric = new Dictionary<int, bool>();
@@ -307,11 +307,11 @@ namespace App
 						Cell cell = new Cell
 						{
 							DataType = CellValues.String,
-							CellReference = OpenXmlLibrary.GetColumnName(ExcelRowNo) + "1",
+							CellReference = OpenXmlLibrary.GetColumnName(ExcelColNo) + "1",
 							CellValue = new CellValue(c.ColumnName)
 						};
 						ExcelRow.Append(cell);
-						ExcelRowNo++;
+						ExcelColNo++;
 					}
 					else if( c.AggregateExportFlg )
 					{
