@@ -325,7 +325,7 @@ namespace App
 						// its output columns only), so it takes no position.
 						continue;
 					}
-					if ((DataTypeCode)c.DataTypeCd == DataTypeCode.Numeric)
+					if (c.DataTypeCd == DataTypeCode.Numeric)
 					{
 						// Numeric marking is independent of OutputFlg, so an aggregate-only column
 						// can also be numeric; the key is the position in the rows.
