@@ -245,8 +245,6 @@ namespace App
 		/// </summary>
 		private void bgWorker_DoWork(object sender, DoWorkEventArgs e)
 		{
-			var enc = System.Text.Encoding.GetEncoding("Shift_JIS");
-
 			int i;
 			ProgressInfo info = new ProgressInfo();
 			SpreadsheetDocument document = null;
