@@ -106,32 +106,32 @@ namespace App
 			{
 			Application.Exit();
 			}
-		private void tsmHelpVer_Click(object e, EventArgs m)
+		private void tsmHelpVer_Click(object sender, EventArgs e)
 			{
 			FrmVersion f = new FrmVersion();
 			f.ShowDialog(this);
 			f.Dispose();
 			}
-		private void tsmHomePage_Click(object e, EventArgs m)
+		private void tsmHomePage_Click(object sender, EventArgs e)
 			{
 			try
 				{
 				System.Diagnostics.Process.Start("http://homepage.example/");
 				}
-			catch (Exception f)
+			catch (Exception ex)
 				{
-				App.Lib.AppLibrary.ErrLog("エラー", this.Name + ".ToolStripStatusLabel1_Click", f.Message);
+				App.Lib.AppLibrary.ErrLog("エラー", this.Name + ".ToolStripStatusLabel1_Click", ex.Message);
 				}
 			}
-		private void newEvent(object e, EventArgs m)
+		private void newEvent(object sender, EventArgs e)
 			{
 			try
 				{
 				System.Diagnostics.Process.Start("https://homepage.example/Support");
 				}
-			catch (Exception f)
+			catch (Exception ex)
 				{
-				App.Lib.AppLibrary.ErrLog("エラー", this.Name + ".ToolStripStatusLabel2_Click", f.Message);
+				App.Lib.AppLibrary.ErrLog("エラー", this.Name + ".ToolStripStatusLabel2_Click", ex.Message);
 				}
 			}
 		protected override void Dispose(bool disposing)
