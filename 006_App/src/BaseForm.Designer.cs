@@ -123,7 +123,7 @@ namespace App
 				App.Lib.AppLibrary.ErrLog("エラー", this.Name + ".ToolStripStatusLabel1_Click", ex.Message);
 				}
 			}
-		private void newEvent(object sender, EventArgs e)
+		private void tsmHelpManual_Click(object sender, EventArgs e)
 			{
 			try
 				{
@@ -455,7 +455,7 @@ namespace App
 			this.menuHelpManual.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F1 | System.Windows.Forms.Keys.Control)));
 			this.menuHelpManual.Size = new System.Drawing.Size(207, 22);
 			this.menuHelpManual.Text = "CTL-WEB-Viewerとは";
-			this.menuHelpManual.Click += new System.EventHandler(this.newEvent);
+			this.menuHelpManual.Click += new System.EventHandler(this.tsmHelpManual_Click);
 			this.toolStripSeparator24.Name = "toolStripSeparator24";
 			this.toolStripSeparator24.Size = new System.Drawing.Size(204, 6);
 			this.menuHelpVer.Name = "menuHelpVer";
