@@ -212,7 +212,7 @@ namespace App
 					}
 					// OK stays disabled for Excel until this event fires, so the user cannot
 					// confirm before the sheet list has been read.
-					utlXlsxSetting.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new System.EventHandler(this.LoadxlSettingEvent_CompleteExecuteLoadingEvent);
+					utlXlsxSetting.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new System.EventHandler(this.utlXlsxSetting_CompleteExecuteLoadingEvent);
 					//　ダイアログを開始
 					utlXlsxSetting.BeginPanel(this, this.OpenFilePath);
 					// ダイアログを追加
@@ -284,7 +284,7 @@ namespace App
 		// --------------------------
 		// 「シート取得」イベント
 		// --------------------------
-		private void LoadxlSettingEvent_CompleteExecuteLoadingEvent(object sender, EventArgs e)
+		private void utlXlsxSetting_CompleteExecuteLoadingEvent(object sender, EventArgs e)
 		{
 			// --------------------------
 			// 実行処理
