@@ -345,7 +345,7 @@ namespace App
 				// --------------
 				var panelDispControl = (UtlFileTypeCsvSetting)controlColl[0];
 				// TSV is reported only through the CSV settings panel; the type-select panel never
-				// returns Code_TSV on its own.
+				// returns CSV_TAB on its own.
 				if (panelDispControl.chkTab.Checked)
 				{
 					// タブ採用の場合はTSV
