@@ -173,7 +173,7 @@ namespace App
             {
                 // The preview drops the header row and keeps at most 10 rows. For 50 rows it shows
                 // rows 2 to 11.
-                List<CsvRow> datas = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(rows, 1), 10));
+                List<CsvRow> datas = rows.Skip(1).Take(10).ToList();
 
                 grdTab.Columns.Clear();
 
