@@ -48,7 +48,7 @@ namespace App
         }
         #endregion
 
-        #region Constractor
+        #region Constructor
 
         /// <summary>
         /// コンストラクタ
@@ -90,7 +90,7 @@ namespace App
         /// 画面初期化
         /// </summary>
         /// <param name="ownerForm"></param>
-        /// <param name="FilePath"></param>
+        /// <param name="filePath"></param>
         public void BeginPanel(Form ownerForm, string filePath)
         {
             // Clearing the sheet name lets the first sheet loaded become the default selection.
