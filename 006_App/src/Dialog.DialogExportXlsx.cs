@@ -24,11 +24,11 @@ namespace App
 		{
 			get
 			{
-				var Result = base.CreateParams;
+				var cp = base.CreateParams;
 				// This disables the window's close button, so the dialog can only be closed
 				// through the OK or Cancel paths while the worker runs.
-				Result.ClassStyle |= 0x200;		// CP_NOCLOSE_BUTTON  閉じるボタンを無効にする
-				return Result;
+				cp.ClassStyle |= 0x200;		// CP_NOCLOSE_BUTTON  閉じるボタンを無効にする
+				return cp;
 			}
 		}
 		private IContainer components;
@@ -225,13 +225,13 @@ namespace App
 
 
 			// <名前を付けて保存>ダイアログ表示
-			var Result = AppLibrary.SaveFileDialog( ownerForm, fileDialog, FileTypeCode.XLSX, string.Empty);
+			var fileResult = AppLibrary.SaveFileDialog( ownerForm, fileDialog, FileTypeCode.XLSX, string.Empty);
 
 			// If the save dialog does not return Success, no worker starts and the dialog is never
 			// shown, so CompleteEvent does not fire.
-			if (Result.ResultCode == ResultCode.Success)
+			if (fileResult.ResultCode == ResultCode.Success)
 			{
-				this.FileName = Result.Value;
+				this.FileName = fileResult.Value;
 
 				// 非同期Excel変換起動
 				bgWorker.RunWorkerAsync();
