@@ -164,13 +164,13 @@ namespace App
             this.SetAddProp(add);
             this.SetSurroundProp(surround);
             //保存ファイル選択ダイアログを表示
-            Result<string> fileStates = AppLibrary.SaveFileDialog(ownerForm, fileDialog, FileTypeCode.CSV, defaultFileName);
+            Result<string> fileResult = AppLibrary.SaveFileDialog(ownerForm, fileDialog, FileTypeCode.CSV, defaultFileName);
             // If the save dialog is not a success, nothing is written and CompleteEvent is never
             // raised.
-            if (fileStates.ResultCode == ResultCode.Success)
+            if (fileResult.ResultCode == ResultCode.Success)
             {
                 //指定されたファイルパスでファイルを保存
-                this.SetTargetFilePathProp(fileStates.Value);
+                this.SetTargetFilePathProp(fileResult.Value);
                 // The worker is started before ShowDialog because ShowDialog blocks until the
                 // dialog closes; its events are raised through the message loop that the modal
                 // dialog runs.
