@@ -100,7 +100,7 @@ namespace App
             this._errorFlag = value;
         }
 
-        private string GetErrotMessageProp()
+        private string GetErrorMessageProp()
         {
             return this._errorMessage;
         }
@@ -164,13 +164,13 @@ namespace App
             this.SetAddProp(add);
             this.SetSurroundProp(surround);
             //保存ファイル選択ダイアログを表示
-            Result<string> fileStates = AppLibrary.SaveFileDialog(ownerForm, fileDialog, FileTypeCode.CSV, defaultFileName);
+            Result<string> fileResult = AppLibrary.SaveFileDialog(ownerForm, fileDialog, FileTypeCode.CSV, defaultFileName);
             // If the save dialog is not a success, nothing is written and CompleteEvent is never
             // raised.
-            if (fileStates.ResultCode == ResultCode.Success)
+            if (fileResult.ResultCode == ResultCode.Success)
             {
                 //指定されたファイルパスでファイルを保存
-                this.SetTargetFilePathProp(fileStates.Value);
+                this.SetTargetFilePathProp(fileResult.Value);
                 // The worker is started before ShowDialog because ShowDialog blocks until the
                 // dialog closes; its events are raised through the message loop that the modal
                 // dialog runs.
@@ -369,7 +369,7 @@ namespace App
                 if (this.GetErrorFlagProp())
                 {
                     completeEvent.Result = ResultCode.Failure;
-                    completeEvent.Message = this.GetErrotMessageProp();
+                    completeEvent.Message = this.GetErrorMessageProp();
                     this.lblState.Text = "異常終了しました。";
                 }
                 else if (!this.GetCancelFlagProp())

@@ -24,11 +24,11 @@ namespace App
 		{
 			get
 			{
-				var Result = base.CreateParams;
+				var cp = base.CreateParams;
 				// This disables the window's close button, so the dialog can only be closed
 				// through the OK or Cancel paths while the worker runs.
-				Result.ClassStyle |= 0x200;		// CP_NOCLOSE_BUTTON  閉じるボタンを無効にする
-				return Result;
+				cp.ClassStyle |= 0x200;		// CP_NOCLOSE_BUTTON  閉じるボタンを無効にする
+				return cp;
 			}
 		}
 		private IContainer components;
@@ -225,13 +225,13 @@ namespace App
 
 
 			// <名前を付けて保存>ダイアログ表示
-			var Result = AppLibrary.SaveFileDialog( ownerForm, fileDialog, FileTypeCode.XLSX, string.Empty);
+			var fileResult = AppLibrary.SaveFileDialog( ownerForm, fileDialog, FileTypeCode.XLSX, string.Empty);
 
 			// If the save dialog does not return Success, no worker starts and the dialog is never
 			// shown, so CompleteEvent does not fire.
-			if (Result.ResultCode == ResultCode.Success)
+			if (fileResult.ResultCode == ResultCode.Success)
 			{
-				this.FileName = Result.Value;
+				this.FileName = fileResult.Value;
 
 				// 非同期Excel変換起動
 				bgWorker.RunWorkerAsync();
@@ -245,8 +245,6 @@ namespace App
 		/// </summary>
 		private void bgWorker_DoWork(object sender, DoWorkEventArgs e)
 		{
-			var enc = System.Text.Encoding.GetEncoding("Shift_JIS");
-
 			int i;
 			ProgressInfo info = new ProgressInfo();
 			SpreadsheetDocument document = null;
@@ -289,8 +287,8 @@ namespace App
 				//
 				// 項目設定情報(Excel1行目)を書き込む
 				//
-				int ExcelRowNo = 0;
-				int i0 = 0;
+				int ExcelColNo = 0;
+				int colIndex = 0;
 				Dictionary<int, bool> dicAggregate = new Dictionary<int, bool>();
 				Dictionary<int, bool> dicNumeric = new Dictionary<int, bool>();
 				Row ExcelRow = new Row();
@@ -307,17 +305,17 @@ namespace App
 						Cell cell = new Cell
 						{
 							DataType = CellValues.String,
-							CellReference = OpenXmlLibrary.GetColumnName(ExcelRowNo) + "1",
+							CellReference = OpenXmlLibrary.GetColumnName(ExcelColNo) + "1",
 							CellValue = new CellValue(c.ColumnName)
 						};
 						ExcelRow.Append(cell);
-						ExcelRowNo++;
+						ExcelColNo++;
 					}
 					else if( c.AggregateExportFlg )
 					{
 						// A column counts toward totals only when it is not itself output. Indexes
 						// are positions of the columns in each row's ColVal.
-						dicAggregate.Add( i0, true );
+						dicAggregate.Add( colIndex, true );
 					}
 					else
 					{
@@ -325,13 +323,13 @@ namespace App
 						// its output columns only), so it takes no position.
 						continue;
 					}
-					if ((DataTypeCode)c.DataTypeCd == DataTypeCode.Numeric)
+					if (c.DataTypeCd == DataTypeCode.Numeric)
 					{
 						// Numeric marking is independent of OutputFlg, so an aggregate-only column
 						// can also be numeric; the key is the position in the rows.
-						dicNumeric.Add( i0, true );
+						dicNumeric.Add( colIndex, true );
 					}
-					i0 += 1;
+					colIndex += 1;
 				}
 				OpenXmlSheetData.Append(ExcelRow);
 
@@ -346,7 +344,7 @@ namespace App
 					Row row = new Row();
 
 					double val;
-					CellValues tgv = CellValues.Boolean;
+					CellValues cellType = CellValues.Boolean;
 
 					for (i = 0; i < r.ColVal.Length; i++)
 					{
@@ -356,7 +354,7 @@ namespace App
 						{
 							if (double.TryParse(r.ColVal[i], out val) == true)
 							{
-								tgv = CellValues.Number;
+								cellType = CellValues.Number;
 								// This strips the text from MsgF0421 only after the parse has
 								// already succeeded on the original text, so the removal does not
 								// affect whether the cell becomes a number.
@@ -364,12 +362,12 @@ namespace App
 							}
 							else
 							{
-								tgv = CellValues.String;
+								cellType = CellValues.String;
 							}
 						}
 						else
 						{
-							tgv = CellValues.String;
+							cellType = CellValues.String;
 						}
 
 						// If no column is an aggregate-only column, every value in the row is
@@ -384,7 +382,7 @@ namespace App
 								// cells; data rows start at sheet row 2.
 								Cell cell = new Cell
 								{
-									DataType = tgv,
+									DataType = cellType,
 									CellReference = OpenXmlLibrary.GetColumnName(row.ChildElements.Count) + (info.DataCnt + 2),
 									CellValue = new CellValue(r.ColVal[i].ToString())
 								};
@@ -396,7 +394,7 @@ namespace App
 
 							Cell cell = new Cell
 							{
-								DataType = tgv,
+								DataType = cellType,
 								CellReference = OpenXmlLibrary.GetColumnName(row.ChildElements.Count) + (info.DataCnt + 2),
 								CellValue = new CellValue(r.ColVal[i].ToString())
 							};

@@ -22,7 +22,7 @@ namespace App
 		/// フィールド変数定義
 		/// </summary>
 		private string _FilePath;
-		private string _DemiliterString;
+		private string _DelimiterString;
 		private List<CsvRow> _CsvRow;
 		public Form OwnerForm;
 		public CompleteExecuteLoadingEventClass CompleteEvent;
@@ -36,10 +36,10 @@ namespace App
 			get { return _FilePath; }
 			set { _FilePath = value; }
 		}
-		private string DemiliterString
+		private string DelimiterString
 		{
-			get { return _DemiliterString; }
-			set { _DemiliterString = value; }
+			get { return _DelimiterString; }
+			set { _DelimiterString = value; }
 		}
 
 		/// <summary>
@@ -55,7 +55,7 @@ namespace App
 			get { return _ErrorFlg; }
 			set { _ErrorFlg = value; }
 		}
-		private string ErrorMessage_
+		private string ErrorMessage
 		{
 			get { return _ErrorMessage; }
 			set { _ErrorMessage = value; }
@@ -107,15 +107,15 @@ namespace App
 		/// </summary>
 		/// <param name="ownerForm">オーナーフォーム</param>
 		/// <param name="filePath">ファイルパス</param>
-		/// <param name="demiliterString">区切り文字列</param>
-		public void BeginDialog(Form ownerForm, string filePath, string demiliterString)
+		/// <param name="delimiterString">区切り文字列</param>
+		public void BeginDialog(Form ownerForm, string filePath, string delimiterString)
 		{
 			// --------------------------
 			// 実行処理の初期化
 			// --------------------------
 			OwnerForm = ownerForm;
 			FilePath = filePath;
-			DemiliterString = demiliterString;
+			DelimiterString = delimiterString;
 			CsvRowList = new List<CsvRow>();
 
 			//プログレスバー：マーキー
@@ -151,7 +151,7 @@ namespace App
 					// ----------------
 					// ファイル解析
 					// ----------------
-					IEnumerable<CsvRow> csvRowsEnum = TextField.Context(FilePath, DemiliterString, enc);
+					IEnumerable<CsvRow> csvRowsEnum = TextField.Context(FilePath, DelimiterString, enc);
 					progressInfo.DataCnt = 0;
 
 					foreach (CsvRow csvRow in csvRowsEnum)
@@ -203,7 +203,7 @@ namespace App
 				// Errors are passed back through fields rather than e.Error, and
 				// RunWorkerCompleted gives ErrorFlg priority over cancellation.
 				ErrorFlg = true;
-				ErrorMessage_ = ex.Message;
+				ErrorMessage = ex.Message;
 				// エラーログ
 				Lib.AppLibrary.ErrLog((new Class.Message().G("A906010511")), (this.Name + (new Class.Message().G("A906006178"))), ex.Message);
 			}
@@ -240,7 +240,7 @@ namespace App
 					// エラー
 					//  ----------
 					re.Result = ResultCode.Failure;
-					re.Message = ErrorMessage_;
+					re.Message = ErrorMessage;
 				}
 				else if (!CancelFlg)
 				{

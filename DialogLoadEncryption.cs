@@ -51,9 +51,9 @@ namespace App
 		/// <summary>
 		/// Stored by BeginDialog but never read in the methods of this class.
 		/// </summary>
-		private System.Reflection.Assembly m_varRefeference;
+		private System.Reflection.Assembly m_varReference;
 		private bool m_blnUserCancel;
-		private string m_strResult;
+		private string m_strErrorMessage;
 		private bool m_blnNGflg;//20160921 変数追加
 		/// <summary>
 		/// 読込ファイル名
@@ -90,11 +90,11 @@ namespace App
 		{
 			get
 			{
-				return m_varRefeference;
+				return m_varReference;
 			}
 			set
 			{
-				m_varRefeference = value;
+				m_varReference = value;
 			}
 		}
 		/// <summary>
@@ -114,15 +114,15 @@ namespace App
 		/// <summary>
 		/// エラーメッセージ
 		/// </summary>
-		private string Result
+		private string ErrorMessage
 		{
 			get
 			{
-				return m_strResult;
+				return m_strErrorMessage;
 			}
 			set
 			{
-				m_strResult = value;
+				m_strErrorMessage = value;
 			}
 		}
 		/// <summary>
@@ -172,11 +172,11 @@ namespace App
 		/// ダイアログの表示
 		/// </summary>
 		//============================================================================
-		public void BeginDialog(System.Windows.Forms.Form ownerForm,string filePath,System.Reflection.Assembly mainReaource)
+		public void BeginDialog(System.Windows.Forms.Form ownerForm,string filePath,System.Reflection.Assembly mainResource)
 		{
 			OwnerForm = ownerForm;
 			FileName = filePath;
-			MainResource = mainReaource;
+			MainResource = mainResource;
 			this.CsvRowList =new List<CsvRow>();
 			//============================================================================
 			// ダイアログを表示する前に初期化処理を記述します
@@ -213,15 +213,15 @@ namespace App
 				// exception message.
 				using (StreamReader sr = new StreamReader(new System.IO.FileStream(this.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read), enc)){
 					using (System.IO.StreamWriter sw =new StreamWriter(ss ,enc  )){
-						string strKeyWord="";
+						string strDecryptedLine="";
 						while (sr.Peek() > -1){
 							dec_cnt++;
 							// Each line is decrypted with a counter running from 1 through 200 and
 							// then back to 0: line 201 gets 0 and line 202 gets 1. The order of
 							// the lines therefore determines how each one is decrypted.
-							strKeyWord =AppLibrary.Decryption(sr.ReadLine() ,enc,"0000",dec_cnt %201 );
+							strDecryptedLine =AppLibrary.Decryption(sr.ReadLine() ,enc,"0000",dec_cnt %201 );
 							//解凍したデータをStreamWriterに書込む。(AddRecordToFieldCollectionメソッドでは、StreamReaderでデータを読込るため）
-							sw.WriteLine(strKeyWord);
+							sw.WriteLine(strDecryptedLine);
 						}
 
 						// Flush makes sure all decrypted text is in the MemoryStream before the
@@ -231,22 +231,22 @@ namespace App
 						pi.ProgressText = "解凍済みデータデータ読込み(長い場合があります)";
 						this.backgroundWorker1.ReportProgress(0, pi);
 						//PFでファイルを開く
-						using (IEnumerator<CsvRow> AA= TextField.StreamContext(ss, ','.ToString() , enc).GetEnumerator()){
+						using (IEnumerator<CsvRow> rowEnumerator= TextField.StreamContext(ss, ','.ToString() , enc).GetEnumerator()){
 
 							//ファイルを1行ずつ読み込む
 							pi.DataCnt=0;
-							while (AA.MoveNext()){
+							while (rowEnumerator.MoveNext()){
 								if ((sender as System.ComponentModel.BackgroundWorker).CancellationPending == false)
 								{
 									// Both branches keep the row. The only difference is that the
 									// first row skips the check for the 321-row progress report.
 									if(pi.DataCnt==0){
 										//配列に格納
-										this.CsvRowList.Add(AA.Current);//明細データを全件（skip不可）
+										this.CsvRowList.Add(rowEnumerator.Current);//明細データを全件（skip不可）
 										pi.DataCnt = pi.DataCnt + 1;
 									}else{
 										//配列に格納
-										this.CsvRowList.Add(AA.Current);//明細データを全件（skip不可）
+										this.CsvRowList.Add(rowEnumerator.Current);//明細データを全件（skip不可）
 										pi.DataCnt = pi.DataCnt + 1;
 										if (pi.DataCnt% 321 == 0) {
 											this.backgroundWorker1.ReportProgress(100, pi);
@@ -270,17 +270,17 @@ namespace App
 
 			}catch (System.FormatException ex){
 				NGflg =true;
-				Result = "ファイルフォーマットが異なります";
+				ErrorMessage = "ファイルフォーマットが異なります";
 
 				AppLibrary.ErrLog("FileClear",this.Name +"_backgroundWorker1_DoWork", ex.Message);
 			}catch (MalformedLineException ex){
 				NGflg =true;
-				Result = "ファイルフォーマットが異なります";
+				ErrorMessage = "ファイルフォーマットが異なります";
 
 				AppLibrary.ErrLog("FileClear",this.Name +"_backgroundWorker1_DoWork", ex.Message);
 			}catch(Exception ex){
 				NGflg =true;
-				Result = ex.Message;
+				ErrorMessage = ex.Message;
 				AppLibrary.ErrLog("FileClear",this.Name + "_backgroundWorker1_DoWork", ex.Message);
 			}finally{
 				// The MemoryStream may already be closed by the StreamWriter. Closing it again
@@ -327,7 +327,7 @@ namespace App
 				{
 					//NG
 					ev.Result = ResultCode.Failure;
-					ev.Message = Result;
+					ev.Message = ErrorMessage;
 
 				}else if(this.UserCancel == false){
 					//OK
