@@ -93,7 +93,7 @@ namespace App.Lib
         /// </summary>
         /// <param name="columnName"></param>
         /// <returns></returns>
-        public static int GetColumnIndex2(string columnName)
+        public static int GetColumnIndexStrict(string columnName)
         {
             // A1形式からA列の位置(1,2,....)を取得します;
 
