@@ -33,10 +33,10 @@ namespace App.Lib
 
                     // シートを取得
                     Sheet sheet = workbookPart.Workbook.Descendants<Sheet>().FirstOrDefault(s => s.Name == sheetName);
-                    if (sheet != null && workbookPart.GetPartById(sheet.Id) is WorksheetPart worksheetPart1)
+                    if (sheet != null && workbookPart.GetPartById(sheet.Id) is WorksheetPart worksheetPart)
                     {
                         // シートの中の行を取得
-                        Worksheet ws = worksheetPart1.Worksheet;
+                        Worksheet ws = worksheetPart.Worksheet;
 
                         // Only rows present in the XML are returned, so a skipped empty row shifts
                         // later rows up rather than leaving a blank row.
