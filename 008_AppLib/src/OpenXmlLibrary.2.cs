@@ -179,13 +179,13 @@ namespace App.Lib
                 WorkbookPart workbookPart = wb.WorkbookPart;
 
                 // 対象となるシート名から、先にSheetを取得
-                Sheet withSheet = FindSheetByName(workbookPart, sheetName);
+                Sheet sheet = FindSheetByName(workbookPart, sheetName);
 
                 // Rows are read only when the sheet found has exactly the requested name.
-                if (withSheet.Name == sheetName)
+                if (sheet.Name == sheetName)
                 {
                     // The cast throws InvalidCastException if the part is not a WorksheetPart.
-                    WorksheetPart worksheetPart = (WorksheetPart)workbookPart.GetPartById(withSheet.Id);
+                    WorksheetPart worksheetPart = (WorksheetPart)workbookPart.GetPartById(sheet.Id);
 
                     foreach (Row item in ReadWorksheetRows(worksheetPart, startRow, rowCount))
                     {
