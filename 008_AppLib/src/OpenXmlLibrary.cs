@@ -887,13 +887,13 @@ namespace App.Lib
                         // Every value is written as a String cell, so numbers and dates come out
                         // as text. A null entry in ColVal throws NullReferenceException on
                         // ToString.
-                        Cell cellTitle = new Cell()
+                        Cell cellData = new Cell()
                         {
                             DataType = CellValues.String,
                             CellReference = OpenXmlLibrary.GetColumnName(i) + rowNo,
                             CellValue = new CellValue(row.ColVal[i].ToString())
                         };
-                        rowData.Append(cellTitle);
+                        rowData.Append(cellData);
                     }
                     sheetData.Append(rowData);
                 }
