@@ -59,7 +59,7 @@ namespace App.Lib
         {
             // CellReference is A1-style text such as "C7", which gives 3. A cell without a
             // reference throws NullReferenceException here.
-            return GetColumnIndex(((object)cell.CellReference).ToString());
+            return GetColumnIndex(cell.CellReference.ToString());
         }
         /// <summary>
         /// OpenXmlセルから列位置を取得
@@ -112,7 +112,7 @@ namespace App.Lib
             {
                 // 'A' is 65, so A..Z map to 1..26; the input is not upper-cased, so lower-case
                 // letters give 33..58 and are rejected below.
-                cl = (int)chr - 64;
+                cl = chr - 64;
 
                 // アルファベット以外の場合にはエラー
                 if (cl < 1 || cl > 26)
