@@ -525,8 +525,7 @@ namespace App.Lib
 
             sFormat = string.Empty;
 
-            List<NumberingFormat> nFormats = new List<NumberingFormat>();
-            nFormats = CreateDefaultNumberingFormats();
+            List<NumberingFormat> nFormats = CreateDefaultNumberingFormats();
 
             // Workbook formats are appended after the built-in list, and FirstOrDefault takes the
             // first match, so a built-in id in that list wins over a workbook entry with the same
@@ -646,7 +645,6 @@ namespace App.Lib
                     string sheetName;
                     sheetName = workSheet.Name;
 
-                    csvCellList = new List<CsvRow>();
                     csvCellList = new OpenXmlLibrary().ImportXlsxFile(fileName, sheetName);
 
                     result = new XlsxResult<List<CsvRow>>();
