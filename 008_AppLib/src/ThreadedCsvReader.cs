@@ -226,24 +226,24 @@ namespace App.Lib
                             // row. Otherwise (a lone LF in a CRLF file included) lineCnt stays 0,
                             // ReadSize starts where the reader stands, and the first line read is
                             // treated as a partial line and skipped.
-                            int chInt2 = sr.Read();
-                            if (chInt2 == (int)'\r' && sr.Peek() == (int)'\n')
+                            int chInt = sr.Read();
+                            if (chInt == (int)'\r' && sr.Peek() == (int)'\n')
                             {
                                 sr.Read();
-                                lineCnt = chInt2;
+                                lineCnt = chInt;
                             }
-                            else if (chInt2 == (int)'\r')
+                            else if (chInt == (int)'\r')
                             {
-                                lineCnt = chInt2;
+                                lineCnt = chInt;
                             }
-                            else if (chInt2 == (int)'\n' && LineCodeSize == 1)
+                            else if (chInt == (int)'\n' && LineCodeSize == 1)
                             {
-                                lineCnt = chInt2;
+                                lineCnt = chInt;
                             }
                             else
                             {
                                 // 行の途中: 読み込み位置は1文字目の次
-                                ReadSize = StartPointer - LineCodeSize + enc.GetByteCount(((char)chInt2).ToString());
+                                ReadSize = StartPointer - LineCodeSize + enc.GetByteCount(((char)chInt).ToString());
                             }
                         }
                         else
