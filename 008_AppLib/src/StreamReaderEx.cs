@@ -32,18 +32,18 @@ namespace App.Lib
 
                 // Peek is checked only after a '\r' so a CRLF pair is reported as one
                 // two-character ending rather than a lone '\r'.
-                if (charInt == (int)'\r' && this.Peek() == (int)'\n')
+                if (charInt == '\r' && this.Peek() == '\n')
                 {
                     this.Read();
                     sb.Append("\r\n");
                     break;
                 }
-                else if (charInt == (int)'\r')
+                else if (charInt == '\r')
                 {
                     sb.Append('\r');
                     break;
                 }
-                else if (charInt == (int)'\n')
+                else if (charInt == '\n')
                 {
                     sb.Append('\n');
                     break;

@@ -227,16 +227,16 @@ namespace App.Lib
                             // ReadSize starts where the reader stands, and the first line read is
                             // treated as a partial line and skipped.
                             int chInt = sr.Read();
-                            if (chInt == (int)'\r' && sr.Peek() == (int)'\n')
+                            if (chInt == '\r' && sr.Peek() == '\n')
                             {
                                 sr.Read();
                                 lineCnt = chInt;
                             }
-                            else if (chInt == (int)'\r')
+                            else if (chInt == '\r')
                             {
                                 lineCnt = chInt;
                             }
-                            else if (chInt == (int)'\n' && LineCodeSize == 1)
+                            else if (chInt == '\n' && LineCodeSize == 1)
                             {
                                 lineCnt = chInt;
                             }

@@ -228,16 +228,16 @@ namespace App.Lib
                             fs.Seek(StartPointer - LineCodeSize, SeekOrigin.Begin);
 
                             chInt = sr.Read();
-                            if (chInt == (int)'\r' && sr.Peek() == (int)'\n')
+                            if (chInt == '\r' && sr.Peek() == '\n')
                             {
                                 sr.Read();
                                 lineCnt = chInt;
                             }
-                            else if (chInt == (int)'\r')
+                            else if (chInt == '\r')
                             {
                                 lineCnt = chInt;
                             }
-                            else if (chInt == (int)'\n' && LineCodeSize == 1)
+                            else if (chInt == '\n' && LineCodeSize == 1)
                             {
                                 lineCnt = chInt;
                             }
