@@ -191,7 +191,6 @@ namespace App.Lib
         {
             string line;
             int lineCnt;
-            string titleLine;
 
             // Each worker opens its own FileStream, so several threads can read the same file at
             // once without sharing a position.
@@ -283,10 +282,8 @@ namespace App.Lib
                                 if (lineCnt == 0)
                                 {
                                     // タイトル行
-                                    titleLine = line;
-
                                     // タイトルが必要ならばタイトル行を記録しておく
-                                    title = titleLine;
+                                    title = line;
 
                                     // 改行コードを含めて読み込んだバイトをカウント
                                     ReadSize += enc.GetByteCount(line) + LineCodeSize;  // 改行を加算

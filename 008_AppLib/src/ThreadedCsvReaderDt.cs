@@ -267,10 +267,8 @@ namespace App.Lib
                             if (0 ==lineCnt)
                             {
                                 // タイトル行
-                                string titleLine = line;
-
                                 // タイトルが必要ならばタイトル行を記録しておく
-                                title = titleLine;
+                                title = line;
 
                                 // 改行コードを含めて読み込んだバイトをカウント
                                 ReadSize += enc.GetByteCount(line) + LineCodeSize;  // 改行を加算
