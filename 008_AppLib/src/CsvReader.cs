@@ -21,8 +21,8 @@ namespace App.Lib
 		/// ファイルからCSVデータを取得する。
 		/// </summary>
 		/// <param name="fileName">CSVファイル名</param>
-		/// <param name="demiliter">区切り文字</param>
-		public static List<CsvRow> GetFileCsvData(string fileName, char demiliter)
+		/// <param name="delimiter">区切り文字</param>
+		public static List<CsvRow> GetFileCsvData(string fileName, char delimiter)
 		{
 			FileStream fs = null;
 			StreamReader sr = null;
@@ -32,7 +32,7 @@ namespace App.Lib
 				fs = File.OpenRead(fileName);
 				sr = new StreamReader(fs, Encoding.GetEncoding("SHIFT-JIS"));
 				string csvString = sr.ReadToEnd();
-				retList = ToCsvRowList(csvString, demiliter);
+				retList = ToCsvRowList(csvString, delimiter);
 			}
 			catch (Exception ex)
 			{
@@ -55,9 +55,9 @@ namespace App.Lib
 		/// </summary>
 		/// <param name="csvAssembly">csvデータが含まれるやつ</param>
 		/// <param name="fileName">ファイル名(のみ)</param>
-		/// <param name="demiliter">区切り文字</param>
+		/// <param name="delimiter">区切り文字</param>
 		public static List<CsvRow> GetResouceCsvData(Assembly csvAssembly, string fileName,
-			char demiliter)
+			char delimiter)
 		{
 			List<CsvRow> retList = new List<CsvRow>();
 			StreamReader sr = null;
@@ -67,7 +67,7 @@ namespace App.Lib
 				// and an empty list is returned.
 				sr = new StreamReader(csvAssembly.GetManifestResourceStream(fileName), Encoding.GetEncoding("SHIFT-JIS"));
 				string csvString = sr.ReadToEnd();
-				retList = ToCsvRowList(csvString, demiliter);
+				retList = ToCsvRowList(csvString, delimiter);
 			}
 			catch (Exception ex)
 			{

@@ -121,7 +121,7 @@ namespace App.Lib
 			StreamWriter stream = null;
 			try
 			{
-				string demiliter = string.Empty;
+				string delimiter = string.Empty;
 
 				// When add is true the header row is written again above the appended rows.
 				stream = new StreamWriter(path, add, System.Text.Encoding.GetEncoding("SHIFT-JIS"));
@@ -131,22 +131,22 @@ namespace App.Lib
 				{
 					// Column names and values are wrapped in quotes with embedded quotes doubled, and
 					// the rows are written in list order.
-					stream.Write(demiliter + "\"" + colInfo.ColumnName.Replace("\"", "\"\"") + "\"");
-					demiliter = ",";
+					stream.Write(delimiter + "\"" + colInfo.ColumnName.Replace("\"", "\"\"") + "\"");
+					delimiter = ",";
 				}
 				stream.WriteLine();
 
 				//パース結果を一行ずつ出力
 				foreach (CsvRow row in CsvRowList)
 				{
-					demiliter = string.Empty;
+					delimiter = string.Empty;
 					//統計対象の処理結果に対応するCSV項目を出力
 					for (int i = 0; i < row.ColVal.Length; i++)
 					{
 						// Every row is written with its own field count, which need not match the
 						// header.
-						stream.Write(demiliter + "\"" + row.ColVal[i].ToString().Replace("\"", "\"\"") + "\"");
-						demiliter = ",";
+						stream.Write(delimiter + "\"" + row.ColVal[i].ToString().Replace("\"", "\"\"") + "\"");
+						delimiter = ",";
 					}
 					stream.WriteLine();
 				}
