@@ -56,7 +56,7 @@ namespace App.Lib
 		/// <param name="csvAssembly">csvデータが含まれるやつ</param>
 		/// <param name="fileName">ファイル名(のみ)</param>
 		/// <param name="delimiter">区切り文字</param>
-		public static List<CsvRow> GetResouceCsvData(Assembly csvAssembly, string fileName,
+		public static List<CsvRow> GetResourceCsvData(Assembly csvAssembly, string fileName,
 			char delimiter)
 		{
 			List<CsvRow> retList = new List<CsvRow>();
