@@ -112,10 +112,10 @@ namespace App.Lib
 		/// CSV出力
 		/// </summary>
 		/// <param name="path">出力パス</param>
-		/// <param name="CsvRowList">出力対象データ</param>
+		/// <param name="csvRowList">出力対象データ</param>
 		/// <param name="analysisSettingInfo">出力設定</param>
 		/// <param name="add">追記か新規か</param>
-		public static void ExportData(string path, List<CsvRow> CsvRowList,
+		public static void ExportData(string path, List<CsvRow> csvRowList,
 			AnalysisSettingInfo analysisSettingInfo, bool add)
 		{
 			StreamWriter stream = null;
@@ -137,7 +137,7 @@ namespace App.Lib
 				stream.WriteLine();
 
 				//パース結果を一行ずつ出力
-				foreach (CsvRow row in CsvRowList)
+				foreach (CsvRow row in csvRowList)
 				{
 					delimiter = string.Empty;
 					//統計対象の処理結果に対応するCSV項目を出力
