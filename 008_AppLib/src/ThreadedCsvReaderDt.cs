@@ -172,7 +172,7 @@ namespace App.Lib
         /// <summary>
         /// スレッドデータクラスの初期化
         /// </summary>
-        public void ThreadedFileReader()
+        public void Initialize()
         {
             // A fresh table with no columns; callers add columns before Start, or each row is
             // added empty.

@@ -57,7 +57,7 @@ namespace App.Tests
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "a,b,c\r\nd\r\ne,f,g\r\n");
             var reader = new ThreadedCsvReaderDt { FileName = path, LineCodeSize = 2, EndPointer = new FileInfo(path).Length };
-            reader.ThreadedFileReader();
+            reader.Initialize();
             foreach (string name in new[] { "x", "y", "z" }) reader.DtPreviewT.Columns.Add(name);
             reader.Start();
             reader.Join();
