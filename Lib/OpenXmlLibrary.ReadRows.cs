@@ -33,10 +33,10 @@ namespace App.Lib
 
                     // シートを取得
                     Sheet sheet = workbookPart.Workbook.Descendants<Sheet>().FirstOrDefault(s => s.Name == sheetName);
-                    if (sheet != null && workbookPart.GetPartById(sheet.Id) is WorksheetPart worksheetPart1)
+                    if (sheet != null && workbookPart.GetPartById(sheet.Id) is WorksheetPart worksheetPart)
                     {
                         // シートの中の行を取得
-                        Worksheet ws = worksheetPart1.Worksheet;
+                        Worksheet ws = worksheetPart.Worksheet;
 
                         // Only rows present in the XML are returned, so a skipped empty row shifts
                         // later rows up rather than leaving a blank row.
@@ -179,13 +179,13 @@ namespace App.Lib
                 WorkbookPart workbookPart = wb.WorkbookPart;
 
                 // 対象となるシート名から、先にSheetを取得
-                Sheet withSheet = FindSheetByName(workbookPart, sheetName);
+                Sheet sheet = FindSheetByName(workbookPart, sheetName);
 
                 // Rows are read only when the sheet found has exactly the requested name.
-                if (withSheet.Name == sheetName)
+                if (sheet.Name == sheetName)
                 {
                     // The cast throws InvalidCastException if the part is not a WorksheetPart.
-                    WorksheetPart worksheetPart = (WorksheetPart)workbookPart.GetPartById(withSheet.Id);
+                    WorksheetPart worksheetPart = (WorksheetPart)workbookPart.GetPartById(sheet.Id);
 
                     foreach (Row item in ReadWorksheetRows(worksheetPart, startRow, rowCount))
                     {

@@ -59,7 +59,7 @@ namespace App.Lib
         {
             // CellReference is A1-style text such as "C7", which gives 3. A cell without a
             // reference throws NullReferenceException here.
-            return GetColumnIndex(((object)cell.CellReference).ToString());
+            return GetColumnIndex(cell.CellReference.ToString());
         }
         /// <summary>
         /// OpenXmlセルから列位置を取得
@@ -93,7 +93,7 @@ namespace App.Lib
         /// </summary>
         /// <param name="columnName"></param>
         /// <returns></returns>
-        public static int GetColumnIndex2(string columnName)
+        public static int GetColumnIndexStrict(string columnName)
         {
             // A1形式からA列の位置(1,2,....)を取得します;
 
@@ -112,7 +112,7 @@ namespace App.Lib
             {
                 // 'A' is 65, so A..Z map to 1..26; the input is not upper-cased, so lower-case
                 // letters give 33..58 and are rejected below.
-                cl = (int)chr - 64;
+                cl = chr - 64;
 
                 // アルファベット以外の場合にはエラー
                 if (cl < 1 || cl > 26)
@@ -525,8 +525,7 @@ namespace App.Lib
 
             sFormat = string.Empty;
 
-            List<NumberingFormat> nFormats = new List<NumberingFormat>();
-            nFormats = CreateDefaultNumberingFormats();
+            List<NumberingFormat> nFormats = CreateDefaultNumberingFormats();
 
             // Workbook formats are appended after the built-in list, and FirstOrDefault takes the
             // first match, so a built-in id in that list wins over a workbook entry with the same
@@ -646,7 +645,6 @@ namespace App.Lib
                     string sheetName;
                     sheetName = workSheet.Name;
 
-                    csvCellList = new List<CsvRow>();
                     csvCellList = new OpenXmlLibrary().ImportXlsxFile(fileName, sheetName);
 
                     result = new XlsxResult<List<CsvRow>>();
@@ -887,13 +885,13 @@ namespace App.Lib
                         // Every value is written as a String cell, so numbers and dates come out
                         // as text. A null entry in ColVal throws NullReferenceException on
                         // ToString.
-                        Cell cellTitle = new Cell()
+                        Cell cellData = new Cell()
                         {
                             DataType = CellValues.String,
                             CellReference = OpenXmlLibrary.GetColumnName(i) + rowNo,
                             CellValue = new CellValue(row.ColVal[i].ToString())
                         };
-                        rowData.Append(cellTitle);
+                        rowData.Append(cellData);
                     }
                     sheetData.Append(rowData);
                 }

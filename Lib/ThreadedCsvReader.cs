@@ -191,7 +191,6 @@ namespace App.Lib
         {
             string line;
             int lineCnt;
-            string titleLine;
 
             // Each worker opens its own FileStream, so several threads can read the same file at
             // once without sharing a position.
@@ -226,24 +225,24 @@ namespace App.Lib
                             // row. Otherwise (a lone LF in a CRLF file included) lineCnt stays 0,
                             // ReadSize starts where the reader stands, and the first line read is
                             // treated as a partial line and skipped.
-                            int chInt2 = sr.Read();
-                            if (chInt2 == (int)'\r' && sr.Peek() == (int)'\n')
+                            int chInt = sr.Read();
+                            if (chInt == '\r' && sr.Peek() == '\n')
                             {
                                 sr.Read();
-                                lineCnt = chInt2;
+                                lineCnt = chInt;
                             }
-                            else if (chInt2 == (int)'\r')
+                            else if (chInt == '\r')
                             {
-                                lineCnt = chInt2;
+                                lineCnt = chInt;
                             }
-                            else if (chInt2 == (int)'\n' && LineCodeSize == 1)
+                            else if (chInt == '\n' && LineCodeSize == 1)
                             {
-                                lineCnt = chInt2;
+                                lineCnt = chInt;
                             }
                             else
                             {
                                 // 行の途中: 読み込み位置は1文字目の次
-                                ReadSize = StartPointer - LineCodeSize + enc.GetByteCount(((char)chInt2).ToString());
+                                ReadSize = StartPointer - LineCodeSize + enc.GetByteCount(((char)chInt).ToString());
                             }
                         }
                         else
@@ -283,10 +282,8 @@ namespace App.Lib
                                 if (lineCnt == 0)
                                 {
                                     // タイトル行
-                                    titleLine = line;
-
                                     // タイトルが必要ならばタイトル行を記録しておく
-                                    title = titleLine;
+                                    title = line;
 
                                     // 改行コードを含めて読み込んだバイトをカウント
                                     ReadSize += enc.GetByteCount(line) + LineCodeSize;  // 改行を加算

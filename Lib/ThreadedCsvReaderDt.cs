@@ -172,7 +172,7 @@ namespace App.Lib
         /// <summary>
         /// スレッドデータクラスの初期化
         /// </summary>
-        public void ThreadedFileReader()
+        public void Initialize()
         {
             // A fresh table with no columns; callers add columns before Start, or each row is
             // added empty.
@@ -228,16 +228,16 @@ namespace App.Lib
                             fs.Seek(StartPointer - LineCodeSize, SeekOrigin.Begin);
 
                             chInt = sr.Read();
-                            if (chInt == (int)'\r' && sr.Peek() == (int)'\n')
+                            if (chInt == '\r' && sr.Peek() == '\n')
                             {
                                 sr.Read();
                                 lineCnt = chInt;
                             }
-                            else if (chInt == (int)'\r')
+                            else if (chInt == '\r')
                             {
                                 lineCnt = chInt;
                             }
-                            else if (chInt == (int)'\n' && LineCodeSize == 1)
+                            else if (chInt == '\n' && LineCodeSize == 1)
                             {
                                 lineCnt = chInt;
                             }
@@ -267,10 +267,8 @@ namespace App.Lib
                             if (0 ==lineCnt)
                             {
                                 // タイトル行
-                                string titleLine = line;
-
                                 // タイトルが必要ならばタイトル行を記録しておく
-                                title = titleLine;
+                                title = line;
 
                                 // 改行コードを含めて読み込んだバイトをカウント
                                 ReadSize += enc.GetByteCount(line) + LineCodeSize;  // 改行を加算
