@@ -23,7 +23,7 @@ namespace App.Class
 		/// デフォルトの文字コード エンコーディング <paramref name="encoding"/>
 		/// </param>
 		/// <returns>CSV行の列挙</returns>
-		static public IEnumerable<CsvRow> Context(string path, string separator = ",", Encoding encoding = (Encoding)null)
+		static public IEnumerable<CsvRow> Context(string path, string separator = ",", Encoding encoding = null)
 		{
 			return EnumRow(path, encoding, separator ?? ",");
 		}
@@ -48,7 +48,7 @@ namespace App.Class
 		/// https://docs.microsoft.com/en-us/dotnet/api/system.appdomain.getassemblies
 		/// </param>
 		/// <returns>CSV行の列挙</returns>
-		static public IEnumerable<CsvRow> AssenmblyContext(string path, string separator = ",", Encoding encoding = (Encoding)null, Assembly mainResouce = (Assembly)null)
+		static public IEnumerable<CsvRow> AssenmblyContext(string path, string separator = ",", Encoding encoding = null, Assembly mainResouce = null)
 		{
 			return EnumRow(mainResouce ?? Assembly.GetExecutingAssembly(), path, encoding, separator ?? ",");
 		}
@@ -66,7 +66,7 @@ namespace App.Class
 		/// デフォルトの文字コード エンコーディング <paramref name="encoding"/>
 		/// </param>
 		/// <returns>CSV行の列挙</returns>
-		static public IEnumerable<CsvRow> StreamContext(Stream stream, string separator = ",", Encoding encoding = (Encoding)null)
+		static public IEnumerable<CsvRow> StreamContext(Stream stream, string separator = ",", Encoding encoding = null)
 		{
 			return EnumRow(stream, encoding, separator ?? ",");
 		}
