@@ -48,7 +48,7 @@ namespace App.Class
 		/// https://docs.microsoft.com/en-us/dotnet/api/system.appdomain.getassemblies
 		/// </param>
 		/// <returns>CSV行の列挙</returns>
-		static public IEnumerable<CsvRow> AssenmblyContext(string path, string separator = ",", Encoding encoding = null, Assembly mainResouce = null)
+		static public IEnumerable<CsvRow> AssemblyContext(string path, string separator = ",", Encoding encoding = null, Assembly mainResouce = null)
 		{
 			return EnumRow(mainResouce ?? Assembly.GetExecutingAssembly(), path, encoding, separator ?? ",");
 		}
