@@ -40,17 +40,17 @@ namespace App.Class
 		/// <param name="encoding">
 		/// デフォルトの文字コード エンコーディング <paramref name="encoding"/>
 		/// </param>
-		/// <param name="mainResouce">
-		/// 名称解決のためのナビゲーションポイントとして機能する<paramref name="mainResouce" />
+		/// <param name="mainResource">
+		/// 名称解決のためのナビゲーションポイントとして機能する<paramref name="mainResource" />
 		/// 通常は <see cref="System.Windows.Forms.Application.StartupPath"/>
 		/// を指定したいのですが、COM参照20版の場合、COMの場所を返すのみ
 		/// https://stackoverflow.com/questions/530798/how-to-find-loaded-assemblies
 		/// https://docs.microsoft.com/en-us/dotnet/api/system.appdomain.getassemblies
 		/// </param>
 		/// <returns>CSV行の列挙</returns>
-		static public IEnumerable<CsvRow> AssemblyContext(string path, string separator = ",", Encoding encoding = null, Assembly mainResouce = null)
+		static public IEnumerable<CsvRow> AssemblyContext(string path, string separator = ",", Encoding encoding = null, Assembly mainResource = null)
 		{
-			return EnumRow(mainResouce ?? Assembly.GetExecutingAssembly(), path, encoding, separator ?? ",");
+			return EnumRow(mainResource ?? Assembly.GetExecutingAssembly(), path, encoding, separator ?? ",");
 		}
 
 		/// <summary>
