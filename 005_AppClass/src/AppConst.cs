@@ -38,11 +38,11 @@ namespace App.Class
         /// <summary>
         /// CSVファイルカンマ
         /// </summary>
-        public const char CSV_DEMILITER_COMMA = ',';
+        public const char CSV_DELIMITER_COMMA = ',';
         /// <summary>
         /// CSVファイルタブ
         /// </summary>
-        public const char CSV_DEMILITER_TAB = '\t';
+        public const char CSV_DELIMITER_TAB = '\t';
         #endregion システム設定
 
         #region アプリケーション用定数

@@ -91,7 +91,7 @@ namespace App
 		{
 			try
 			{
-				string delimiter = (this.chkTab.Checked ? AppConst.CSV_DEMILITER_TAB : AppConst.CSV_DEMILITER_COMMA).ToString();
+				string delimiter = (this.chkTab.Checked ? AppConst.CSV_DELIMITER_TAB : AppConst.CSV_DELIMITER_COMMA).ToString();
 				List<CsvRow> rows = TextField.Context(this._FilePath, delimiter, Encoding.GetEncoding("Shift_JIS")).Take(AppConst.PREVIEW_MAX_LINE).ToList();
 				bool header = this.chkFirstRowHeader.Checked && rows.Count > 0;
 				this.grdPreview.Rows.Clear();

@@ -619,7 +619,7 @@ namespace App.Analysis
 
                         // The same CSV loader handles CSV and TSV. Only the delimiter string
                         // differs.
-                        dlg.BeginDialog(this, filePath, AppConst.CSV_DEMILITER_COMMA.ToString());
+                        dlg.BeginDialog(this, filePath, AppConst.CSV_DELIMITER_COMMA.ToString());
 
                         dlg.Dispose();
                     }
@@ -631,7 +631,7 @@ namespace App.Analysis
 
                         dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
 
-                        dlg.BeginDialog(this, filePath, AppConst.CSV_DEMILITER_TAB.ToString());
+                        dlg.BeginDialog(this, filePath, AppConst.CSV_DELIMITER_TAB.ToString());
 
                         dlg.Dispose();
                     }
