@@ -20,7 +20,7 @@ namespace App.Class
         /// <summary>
         /// 使用日で集計するかどうかのフラグ
         /// </summary>
-        private bool IsUseDayFlgFlg = false;
+        private bool UseDayFlg = false;
 
         /// <summary>
         /// 平均
@@ -286,7 +286,7 @@ namespace App.Class
         /// </summary>
         private bool IsUseFlgSet()
         {
-            return this.IsUseDayFlgFlg;
+            return this.UseDayFlg;
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace App.Class
         /// </summary>
         private void IsUseFlgSet(bool vals)
         {
-            this.IsUseDayFlgFlg = vals;
+            this.UseDayFlg = vals;
         }
 
         /// <summary>
