@@ -230,7 +230,7 @@ namespace App.Class
             // Both flags are set before the fields are reset. UseDayDicFlg false means the per-day
             // totals have not yet been fed into Max, Min and the median list.
             this.InitUseDayDicFlg(false);
-            IsUseFlgSet(false);
+            SetUseDayFlg(false);
 
             Sum = 0;
             AvgVal = 0;
@@ -251,7 +251,7 @@ namespace App.Class
             this.InitUseDayDicFlg(false);
             // useDayFlg chooses whether AVERAGE and the default tag report per-day figures instead
             // of per-record ones.
-            IsUseFlgSet(useDayFlg);
+            SetUseDayFlg(useDayFlg);
 
             Sum = 0;
             AvgVal = 0;
@@ -284,7 +284,7 @@ namespace App.Class
         /// <summary>
         /// 変数の取得
         /// </summary>
-        private bool IsUseFlgSet()
+        private bool GetUseDayFlg()
         {
             return this.UseDayFlg;
         }
@@ -293,7 +293,7 @@ namespace App.Class
         /// 使用日の管理フラグのセット
         /// 用途：在宅マークなどがないと、使用日のカウントが不正確となる
         /// </summary>
-        private void IsUseFlgSet(bool vals)
+        private void SetUseDayFlg(bool vals)
         {
             this.UseDayFlg = vals;
         }
@@ -333,7 +333,7 @@ namespace App.Class
                     ret = Sum.ToString(formatNum);
                     break;
                 case KeyTag.AggregateStr.AVERAGE:
-                    if (IsUseFlgSet())
+                    if (GetUseDayFlg())
                     {
                         ret = UseDayAvg.ToString(formatNum);
                     }
@@ -357,7 +357,7 @@ namespace App.Class
                 default:
                     // An unknown tag returns a count: used days in day mode, otherwise valid
                     // records.
-                    if (IsUseFlgSet())
+                    if (GetUseDayFlg())
                     {
                         ret = UseDay.ToString();
                     }
