@@ -229,7 +229,7 @@ namespace App.Class
         {
             // Both flags are set before the fields are reset. UseDayDicFlg false means the per-day
             // totals have not yet been fed into Max, Min and the median list.
-            this.InitUseDayDicFlg(false);
+            this.SetUseDayDicFlg(false);
             SetUseDayFlg(false);
 
             Sum = 0;
@@ -248,7 +248,7 @@ namespace App.Class
         /// </summary>
         public AggregateResult(bool useDayFlg)
         {
-            this.InitUseDayDicFlg(false);
+            this.SetUseDayDicFlg(false);
             // useDayFlg chooses whether AVERAGE and the default tag report per-day figures instead
             // of per-record ones.
             SetUseDayFlg(useDayFlg);
@@ -267,7 +267,7 @@ namespace App.Class
         /// <summary>
         /// 変数の取得
         /// </summary>
-        private bool InitUseDayDicFlg()
+        private bool GetUseDayDicFlg()
         {
             return this.UseDayDicFlg;
         }
@@ -276,7 +276,7 @@ namespace App.Class
         /// 使用日の管理フラグがセットされているかどうかのセット
         /// 用途：UseDayDicの要素があるかどうか
         /// </summary>
-        private void InitUseDayDicFlg(bool vals)
+        private void SetUseDayDicFlg(bool vals)
         {
             this.UseDayDicFlg = vals;
         }
@@ -309,7 +309,7 @@ namespace App.Class
             const string formatNum = "#0.000000";   // 集計値による数値の書式を定義
 
             //使用日ごとの集計値から最大・最小・中央値用の値を作成
-            if (!this.InitUseDayDicFlg())
+            if (!this.GetUseDayDicFlg())
             {
                 //前回取得時の値を破棄（値が無い場合の最大は0）
                 MaxVal = (UseDayDic.Count > 0) ? double.MinValue : 0;
@@ -323,7 +323,7 @@ namespace App.Class
                     MedianList.Add(val.Value);
                 }
 
-                this.InitUseDayDicFlg(true);
+                this.SetUseDayDicFlg(true);
             }
 
             //リソース情報からタグを取得する
@@ -421,7 +421,7 @@ namespace App.Class
 
                 // New data invalidates the per-day values already fed into Max, Min and the
                 // median, so ToString feeds them again.
-                this.InitUseDayDicFlg(false);
+                this.SetUseDayDicFlg(false);
             }
         }
 
