@@ -400,7 +400,7 @@ namespace App.Class
                     //内服のみ服用数量、外用の場合は日あたりの回数
                     if (drugType.Equals(DrugTypeCode.INTERNAL))
                     {
-                        CountAddMinutes(actionCountVal);
+                        AddActionCount(actionCountVal);
                     }
                     else
                     {
@@ -415,7 +415,7 @@ namespace App.Class
                     //内服のみ服用数量、外用の場合は日あたりの回数
                     if (drugType.Equals(DrugTypeCode.INTERNAL))
                     {
-                        CountAddMinutes(actionCountVal);
+                        AddActionCount(actionCountVal);
                     }
                 }
 
@@ -428,7 +428,7 @@ namespace App.Class
         /// <summary>
         /// 服薬回数を加算して使用日件数をカウント
         /// </summary>
-        private void CountAddMinutes(String actionCountVal)
+        private void AddActionCount(String actionCountVal)
         {
             int tmpVal = 0;
 
