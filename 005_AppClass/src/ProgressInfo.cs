@@ -82,7 +82,7 @@ namespace App.Class
             }
         }
 
-        public void GetGravity(string key)
+        public void MeasureLap(string key)
         {
             // Measures the milliseconds since the previous call and then resets the baseline; the
             // key argument and the measured time are not used afterward.
