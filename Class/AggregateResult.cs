@@ -20,7 +20,7 @@ namespace App.Class
         /// <summary>
         /// 使用日で集計するかどうかのフラグ
         /// </summary>
-        private bool IsUseDayFlgFlg = false;
+        private bool UseDayFlg = false;
 
         /// <summary>
         /// 平均
@@ -229,8 +229,8 @@ namespace App.Class
         {
             // Both flags are set before the fields are reset. UseDayDicFlg false means the per-day
             // totals have not yet been fed into Max, Min and the median list.
-            this.InitUseDayDicFlg(false);
-            IsUseFlgSet(false);
+            this.SetUseDayDicFlg(false);
+            SetUseDayFlg(false);
 
             Sum = 0;
             AvgVal = 0;
@@ -248,10 +248,10 @@ namespace App.Class
         /// </summary>
         public AggregateResult(bool useDayFlg)
         {
-            this.InitUseDayDicFlg(false);
+            this.SetUseDayDicFlg(false);
             // useDayFlg chooses whether AVERAGE and the default tag report per-day figures instead
             // of per-record ones.
-            IsUseFlgSet(useDayFlg);
+            SetUseDayFlg(useDayFlg);
 
             Sum = 0;
             AvgVal = 0;
@@ -267,7 +267,7 @@ namespace App.Class
         /// <summary>
         /// 変数の取得
         /// </summary>
-        private bool InitUseDayDicFlg()
+        private bool GetUseDayDicFlg()
         {
             return this.UseDayDicFlg;
         }
@@ -276,7 +276,7 @@ namespace App.Class
         /// 使用日の管理フラグがセットされているかどうかのセット
         /// 用途：UseDayDicの要素があるかどうか
         /// </summary>
-        private void InitUseDayDicFlg(bool vals)
+        private void SetUseDayDicFlg(bool vals)
         {
             this.UseDayDicFlg = vals;
         }
@@ -284,18 +284,18 @@ namespace App.Class
         /// <summary>
         /// 変数の取得
         /// </summary>
-        private bool IsUseFlgSet()
+        private bool GetUseDayFlg()
         {
-            return this.IsUseDayFlgFlg;
+            return this.UseDayFlg;
         }
 
         /// <summary>
         /// 使用日の管理フラグのセット
         /// 用途：在宅マークなどがないと、使用日のカウントが不正確となる
         /// </summary>
-        private void IsUseFlgSet(bool vals)
+        private void SetUseDayFlg(bool vals)
         {
-            this.IsUseDayFlgFlg = vals;
+            this.UseDayFlg = vals;
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace App.Class
             const string formatNum = "#0.000000";   // 集計値による数値の書式を定義
 
             //使用日ごとの集計値から最大・最小・中央値用の値を作成
-            if (!this.InitUseDayDicFlg())
+            if (!this.GetUseDayDicFlg())
             {
                 //前回取得時の値を破棄（値が無い場合の最大は0）
                 MaxVal = (UseDayDic.Count > 0) ? double.MinValue : 0;
@@ -323,7 +323,7 @@ namespace App.Class
                     MedianList.Add(val.Value);
                 }
 
-                this.InitUseDayDicFlg(true);
+                this.SetUseDayDicFlg(true);
             }
 
             //リソース情報からタグを取得する
@@ -333,7 +333,7 @@ namespace App.Class
                     ret = Sum.ToString(formatNum);
                     break;
                 case KeyTag.AggregateStr.AVERAGE:
-                    if (IsUseFlgSet())
+                    if (GetUseDayFlg())
                     {
                         ret = UseDayAvg.ToString(formatNum);
                     }
@@ -357,7 +357,7 @@ namespace App.Class
                 default:
                     // An unknown tag returns a count: used days in day mode, otherwise valid
                     // records.
-                    if (IsUseFlgSet())
+                    if (GetUseDayFlg())
                     {
                         ret = UseDay.ToString();
                     }
@@ -400,7 +400,7 @@ namespace App.Class
                     //内服のみ服用数量、外用の場合は日あたりの回数
                     if (drugType.Equals(DrugTypeCode.INTERNAL))
                     {
-                        CountAddMinutes(actionCountVal);
+                        AddActionCount(actionCountVal);
                     }
                     else
                     {
@@ -415,20 +415,20 @@ namespace App.Class
                     //内服のみ服用数量、外用の場合は日あたりの回数
                     if (drugType.Equals(DrugTypeCode.INTERNAL))
                     {
-                        CountAddMinutes(actionCountVal);
+                        AddActionCount(actionCountVal);
                     }
                 }
 
                 // New data invalidates the per-day values already fed into Max, Min and the
                 // median, so ToString feeds them again.
-                this.InitUseDayDicFlg(false);
+                this.SetUseDayDicFlg(false);
             }
         }
 
         /// <summary>
         /// 服薬回数を加算して使用日件数をカウント
         /// </summary>
-        private void CountAddMinutes(String actionCountVal)
+        private void AddActionCount(String actionCountVal)
         {
             int tmpVal = 0;
 
