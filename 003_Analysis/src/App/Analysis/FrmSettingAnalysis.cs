@@ -1446,7 +1446,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender">System.Object</param>
         /// <param name="e">System.EventArgs</param>
-        private void menuHelpslalm_Click(object sender, EventArgs e)
+        private void menuHelpOutlier_Click(object sender, EventArgs e)
         {
             Help.FrmHelp frmHelp = new global::App.Help.FrmHelp();
             frmHelp.BeginForm(this, HelpCode.AnalysisWhatException, OpenMode.POPUP);
@@ -2202,7 +2202,7 @@ namespace App.Analysis
             this.utlHelpOutlier.Text = StringResolver.bk(-1302605671);
             this.utlHelpOutlier.TextAlign = ContentAlignment.TopRight;
             this.utlHelpOutlier.UseVisualStyleBackColor = false;
-            this.utlHelpOutlier.Click += new EventHandler(this.menuHelpslalm_Click);
+            this.utlHelpOutlier.Click += new EventHandler(this.menuHelpOutlier_Click);
             // 
             // utlHelpAnalysis
             // 
