@@ -25,7 +25,7 @@ namespace App
 			using (FrmSettingAnalysis analysis = new FrmSettingAnalysis())
 			{
 				analysis.IsContinueFlg = true;
-				analysis.DisabledOpenAnaliysisInfo();
+				analysis.DisabledOpenAnalysisInfo();
 				analysis.BeginForm(ownerForm, ownerAssembly, files[0].Path);
 				list = analysis.AnalysisRowList;
 			}

@@ -287,7 +287,7 @@ public sealed partial class MainDialog : BaseDialog
 			ConboBoxFile conboBoxFile = (ConboBoxFile)this.masterScheduleComboBox.SelectedItem;
 			FrmSettingAnalysis frm1 = new FrmSettingAnalysis();
 			frm1.IsContinueFlg = true;
-			frm1.DisabledOpenAnaliysisInfo();
+			frm1.DisabledOpenAnalysisInfo();
 			frm1.BeginForm(this, assembly, conboBoxFile.Path);
 			// The row list must be read before Dispose. A null list means the schedule file gave
 			// nothing to continue with, and the aggregate step is skipped with a warning.

@@ -498,7 +498,7 @@ namespace App.Tests
             s.ColumnSettingInfoList[4].OutputFlg = false;
             string xml = SettingFile(s);
             var fsa = new FrmSettingAnalysis { IsContinueFlg = true };
-            fsa.DisabledOpenAnaliysisInfo();
+            fsa.DisabledOpenAnalysisInfo();
             var boxes = Drive(() => fsa.BeginForm(null, GetType().Assembly, xml),
                 LoadFiles(s.AnalysisFileNameLeft, s.AnalysisFileNameRight).Concat(Then(On<FrmSettingAnalysis>(f => f.menuAnalysis.PerformClick()))).ToArray());
             Assert.Empty(boxes);

@@ -218,7 +218,7 @@ namespace App.Analysis
                 this.BringToFront();
                 // Setting loading only happens when a path is passed. The default empty string
                 // skips it.
-                if (settingFile != string.Empty) OpenAnaliysisInfo(settingFile);
+                if (settingFile != string.Empty) OpenAnalysisInfo(settingFile);
                 this.ShowDialog(_ownerForm);
             }
             catch (Exception e)
@@ -231,7 +231,7 @@ namespace App.Analysis
         /// <summary>
         /// 分析条件設定のオープンを不許可にします。
         /// </summary>
-        public void DisabledOpenAnaliysisInfo()
+        public void DisabledOpenAnalysisInfo()
         {
             btnFileOpen.Enabled = false;
             menuFileLoad.Enabled = false;
@@ -1091,7 +1091,7 @@ namespace App.Analysis
                 settingFileName = result.Value;
                 try
                 {
-                    OpenAnaliysisInfo(settingFileName);
+                    OpenAnalysisInfo(settingFileName);
                 }
                 catch (Exception ex)
                 {
@@ -1159,7 +1159,7 @@ namespace App.Analysis
         /// 分析条件を設定する。
         /// </summary>
         /// <param name="settingFileName">ファイル名</param>
-        private void OpenAnaliysisInfo(string settingFileName)
+        private void OpenAnalysisInfo(string settingFileName)
         {
             string loadSettinFile = settingFileName;
             AnalysisSettingInfo utlSetting = new AnalysisSettingInfo();
@@ -1233,7 +1233,7 @@ namespace App.Analysis
             if (sourceColumnIndex % 2 != 0 && destColumnIndex % 2 == 0 && sourceColumnIndex - 1 != destColumnIndex && sourceColumnIndex + 1 != destColumnIndex)
             {
                 // The grid is rebuilt from its column settings in the new order, as
-                // OpenAnaliysisInfo does: inserting columns into a grid that has rows leaves the
+                // OpenAnalysisInfo does: inserting columns into a grid that has rows leaves the
                 // new cells at the end of each row under Mono.
                 List<ColumnSettingInfo> columnSettings = new List<ColumnSettingInfo>();
                 for (int colIndex = 1; colIndex < dgvAnalysisData.Columns.Count; colIndex += 2)
