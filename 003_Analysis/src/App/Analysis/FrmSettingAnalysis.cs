@@ -779,7 +779,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender">System.Object</param>
         /// <param name="e">System.Windows.Forms.DataGridViewCellMouseEventArgs</param>
-        private void dgvAnalysisData_CellRightClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void AnalysisDataGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataGridView _dgvAnalysisData = (DataGridView)sender;
             ColumnSettingInfo columnSetting = new ColumnSettingInfo();
@@ -857,7 +857,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender">System.Object</param>
         /// <param name="e">System.Windows.Forms.DataGridViewCellMouseEventArgs</param>
-        private void dgvAnalysisData_CellRightClick2(object sender, DataGridViewCellMouseEventArgs e)
+        private void MasterDataGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataGridView _dgvAnalysisData = (DataGridView)sender;
             ColumnSettingInfo columnSetting = new ColumnSettingInfo();
@@ -1900,7 +1900,7 @@ namespace App.Analysis
             utlAnalysisSetting.Dock = DockStyle.Fill;
             utlAnalysisSetting.btnFileSelect.Click += new EventHandler(MenuFileLoadAnalysis_Click);
             // Double-clicking a source column in this panel appends it as a File setting column.
-            utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dgvAnalysisData_CellRightClick);
+            utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(AnalysisDataGrid_CellMouseDoubleClick);
             utlAnalysisSetting.labelFileName.Text = Path.GetFileName(FileName);
             // The warning marker shows only for real loads where the path no longer exists. Its
             // tooltip shows the full path.
@@ -1937,7 +1937,7 @@ namespace App.Analysis
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
             utlAnalysisSetting.Dock = DockStyle.Fill;
             utlAnalysisSetting.btnFileSelect.Click += new EventHandler(MenuFileLoadMaster_Click);
-            utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dgvAnalysisData_CellRightClick2);
+            utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(MasterDataGrid_CellMouseDoubleClick);
             utlAnalysisSetting.labelFileName.Text = Path.GetFileName(FileName);
             if (EnabledFlg == true && File.Exists(FileName) == false)
             {
