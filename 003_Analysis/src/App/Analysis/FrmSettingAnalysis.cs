@@ -781,12 +781,12 @@ namespace App.Analysis
         /// <param name="e">System.Windows.Forms.DataGridViewCellMouseEventArgs</param>
         private void AnalysisDataGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            DataGridView _dgvAnalysisData = (DataGridView)sender;
+            DataGridView sourceGrid = (DataGridView)sender;
             ColumnSettingInfo columnSetting = new ColumnSettingInfo();
             int colIndex = e.ColumnIndex;
 
             columnSetting.ColumnHeaderName = OpenXmlLibrary.GetColumnName(_csId);
-            columnSetting.ColumnName = _dgvAnalysisData.Columns[colIndex].HeaderText;
+            columnSetting.ColumnName = sourceGrid.Columns[colIndex].HeaderText;
             columnSetting.ColumnTypeCd = ColumnTypeCode.Analysis;
             columnSetting.ColumnRefFuncCd = FunctionCode.ANALYSIS_L;
             columnSetting.ColumnRefFileName = Path.GetFileName(_outAnalysisFileName);
@@ -796,11 +796,11 @@ namespace App.Analysis
             DataTypeCode workDataType = DataTypeCode.Unknown;
             // Sampling starts at grid row 0, the first shown data row. Each cell value is a
             // string array, and the column Tag gives the field index inside it.
-            for (int y = 0; y < _dgvAnalysisData.RowCount; y++)
+            for (int y = 0; y < sourceGrid.RowCount; y++)
             {
-                var dgvc = _dgvAnalysisData.Columns[colIndex];
+                var dgvc = sourceGrid.Columns[colIndex];
                 int txtIndex = (int)dgvc.Tag;
-                string[] txtCsv = (string[])_dgvAnalysisData[colIndex, y].Value;
+                string[] txtCsv = (string[])sourceGrid[colIndex, y].Value;
                 // Rows that are too short and empty fields are skipped. If every row is skipped,
                 // the type stays Unknown and falls through to Character.
                 if (txtCsv.Length > txtIndex && txtCsv[txtIndex] != string.Empty)
@@ -859,23 +859,23 @@ namespace App.Analysis
         /// <param name="e">System.Windows.Forms.DataGridViewCellMouseEventArgs</param>
         private void MasterDataGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            DataGridView _dgvAnalysisData = (DataGridView)sender;
+            DataGridView sourceGrid = (DataGridView)sender;
             ColumnSettingInfo columnSetting = new ColumnSettingInfo();
             int colIndex = e.ColumnIndex;
 
             columnSetting.ColumnHeaderName = OpenXmlLibrary.GetColumnName(_csId);
-            columnSetting.ColumnName = _dgvAnalysisData.Columns[colIndex].HeaderText;
+            columnSetting.ColumnName = sourceGrid.Columns[colIndex].HeaderText;
             columnSetting.ColumnTypeCd = ColumnTypeCode.Master;
             columnSetting.ColumnRefFileName = Path.GetFileName(_inpAnalysisFileName);
             columnSetting.ColumnRefFuncCd = FunctionCode.ANALYSIS_R;
             columnSetting.ColumnRefIndex = colIndex;
             columnSetting.ColumnException = string.Empty;
             DataTypeCode workDataType = DataTypeCode.Unknown;
-            for (int y = 0; y < _dgvAnalysisData.RowCount; y++)
+            for (int y = 0; y < sourceGrid.RowCount; y++)
             {
-                var dgvc = _dgvAnalysisData.Columns[colIndex];
+                var dgvc = sourceGrid.Columns[colIndex];
                 int txtIndex = (int)dgvc.Tag;
-                string[] txtCsv = (string[])_dgvAnalysisData[colIndex, y].Value;
+                string[] txtCsv = (string[])sourceGrid[colIndex, y].Value;
                 if (txtCsv.Length > txtIndex && txtCsv[txtIndex] != string.Empty)
                 {
                     workDataType = AppLibrary.GetColumnTypeCode(workDataType, txtCsv[txtIndex]);
