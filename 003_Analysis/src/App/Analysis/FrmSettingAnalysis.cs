@@ -1161,11 +1161,10 @@ namespace App.Analysis
         /// <param name="settingFileName">ファイル名</param>
         private void OpenAnalysisInfo(string settingFileName)
         {
-            string loadSettinFile = settingFileName;
             AnalysisSettingInfo utlSetting = new AnalysisSettingInfo();
-            if (File.Exists(loadSettinFile))
+            if (File.Exists(settingFileName))
             {
-                using (Stream stream = File.OpenRead(loadSettinFile))
+                using (Stream stream = File.OpenRead(settingFileName))
                 {
                     XmlSerializer serializer;
                     serializer = new XmlSerializer(typeof(AnalysisSettingInfo));
