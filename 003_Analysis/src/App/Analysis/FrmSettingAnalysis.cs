@@ -1745,8 +1745,6 @@ namespace App.Analysis
             bool refFlgJoin1 = false;
             bool refFlgJoin2 = false;
             bool refFlgColumn = false;
-            refFlgColumn = false;
-            refFlgJoin2 = false;
             //正常終了
             Result result = new Result()
             {
