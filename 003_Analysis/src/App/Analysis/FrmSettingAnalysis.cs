@@ -1742,8 +1742,8 @@ namespace App.Analysis
             ColumnSettingInfo columnSetting;
             List<Control> lCtrl;
             int colIndex;
-            bool refFlgJoin1 = false;
-            bool refFlgJoin2 = false;
+            bool refFlgJoin = false;
+            bool refFlgMaster = false;
             bool refFlgColumn = false;
             //正常終了
             Result result = new Result()
@@ -1788,7 +1788,7 @@ namespace App.Analysis
                 }
                 if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                 {
-                    refFlgJoin2 = true;
+                    refFlgMaster = true;
                     // 設定した列名称が範囲外かのチェック（マスタデータファイル）
                     lCtrl = new List<Control>(panelAnalysisData.Panel2.Controls.Find("utlDataGridView", true));
                     if (lCtrl != null)
@@ -1819,7 +1819,7 @@ namespace App.Analysis
                             if (columnSetting.JoinColumnIndex >= 0 &&
                                 columnSetting.JoinColumnIndex < ((DataGridView)lCtrl[0]).Columns.Count)
                             {
-                                refFlgJoin1 = true;
+                                refFlgJoin = true;
                             }
                             else
                             {
@@ -1837,7 +1837,7 @@ namespace App.Analysis
                             if (columnSetting.JoinColumnIndex >= 0 &&
                                 columnSetting.JoinColumnIndex < ((DataGridView)lCtrl[0]).Columns.Count)
                             {
-                                refFlgJoin1 = true;
+                                refFlgJoin = true;
                             }
                             else
                             {
@@ -1858,7 +1858,7 @@ namespace App.Analysis
             }
             // At least one column must come from the analysis file or the master file. This also
             // covers an empty grid.
-            if (!refFlgColumn && !refFlgJoin2)
+            if (!refFlgColumn && !refFlgMaster)
             {
                 result.ResultCode = ResultCode.Failure;
                 result.Message +=
@@ -1867,7 +1867,7 @@ namespace App.Analysis
             }
             // When any master column is used, at least one valid join column must exist. Otherwise
             // the master rows cannot be matched.
-            if (refFlgJoin2 && !refFlgJoin1)
+            if (refFlgMaster && !refFlgJoin)
             {
                 result.ResultCode = ResultCode.Failure;
                 result.Message +=
