@@ -331,7 +331,7 @@ namespace App.Analysis
             //Formatsプロパティで指定したフォーマットか調べる
             ColumnSettingInfo columnSetting;
             DragDropColumnInfo dropColumnInfo;
-            int x, y;
+            int x;
             List<Control> lCtrl;
             Point mousePoint = new Point(e.X, e.Y);
             mousePoint = dgvAnalysisData.PointToClient(mousePoint);
@@ -462,11 +462,6 @@ namespace App.Analysis
             if (e.Data.GetDataPresent(typeof(DragDropColumnInfo)))
             {
                 DragDropColumnInfo dropColumnInfo = (DragDropColumnInfo)e.Data.GetData(typeof(DragDropColumnInfo));
-                Point mousePoint = new Point(e.X, e.Y);
-                mousePoint = dgvAnalysisData.PointToClient(mousePoint);
-
-                //列インデックス、行インデックスを取得する
-                var hitTestInfo = dgvAnalysisData.HitTest(mousePoint.X, mousePoint.Y);
                 if (dropColumnInfo.DragStartGridView == FunctionCode.Viewer)
                 {
                     e.Effect = DragDropEffects.Move;
