@@ -396,20 +396,20 @@ namespace App.Analysis
                                 // only those, so Tag is the position among output columns.
                                 if (info.OutputFlg == true)
                                 {
-                                    var index2 = new DataGridViewTextBoxColumn();
+                                    var column = new DataGridViewTextBoxColumn();
 
-                                    index2.Name = info.ColumnHeaderName;
-                                    index2.HeaderText = info.ColumnName;
+                                    column.Name = info.ColumnHeaderName;
+                                    column.HeaderText = info.ColumnName;
                                     // Every column binds the same ColVal property.
                                     // ResultGridView_CellFormatting_1 then picks one array element
                                     // per column using the column's Tag.
-                                    index2.DataPropertyName = "ColVal";
+                                    column.DataPropertyName = "ColVal";
                                     // Example: with OutputFlg of true, false, true, two columns
                                     // are made, with Tag 0 and Tag 1. The second one shows element
                                     // 1 of the row's value array.
-                                    index2.Tag = index;
-                                    index2.ReadOnly = true;
-                                    this.ResultGridView.Columns.Add(index2);
+                                    column.Tag = index;
+                                    column.ReadOnly = true;
+                                    this.ResultGridView.Columns.Add(column);
 
                                     // Columns[index] is the column just added, because the list
                                     // was cleared above and index goes up by one per added column.
