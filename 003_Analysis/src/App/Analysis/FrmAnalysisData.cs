@@ -221,7 +221,7 @@ namespace App.Analysis
                 info.AnalysisFile_SheetNameLeft = dlg.SheetName;
 
                 // This must finish before the analysis dialog. Its completion handler
-                // (DelegateCompleteExecuteLoadingEvent2) replaces AnalysisCsvRowList, and that
+                // (DelegateCompleteExecuteLoadingFileEvent) replaces AnalysisCsvRowList, and that
                 // list is what gets passed on the dialog call below.
                 List<CsvRow> previousRowList = this.AnalysisCsvRowList;
                 this.ExecuteLoadingAnalysisFile(FunctionCode.ANALYSIS_L, fileType, filePath, info.AnalysisFile_SheetNameLeft);
@@ -443,7 +443,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void DelegateCompleteExecuteLoadingEvent2(object sender, EventArgs e)
+        private void DelegateCompleteExecuteLoadingFileEvent(object sender, EventArgs e)
         {
             try
             {
@@ -468,7 +468,7 @@ namespace App.Analysis
             }
             catch (Exception ex)
             {
-                AppLibrary.ErrLog(Application.ProductName, this.Name + "DelegateCompleteExecuteLoadingEvent2", ex.Message);
+                AppLibrary.ErrLog(Application.ProductName, this.Name + "DelegateCompleteExecuteLoadingFileEvent", ex.Message);
 
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -615,7 +615,7 @@ namespace App.Analysis
                     {
                         DialogLoadCsv dlg = new DialogLoadCsv();
 
-                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
+                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingFileEvent;
 
                         // The same CSV loader handles CSV and TSV. Only the delimiter string
                         // differs.
@@ -629,7 +629,7 @@ namespace App.Analysis
                     {
                         DialogLoadCsv dlg = new DialogLoadCsv();
 
-                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
+                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingFileEvent;
 
                         dlg.BeginDialog(this, filePath, AppConst.CSV_DEMILITER_TAB.ToString());
 
@@ -641,7 +641,7 @@ namespace App.Analysis
                     {
                         DialogLoadEFfile dlg = new DialogLoadEFfile();
 
-                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
+                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingFileEvent;
 
                         dlg.BeginDialog(this, filePath);
 
@@ -653,7 +653,7 @@ namespace App.Analysis
                     {
                         DialogLoadXlsx dlg = new DialogLoadXlsx();
 
-                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
+                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingFileEvent;
 
                         dlg.BeginDialog(this, filePath, sheetName);
 
