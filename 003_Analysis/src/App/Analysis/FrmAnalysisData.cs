@@ -104,7 +104,7 @@ namespace App.Analysis
             // メニュー関数読み込み
             this.menuFileAddLoad.Click += this.AddLoadAnalysisFile;
             this.menuFileReLoad.Click += this.ReLoadAnalysisFile;
-            this.menuFileClose.Click += this.CloseLogViewer;
+            this.menuFileClose.Click += this.CloseAnalysisViewer;
 
             //--------------------------------------------------
             // MENU（Export）初期化
@@ -594,7 +594,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CloseLogViewer(object sender, EventArgs e)
+        private void CloseAnalysisViewer(object sender, EventArgs e)
         {
             this.Close();
         }
