@@ -504,7 +504,7 @@ namespace App.Analysis
             while (true)
             {
                 // 経過時間
-                interval = (double)oWatch.ElapsedMilliseconds;
+                interval = oWatch.ElapsedMilliseconds;
 
                 // The loop ends only on elapsed time, after 1500 ms, whether or not the full
                 // height was reached.
