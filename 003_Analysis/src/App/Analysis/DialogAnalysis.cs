@@ -114,7 +114,7 @@ namespace App.Analysis
             Dictionary<string, int> masterDic = new Dictionary<string, int>();
             // Holds the output cells of the analysis row currently being processed. A new instance
             // is created per row, so rows already added to _outputRowList are never modified.
-            CsvRow _nowOutputLow = new CsvRow();
+            CsvRow nowOutputRow = new CsvRow();
             // Read once before the loop, so the prefix fallback is either on or off for the whole
             // run.
             bool masterMode = AppLibrary.CheckMasterMode();
@@ -174,7 +174,7 @@ namespace App.Analysis
                 // 分析ファイル
                 for (int i = _analysisSettingInfo.AnalysisFileStartLeft; i < _csvRowList.Count; i++)
                 {
-                    _nowOutputLow = new CsvRow();
+                    nowOutputRow = new CsvRow();
                     var joinFlg = true;
                     // The match is reset for each row and looked up at most once, at the first
                     // output column that needs it.
@@ -284,27 +284,27 @@ namespace App.Analysis
                                     double resultVal;
                                     if (info.AnonymousFlg)
                                     {
-                                        _nowOutputLow.Add("匿名");
+                                        nowOutputRow.Add("匿名");
                                     }
                                     else if (dr[outputCnt] == DBNull.Value)
                                     {
-                                        _nowOutputLow.Add("");
+                                        nowOutputRow.Add("");
                                     }
                                     else if (double.TryParse(dr[outputCnt].ToString(), out resultVal))
                                     {
                                         if (Double.IsNaN(resultVal))
                                         {
-                                            _nowOutputLow.Add("データ不正");
+                                            nowOutputRow.Add("データ不正");
                                         }
                                         else
                                         {
-                                            _nowOutputLow.Add(dr[outputCnt].ToString());
+                                            nowOutputRow.Add(dr[outputCnt].ToString());
                                         }
 
                                     }
                                     else
                                     {
-                                        _nowOutputLow.Add("データ不正");
+                                        nowOutputRow.Add("データ不正");
                                     }
                                     // Clearing here keeps each analysis row's calculation
                                     // independent of the previous one.
@@ -316,34 +316,34 @@ namespace App.Analysis
                                     {   // マスタファイル列
                                         if (info.AnonymousFlg)
                                         {
-                                            _nowOutputLow.Add("匿名");
+                                            nowOutputRow.Add("匿名");
                                         }
                                         else if (joinMasterLine < 0)
                                         {
-                                            _nowOutputLow.Add("");
+                                            nowOutputRow.Add("");
                                         }
                                         else if (_mstRowList[joinMasterLine].ColVal.Length > targetIndex)
                                         {
-                                            _nowOutputLow.Add(_mstRowList[joinMasterLine].ColVal[targetIndex].ToString());
+                                            nowOutputRow.Add(_mstRowList[joinMasterLine].ColVal[targetIndex].ToString());
                                         }
                                         else
                                         {
-                                            _nowOutputLow.Add("");
+                                            nowOutputRow.Add("");
                                         }
                                     }
                                     else
                                     {   // 分析ファイル列
                                         if (info.AnonymousFlg)
                                         {
-                                            _nowOutputLow.Add("匿名");
+                                            nowOutputRow.Add("匿名");
                                         }
                                         else if (_csvRowList[i].ColVal.Length > targetIndex)
                                         {
-                                            _nowOutputLow.Add(_csvRowList[i].ColVal[targetIndex].ToString());
+                                            nowOutputRow.Add(_csvRowList[i].ColVal[targetIndex].ToString());
                                         }
                                         else
                                         {
-                                            _nowOutputLow.Add("");
+                                            nowOutputRow.Add("");
                                         }
                                     }
                                 }
@@ -356,7 +356,7 @@ namespace App.Analysis
                         // 結合に成功していたら出力
                         if (joinFlg)
                         {
-                            _outputRowList.Add(_nowOutputLow);
+                            _outputRowList.Add(nowOutputRow);
                             // Progress is reported only on every 321st row index, and only when
                             // that row was kept. For example, rows 321 and 642 report, while a
                             // dropped row 963 does not. Sleep(1) gives the UI thread time to
