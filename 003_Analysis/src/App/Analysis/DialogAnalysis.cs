@@ -406,7 +406,7 @@ namespace App.Analysis
         private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Only ProgressInfo payloads update the controls.
-            if (e.UserState != null && e.UserState is ProgressInfo && e.UserState is ProgressInfo)
+            if (e.UserState != null && e.UserState is ProgressInfo)
             {
                 progressBar.Maximum = (e.UserState as ProgressInfo).DataMaxCnt;
                 progressBar.Value = (e.UserState as ProgressInfo).DataCnt;
