@@ -159,7 +159,7 @@ namespace App.Analysis
         /// <summary>ビューのマウスダウンイベント</summary>
         /// <param name="sender">イベント発生オブジェクト</param>
         /// <param name="e">イベント引数</param>
-        private void dgvBaseData_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvAnalysisData_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             // 透明化端子制御処理
             trnspcyPreview.Visible = false;
@@ -415,7 +415,7 @@ namespace App.Analysis
             this.dgvAnalysisData.Size = new System.Drawing.Size(489, 311);
             this.dgvAnalysisData.TabIndex = 0;
             this.dgvAnalysisData.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.gridView_CellFormatting);
-            this.dgvAnalysisData.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvBaseData_CellMouseDown);
+            this.dgvAnalysisData.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvAnalysisData_CellMouseDown);
             this.dgvAnalysisData.DragEnter += new System.Windows.Forms.DragEventHandler(this.dgvDragEnter);
             // 
             // labelFileName
