@@ -166,7 +166,7 @@ namespace App.Analysis
 
             int nRowNo = e.RowIndex;
             int nColNo = e.ColumnIndex;
-            int nDataCode = 0;
+            int nDataIndex = 0;
 
             // ダブルクリックは処理未対応
             if (e.Button == MouseButtons.Left && e.Clicks >= 2)
@@ -224,13 +224,13 @@ namespace App.Analysis
                     {
                         var dgvColumn = dgvAnalysisData.Columns[nColNo];
                         // 列Indexを取得
-                        nDataCode = (int)dgvColumn.Tag;
+                        nDataIndex = (int)dgvColumn.Tag;
                         string[] strColumnValues = (string[])dgvAnalysisData[nColNo, i].Value;
 
                         //値が空文字の場合は処理を飛ばす
-                        if (strColumnValues.Length > nDataCode && strColumnValues[nDataCode] != string.Empty)
+                        if (strColumnValues.Length > nDataIndex && strColumnValues[nDataIndex] != string.Empty)
                         {
-                            dataTypeCode = AppLibrary.GetColumnTypeCode(dataTypeCode, strColumnValues[nDataCode]);
+                            dataTypeCode = AppLibrary.GetColumnTypeCode(dataTypeCode, strColumnValues[nDataIndex]);
 
                             // 行の値に文字型が設定されたらbreak
                             if (dataTypeCode == DataTypeCode.String)
