@@ -98,7 +98,7 @@ namespace App.Analysis
             {
                 // 読み込みデータをデータグリッドにセットする(表示するレコード件数のみ)
                 int offset = 0;
-                int count = 100;
+                int count = AppConst.PREVIEW_MAX_LINE;
 
                 if (isFirstRowHeader)
                 {
