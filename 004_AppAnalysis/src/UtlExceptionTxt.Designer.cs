@@ -73,7 +73,7 @@ namespace App.Analysis
       this.rtbOperationString.Size = new System.Drawing.Size(218, 85);
       this.rtbOperationString.TabIndex = 3;
       this.rtbOperationString.Text = StringResolver.bl(1723010458);
-      this.rtbOperationString.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.RichTextBox1_KeyPress);
+      this.rtbOperationString.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.rtbOperationString_KeyPress);
       // 
       // btnKey02
       // 

@@ -154,7 +154,7 @@ namespace App.Analysis
     /// <summary>
     /// RichEdit入力イベント
     /// </summary>
-    private void RichTextBox1_KeyPress(object sender, KeyPressEventArgs e)
+    private void rtbOperationString_KeyPress(object sender, KeyPressEventArgs e)
     {
       // Keys pass only if they are digits, ASCII letters, Enter, backspace, space, or the codes 40
       // to 43 and 45 to 47; the comma, code 44, and every other character is swallowed. Pasted
