@@ -17,9 +17,9 @@ namespace App.Resource
       /// <summary>前週</summary>
       public const string LW_CD = "{LW}";
       /// <summary>左丸かっこ</summary>
-      public const string PARLENTHESIS_D_CD = "(";
+      public const string PARENTHESIS_LEFT_CD = "(";
       /// <summary>右丸かっこ</summary>
-      public const string PARLENTHESIS_L_CD = ")";
+      public const string PARENTHESIS_RIGHT_CD = ")";
       /// <summary>空白</summary>
       public const string SPACE_CD = " ";
       /// <summary>「+」連続</summary>

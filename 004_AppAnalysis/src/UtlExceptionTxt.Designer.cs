@@ -294,7 +294,7 @@ namespace App.Analysis
       this.btnParenthesisD.Name = "btnParenthesisD";
       this.btnParenthesisD.Size = new System.Drawing.Size(36, 24);
       this.btnParenthesisD.TabIndex = 17;
-      this.btnParenthesisD.Tag = App.Resource.StringConst.Exception.PARLENTHESIS_D_CD;
+      this.btnParenthesisD.Tag = App.Resource.StringConst.Exception.PARENTHESIS_LEFT_CD;
       this.btnParenthesisD.Text = StringResolver.bl(1723010116);
       this.btnParenthesisD.UseVisualStyleBackColor = true;
       this.btnParenthesisD.Click += new System.EventHandler(this.Number_Click);
@@ -310,7 +310,7 @@ namespace App.Analysis
       this.btnParenthesisL.Name = "btnParenthesisL";
       this.btnParenthesisL.Size = new System.Drawing.Size(36, 24);
       this.btnParenthesisL.TabIndex = 18;
-      this.btnParenthesisL.Tag = App.Resource.StringConst.Exception.PARLENTHESIS_L_CD;
+      this.btnParenthesisL.Tag = App.Resource.StringConst.Exception.PARENTHESIS_RIGHT_CD;
       this.btnParenthesisL.Text = StringResolver.bl(1723010093);
       this.btnParenthesisL.UseVisualStyleBackColor = true;
       this.btnParenthesisL.Click += new System.EventHandler(this.Number_Click);

@@ -243,7 +243,7 @@ namespace App.Analysis
       for (i = 0; i < text.Length; i++)
       {
         // 右丸かっこ)
-        if (text.Substring(i, 1) == App.Resource.StringConst.Exception.PARLENTHESIS_L_CD)
+        if (text.Substring(i, 1) == App.Resource.StringConst.Exception.PARENTHESIS_RIGHT_CD)
         {
           // Each closing bracket is counted down at once, so a ")" before any "(" drives the count
           // below zero and stops the scan; "A)(" fails even though the totals are equal.
@@ -255,7 +255,7 @@ namespace App.Analysis
           }
         }
         // 左丸かっこ(
-        if (text.Substring(i, 1) == App.Resource.StringConst.Exception.PARLENTHESIS_D_CD)
+        if (text.Substring(i, 1) == App.Resource.StringConst.Exception.PARENTHESIS_LEFT_CD)
         {
           parenthesis++;
         }
