@@ -37,8 +37,8 @@ namespace App.Analysis
       this.btnFunction2 = new System.Windows.Forms.Button();
       this.btnFunction3 = new System.Windows.Forms.Button();
       this.btnFunction4 = new System.Windows.Forms.Button();
-      this.btnParenthesisD = new System.Windows.Forms.Button();
-      this.btnParenthesisL = new System.Windows.Forms.Button();
+      this.btnParenthesisLeft = new System.Windows.Forms.Button();
+      this.btnParenthesisRight = new System.Windows.Forms.Button();
       this.btnDelete = new System.Windows.Forms.Button();
       this.btnAddException = new System.Windows.Forms.Button();
       this.utlColumnName = new UtlTextBoxPlaceHolder();
@@ -283,37 +283,37 @@ namespace App.Analysis
       this.btnFunction4.UseVisualStyleBackColor = true;
       this.btnFunction4.Click += new System.EventHandler(this.Number_Click);
       // 
-      // btnParenthesisD
+      // btnParenthesisLeft
       // 
-      this.btnParenthesisD.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnParenthesisD.FlatAppearance.MouseOverBackColor = System.Drawing.Color.RoyalBlue;
-      this.btnParenthesisD.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-      this.btnParenthesisD.Font = new System.Drawing.Font(StringResolver.bl(1723008150), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-      this.btnParenthesisD.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(150)))), ((int)(((byte)(175)))), ((int)(((byte)(255)))));
-      this.btnParenthesisD.Location = new System.Drawing.Point(53, 220);
-      this.btnParenthesisD.Name = "btnParenthesisD";
-      this.btnParenthesisD.Size = new System.Drawing.Size(36, 24);
-      this.btnParenthesisD.TabIndex = 17;
-      this.btnParenthesisD.Tag = App.Resource.StringConst.Exception.PARENTHESIS_LEFT_CD;
-      this.btnParenthesisD.Text = StringResolver.bl(1723010116);
-      this.btnParenthesisD.UseVisualStyleBackColor = true;
-      this.btnParenthesisD.Click += new System.EventHandler(this.Number_Click);
+      this.btnParenthesisLeft.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.btnParenthesisLeft.FlatAppearance.MouseOverBackColor = System.Drawing.Color.RoyalBlue;
+      this.btnParenthesisLeft.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+      this.btnParenthesisLeft.Font = new System.Drawing.Font(StringResolver.bl(1723008150), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+      this.btnParenthesisLeft.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(150)))), ((int)(((byte)(175)))), ((int)(((byte)(255)))));
+      this.btnParenthesisLeft.Location = new System.Drawing.Point(53, 220);
+      this.btnParenthesisLeft.Name = "btnParenthesisLeft";
+      this.btnParenthesisLeft.Size = new System.Drawing.Size(36, 24);
+      this.btnParenthesisLeft.TabIndex = 17;
+      this.btnParenthesisLeft.Tag = App.Resource.StringConst.Exception.PARENTHESIS_LEFT_CD;
+      this.btnParenthesisLeft.Text = StringResolver.bl(1723010116);
+      this.btnParenthesisLeft.UseVisualStyleBackColor = true;
+      this.btnParenthesisLeft.Click += new System.EventHandler(this.Number_Click);
       // 
-      // btnParenthesisL
+      // btnParenthesisRight
       // 
-      this.btnParenthesisL.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnParenthesisL.FlatAppearance.MouseOverBackColor = System.Drawing.Color.RoyalBlue;
-      this.btnParenthesisL.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-      this.btnParenthesisL.Font = new System.Drawing.Font(StringResolver.bl(1723008150), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-      this.btnParenthesisL.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(150)))), ((int)(((byte)(175)))), ((int)(((byte)(255)))));
-      this.btnParenthesisL.Location = new System.Drawing.Point(97, 221);
-      this.btnParenthesisL.Name = "btnParenthesisL";
-      this.btnParenthesisL.Size = new System.Drawing.Size(36, 24);
-      this.btnParenthesisL.TabIndex = 18;
-      this.btnParenthesisL.Tag = App.Resource.StringConst.Exception.PARENTHESIS_RIGHT_CD;
-      this.btnParenthesisL.Text = StringResolver.bl(1723010093);
-      this.btnParenthesisL.UseVisualStyleBackColor = true;
-      this.btnParenthesisL.Click += new System.EventHandler(this.Number_Click);
+      this.btnParenthesisRight.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.btnParenthesisRight.FlatAppearance.MouseOverBackColor = System.Drawing.Color.RoyalBlue;
+      this.btnParenthesisRight.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+      this.btnParenthesisRight.Font = new System.Drawing.Font(StringResolver.bl(1723008150), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+      this.btnParenthesisRight.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(150)))), ((int)(((byte)(175)))), ((int)(((byte)(255)))));
+      this.btnParenthesisRight.Location = new System.Drawing.Point(97, 221);
+      this.btnParenthesisRight.Name = "btnParenthesisRight";
+      this.btnParenthesisRight.Size = new System.Drawing.Size(36, 24);
+      this.btnParenthesisRight.TabIndex = 18;
+      this.btnParenthesisRight.Tag = App.Resource.StringConst.Exception.PARENTHESIS_RIGHT_CD;
+      this.btnParenthesisRight.Text = StringResolver.bl(1723010093);
+      this.btnParenthesisRight.UseVisualStyleBackColor = true;
+      this.btnParenthesisRight.Click += new System.EventHandler(this.Number_Click);
       // 
       // btnDelete
       // 
@@ -379,8 +379,8 @@ namespace App.Analysis
       this.Controls.Add(this.utlColumnName);
       this.Controls.Add(this.btnAddException);
       this.Controls.Add(this.btnDelete);
-      this.Controls.Add(this.btnParenthesisL);
-      this.Controls.Add(this.btnParenthesisD);
+      this.Controls.Add(this.btnParenthesisRight);
+      this.Controls.Add(this.btnParenthesisLeft);
       this.Controls.Add(this.btnFunction4);
       this.Controls.Add(this.btnFunction3);
       this.Controls.Add(this.btnFunction2);
@@ -419,8 +419,8 @@ namespace App.Analysis
     private System.Windows.Forms.Button btnFunction2;
     private System.Windows.Forms.Button btnFunction3;
     private System.Windows.Forms.Button btnFunction4;
-    private System.Windows.Forms.Button btnParenthesisD;
-    private System.Windows.Forms.Button btnParenthesisL;
+    private System.Windows.Forms.Button btnParenthesisLeft;
+    private System.Windows.Forms.Button btnParenthesisRight;
     private System.Windows.Forms.Button btnDelete;
     public System.Windows.Forms.Button btnAddException;
     public System.Windows.Forms.RichTextBox rtbOperationString;
