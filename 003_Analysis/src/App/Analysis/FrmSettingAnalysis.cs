@@ -45,11 +45,11 @@ namespace App.Analysis
         /// <summary>
         /// 分析データ(INPUTデータ)
         /// </summary>
-        private List<CsvRow> _outDataList = null;
+        private List<CsvRow> _analysisDataList = null;
         /// <summary>
         /// マスタデータ(INPUT2データ)
         /// </summary>
-        private List<CsvRow> _inpDataList = null;
+        private List<CsvRow> _masterDataList = null;
         /// <summary>
         /// ドラッグ開始時の座標
         /// </summary>
@@ -69,35 +69,35 @@ namespace App.Analysis
         /// <summary>
         /// 分析データファイル名
         /// </summary>
-        private string _outAnalysisFileName;
+        private string _analysisFileName;
         /// <summary>
         /// 分析データファイルの種類
         /// </summary>
-        private FileTypeCode _outAnalysisFileTypeCode;
+        private FileTypeCode _analysisFileTypeCode;
         /// <summary>
         /// マスタデータファイル名
         /// </summary>
-        private string _inpAnalysisFileName;
+        private string _masterFileName;
         /// <summary>
         /// マスタデータファイルの種類
         /// </summary>
-        private FileTypeCode _inpAnalysisFileTypeCode;
+        private FileTypeCode _masterFileTypeCode;
         /// <summary>
         /// 分析データファイル・ヘッダフラグ
         /// </summary>
-        private bool _outAnalysisIsHeaderRow;
+        private bool _analysisIsHeaderRow;
         /// <summary>
         /// マスタデータファイル・ヘッダフラグ
         /// </summary>
-        private bool _inpAnalysisIsHeaderRow;
+        private bool _masterIsHeaderRow;
         /// <summary>
         /// 分析データファイル・シート名
         /// </summary>
-        private string _outAnalysisSheetName;
+        private string _analysisSheetName;
         /// <summary>
         /// マスタデータファイル・シート名
         /// </summary>
-        private string _inpAnalysisSheetName;
+        private string _masterSheetName;
         /// <summary>
         /// デリゲート
         /// </summary>
@@ -259,11 +259,11 @@ namespace App.Analysis
             dialogFileWizard.BeginDialog(this, FunctionCode.ANALYSIS_L, Class.FileDialogType.IMPORT_ANALYSIS, FileTypeCode.UNKNOWN, true);
             if (dialogFileWizard.DialogResult == DialogResult.OK)
             {
-                this._outAnalysisFileTypeCode = dialogFileWizard.SettingFileType;
-                this._outAnalysisIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
-                this._outAnalysisFileName = dialogFileWizard.OpenFilePath;
-                this._outAnalysisSheetName = dialogFileWizard.SheetName;
-                PrepareDataImport(FunctionCode.ANALYSIS_L, this._outAnalysisFileTypeCode, this._outAnalysisFileName, this._outAnalysisSheetName);
+                this._analysisFileTypeCode = dialogFileWizard.SettingFileType;
+                this._analysisIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
+                this._analysisFileName = dialogFileWizard.OpenFilePath;
+                this._analysisSheetName = dialogFileWizard.SheetName;
+                PrepareDataImport(FunctionCode.ANALYSIS_L, this._analysisFileTypeCode, this._analysisFileName, this._analysisSheetName);
             }
             dialogFileWizard.Dispose();
         }
@@ -278,11 +278,11 @@ namespace App.Analysis
             dialogFileWizard.BeginDialog(this, FunctionCode.ANALYSIS_R, Class.FileDialogType.IMPORT_ANALYSIS, FileTypeCode.UNKNOWN, true);
             if (dialogFileWizard.DialogResult == DialogResult.OK)
             {
-                this._inpAnalysisFileTypeCode = dialogFileWizard.SettingFileType;
-                this._inpAnalysisIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
-                this._inpAnalysisFileName = dialogFileWizard.OpenFilePath;
-                this._inpAnalysisSheetName = dialogFileWizard.SheetName;
-                PrepareDataImport(FunctionCode.ANALYSIS_R, this._inpAnalysisFileTypeCode, this._inpAnalysisFileName, this._inpAnalysisSheetName);
+                this._masterFileTypeCode = dialogFileWizard.SettingFileType;
+                this._masterIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
+                this._masterFileName = dialogFileWizard.OpenFilePath;
+                this._masterSheetName = dialogFileWizard.SheetName;
+                PrepareDataImport(FunctionCode.ANALYSIS_R, this._masterFileTypeCode, this._masterFileName, this._masterSheetName);
             }
         }
         /// <summary>
@@ -784,7 +784,7 @@ namespace App.Analysis
             columnSetting.ColumnName = sourceGrid.Columns[colIndex].HeaderText;
             columnSetting.ColumnTypeCd = ColumnTypeCode.Analysis;
             columnSetting.ColumnRefFuncCd = FunctionCode.ANALYSIS_L;
-            columnSetting.ColumnRefFileName = Path.GetFileName(_outAnalysisFileName);
+            columnSetting.ColumnRefFileName = Path.GetFileName(_analysisFileName);
             columnSetting.ColumnRefIndex = colIndex;
             columnSetting.ColumnException = string.Empty;
 
@@ -861,7 +861,7 @@ namespace App.Analysis
             columnSetting.ColumnHeaderName = OpenXmlLibrary.GetColumnName(_csId);
             columnSetting.ColumnName = sourceGrid.Columns[colIndex].HeaderText;
             columnSetting.ColumnTypeCd = ColumnTypeCode.Master;
-            columnSetting.ColumnRefFileName = Path.GetFileName(_inpAnalysisFileName);
+            columnSetting.ColumnRefFileName = Path.GetFileName(_masterFileName);
             columnSetting.ColumnRefFuncCd = FunctionCode.ANALYSIS_R;
             columnSetting.ColumnRefIndex = colIndex;
             columnSetting.ColumnException = string.Empty;
@@ -936,7 +936,7 @@ namespace App.Analysis
                     DialogAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteAnalysis);
                     // BeginDialog runs while CompleteExecuteAnalysis sets AnalysisRowList. A failed
                     // or cancelled run leaves the list unset and the form open.
-                    DialogAnalysis.BeginDialog(this, this._outDataList, this._inpDataList, utlSetting);
+                    DialogAnalysis.BeginDialog(this, this._analysisDataList, this._masterDataList, utlSetting);
                     DialogAnalysis.Dispose();
                     if (this.AnalysisRowList != null)
                     {
@@ -951,7 +951,7 @@ namespace App.Analysis
                 else
                 {
                     FrmAnalysisData analysisViewer = new FrmAnalysisData();
-                    analysisViewer.BeginForm(this, this._outDataList, this._inpDataList, utlSetting);
+                    analysisViewer.BeginForm(this, this._analysisDataList, this._masterDataList, utlSetting);
                     analysisViewer.Dispose();
                 }
             }
@@ -1102,14 +1102,14 @@ namespace App.Analysis
         private AnalysisSettingInfo GetUtlSetting()
         {
             AnalysisSettingInfo result = new AnalysisSettingInfo();
-            result.AnalysisFileNameLeft = _outAnalysisFileName;
-            result.AnalysisFileTypeLeft = _outAnalysisFileTypeCode;
-            result.AnalysisFile_IsHeaderRowLeft = _outAnalysisIsHeaderRow;
-            result.AnalysisFile_SheetNameLeft = _outAnalysisSheetName;
-            result.AnalysisFileNameRight = _inpAnalysisFileName;
-            result.AnalysisFileTypeRight = _inpAnalysisFileTypeCode;
-            result.AnalysisFile_IsHeaderRowRight = _inpAnalysisIsHeaderRow;
-            result.AnalysisFile_SheetNameRight = _inpAnalysisSheetName;
+            result.AnalysisFileNameLeft = _analysisFileName;
+            result.AnalysisFileTypeLeft = _analysisFileTypeCode;
+            result.AnalysisFile_IsHeaderRowLeft = _analysisIsHeaderRow;
+            result.AnalysisFile_SheetNameLeft = _analysisSheetName;
+            result.AnalysisFileNameRight = _masterFileName;
+            result.AnalysisFileTypeRight = _masterFileTypeCode;
+            result.AnalysisFile_IsHeaderRowRight = _masterIsHeaderRow;
+            result.AnalysisFile_SheetNameRight = _masterSheetName;
             var ctrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("chkOuterJoin", true));
             if (ctrl != null)
             {
@@ -1165,28 +1165,28 @@ namespace App.Analysis
                     serializer = new XmlSerializer(typeof(AnalysisSettingInfo));
                     utlSetting = (AnalysisSettingInfo)serializer.Deserialize(stream);
                 }
-                this._outAnalysisFileName = utlSetting.AnalysisFileNameLeft;
-                this._outAnalysisFileTypeCode = utlSetting.AnalysisFileTypeLeft;
-                this._outAnalysisIsHeaderRow = utlSetting.AnalysisFile_IsHeaderRowLeft;
-                this._outAnalysisSheetName = utlSetting.AnalysisFile_SheetNameLeft;
-                this._inpAnalysisFileName = utlSetting.AnalysisFileNameRight;
-                this._inpAnalysisFileTypeCode = utlSetting.AnalysisFileTypeRight;
-                this._inpAnalysisIsHeaderRow = utlSetting.AnalysisFile_IsHeaderRowRight;
-                this._inpAnalysisSheetName = utlSetting.AnalysisFile_SheetNameRight;
-                if (File.Exists(this._outAnalysisFileName) && this.IsContinueFlg == false &&
+                this._analysisFileName = utlSetting.AnalysisFileNameLeft;
+                this._analysisFileTypeCode = utlSetting.AnalysisFileTypeLeft;
+                this._analysisIsHeaderRow = utlSetting.AnalysisFile_IsHeaderRowLeft;
+                this._analysisSheetName = utlSetting.AnalysisFile_SheetNameLeft;
+                this._masterFileName = utlSetting.AnalysisFileNameRight;
+                this._masterFileTypeCode = utlSetting.AnalysisFileTypeRight;
+                this._masterIsHeaderRow = utlSetting.AnalysisFile_IsHeaderRowRight;
+                this._masterSheetName = utlSetting.AnalysisFile_SheetNameRight;
+                if (File.Exists(this._analysisFileName) && this.IsContinueFlg == false &&
                     MessageBox.Show(this, global::ana.Properties.Resources.STR_AVAILABLE_ANALYSIS_DATA,
                     global::ana.Properties.Resources.STR_Confirm,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    PrepareDataImport(FunctionCode.ANALYSIS_L, this._outAnalysisFileTypeCode, this._outAnalysisFileName, this._outAnalysisSheetName);
+                    PrepareDataImport(FunctionCode.ANALYSIS_L, this._analysisFileTypeCode, this._analysisFileName, this._analysisSheetName);
                 }
 
-                if (File.Exists(this._inpAnalysisFileName) && this.IsContinueFlg == false &&
+                if (File.Exists(this._masterFileName) && this.IsContinueFlg == false &&
                     MessageBox.Show(this, global::ana.Properties.Resources.STR_AVAILABLE_TARGET_DATA,
                     global::ana.Properties.Resources.STR_Confirm,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    PrepareDataImport(FunctionCode.ANALYSIS_R, this._inpAnalysisFileTypeCode, this._inpAnalysisFileName, this._inpAnalysisSheetName);
+                    PrepareDataImport(FunctionCode.ANALYSIS_R, this._masterFileTypeCode, this._masterFileName, this._masterSheetName);
                 }
                 var ctrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("chkOuterJoin", true));
                 if (ctrl != null)
@@ -1747,7 +1747,7 @@ namespace App.Analysis
             };
 
             //条件１：分析データファイルの存在をチェック
-            if (!File.Exists(this._outAnalysisFileName))
+            if (!File.Exists(this._analysisFileName))
             {
                 result.ResultCode = ResultCode.Failure;
                 result.Message +=
@@ -1881,11 +1881,11 @@ namespace App.Analysis
         {
 
             //UIデータ初期化
-            this._outDataList = CsvRowList;
-            this._outAnalysisFileName = FileName;
+            this._analysisDataList = CsvRowList;
+            this._analysisFileName = FileName;
 
             UtlAnalysisSetting utlAnalysisSetting = new UtlAnalysisSetting();
-            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_L, this._outDataList, this._outAnalysisIsHeaderRow);
+            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_L, this._analysisDataList, this._analysisIsHeaderRow);
             utlAnalysisSetting.Width = panelAnalysisData.Panel1.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel1.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
@@ -1919,11 +1919,11 @@ namespace App.Analysis
         private void PrepareModifiedDataMaster(List<CsvRow> CsvRowList, string FileName, bool EnabledFlg = true)
         {
             //UIデータ初期化
-            this._inpDataList = CsvRowList;
-            this._inpAnalysisFileName = FileName;
+            this._masterDataList = CsvRowList;
+            this._masterFileName = FileName;
 
             UtlAnalysisSetting utlAnalysisSetting = new UtlAnalysisSetting();
-            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_R, this._inpDataList, this._inpAnalysisIsHeaderRow);
+            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_R, this._masterDataList, this._masterIsHeaderRow);
             utlAnalysisSetting.Width = panelAnalysisData.Panel2.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel2.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
