@@ -1697,13 +1697,13 @@ namespace App.Analysis
                     DialogCsv.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
                     // Comma and tab files share one loader and differ only in the separator passed
                     // in.
-                    DialogCsv.BeginDialog(this, dataFileName, ','.ToString());//CSVファイル読込実行
+                    DialogCsv.BeginDialog(this, dataFileName, AppConst.CSV_DEMILITER_COMMA.ToString());//CSVファイル読込実行
                     DialogCsv.Dispose();
                     break;
                 case FileTypeCode.CSV_TAB:
                     DialogLoadCsv dialogTsv = new DialogLoadCsv();
                     dialogTsv.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
-                    dialogTsv.BeginDialog(this, dataFileName, '\t'.ToString());//CSVファイル読込実行
+                    dialogTsv.BeginDialog(this, dataFileName, AppConst.CSV_DEMILITER_TAB.ToString());//CSVファイル読込実行
                     dialogTsv.Dispose();
                     break;
                 case FileTypeCode.EF_FILE:
