@@ -365,15 +365,15 @@ namespace App.Analysis
                             {
                                 if (colIndex == x)
                                 {
-                                    dgvAnalysisData[x, 4].Style.BackColor = AppColor.SelectCol;
-                                    dgvAnalysisData[x, 4].Value = dropColumnInfo.ColumnName;
-                                    dgvAnalysisData[x, 8].Value = dropColumnInfo.ColumnRefIndex;
+                                    dgvAnalysisData[x, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.SelectCol;
+                                    dgvAnalysisData[x, AppConst.SETTING_MASTER_ROW].Value = dropColumnInfo.ColumnName;
+                                    dgvAnalysisData[x, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value = dropColumnInfo.ColumnRefIndex;
                                 }
                                 else
                                 {
-                                    dgvAnalysisData[x, 4].Style.BackColor = AppColor.Disabled;
-                                    dgvAnalysisData[x, 4].Value = string.Empty;
-                                    dgvAnalysisData[x, 8].Value = -1;
+                                    dgvAnalysisData[x, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.Disabled;
+                                    dgvAnalysisData[x, AppConst.SETTING_MASTER_ROW].Value = string.Empty;
+                                    dgvAnalysisData[x, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value = -1;
                                 }
                             }
                         }
@@ -537,7 +537,7 @@ namespace App.Analysis
                 // have no row 0 value. The press must also be away from the left and right resize
                 // borders so that column resizing still works.
                 if (colIndex > 0 && e.X < dgvAnalysisData.Columns[colIndex].Width - SystemInformation.HorizontalResizeBorderThickness &&
-                    e.X > SystemInformation.HorizontalResizeBorderThickness && dgvAnalysisData[colIndex, 0].Value != null)
+                    e.X > SystemInformation.HorizontalResizeBorderThickness && dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value != null)
                 {
                     _dragStartPoint = new Point(e.X, e.Y);
                 }
@@ -574,7 +574,7 @@ namespace App.Analysis
                     _dragStartPoint.Y - (SystemInformation.DragSize.Height / 2),
                     SystemInformation.DragSize.Width,
                     SystemInformation.DragSize.Height).Contains(e.X, e.Y) &&
-                    dgvAnalysisData[colIndex, 0].Value != null)
+                    dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value != null)
                 {
                     dragInfo = new DragDropColumnInfo();
                     var columnSetting = GetColumnSettingInfo(colIndex);
@@ -613,7 +613,7 @@ namespace App.Analysis
                         }
                         dgvAnalysisData.Rows[e.RowIndex].HeaderCell.Style.BackColor = AppColor.SelectRow;
                         // Only setting columns have row 9. Spacers skip the source highlighting.
-                        if (dgvAnalysisData[e.ColumnIndex, 9].Value != null)
+                        if (dgvAnalysisData[e.ColumnIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value != null)
                         {
                             ColumnSettingInfo cs = GetColumnSettingInfo(e.ColumnIndex);
                             // Clears old highlights in both source grids before marking the new
@@ -758,11 +758,11 @@ namespace App.Analysis
                 // most one cell is affected.
                 foreach (DataGridViewCell dgvc in dgvAnalysisData.SelectedCells)
                 {
-                    if (dgvc.ColumnIndex >= 0 && dgvc.RowIndex == 4)
+                    if (dgvc.ColumnIndex >= 0 && dgvc.RowIndex == AppConst.SETTING_MASTER_ROW)
                     {
-                        dgvAnalysisData[dgvc.ColumnIndex, 4].Style.BackColor = AppColor.Disabled;
-                        dgvAnalysisData[dgvc.ColumnIndex, 4].Value = string.Empty;
-                        dgvAnalysisData[dgvc.ColumnIndex, 8].Value = -1;
+                        dgvAnalysisData[dgvc.ColumnIndex, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.Disabled;
+                        dgvAnalysisData[dgvc.ColumnIndex, AppConst.SETTING_MASTER_ROW].Value = string.Empty;
+                        dgvAnalysisData[dgvc.ColumnIndex, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value = -1;
                         SetEnabledListColor();
                         break;
                     }
@@ -1034,8 +1034,8 @@ namespace App.Analysis
                 }
                 else
                 {
-                    dgvAnalysisData[((UtlExceptionTxt)ctrl[0]).EditColumnIndex, 0].Value = ((UtlExceptionTxt)ctrl[0]).utlColumnName.Text;
-                    dgvAnalysisData[((UtlExceptionTxt)ctrl[0]).EditColumnIndex, 5].Value = ((UtlExceptionTxt)ctrl[0]).rtbOperationString.Text;
+                    dgvAnalysisData[((UtlExceptionTxt)ctrl[0]).EditColumnIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value = ((UtlExceptionTxt)ctrl[0]).utlColumnName.Text;
+                    dgvAnalysisData[((UtlExceptionTxt)ctrl[0]).EditColumnIndex, AppConst.SETTING_EXCEPTION_ROW].Value = ((UtlExceptionTxt)ctrl[0]).rtbOperationString.Text;
                 }
                 splitDataGrid.Panel2Collapsed = true;
             }
@@ -1142,7 +1142,7 @@ namespace App.Analysis
             dgvAnalysisData.EndEdit();
             for (int colIndex = 0; colIndex < dgvAnalysisData.Columns.Count; colIndex++)
             {
-                if (dgvAnalysisData[colIndex, 9].Value != null)
+                if (dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value != null)
                 {
                     ColumnSettingInfo columnSetting = GetColumnSettingInfo(colIndex);
                     result.ColumnSettingInfoList.Add(columnSetting);
@@ -1270,16 +1270,16 @@ namespace App.Analysis
             dgvAnalysisData.Rows.Add();
             dgvAnalysisData.Rows.Add();
             DataGridViewRow dgvRow;
-            dgvRow = dgvAnalysisData.Rows[0]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_ColumnName; /* [0]列名称 */
-            dgvRow = dgvAnalysisData.Rows[1]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_COLUMN_TYPE; dgvRow.ReadOnly = false; /* [1]データ型 */
-            dgvRow = dgvAnalysisData.Rows[2]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_ColumnOutput; dgvRow.ReadOnly = false;/* [2]出力有無 */
-            dgvRow = dgvAnalysisData.Rows[3]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_CLEARTEXT; dgvRow.ReadOnly = false;/* [3]匿名化の有無 */
-            dgvRow = dgvAnalysisData.Rows[4]; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_JoinColumnName; dgvRow.ReadOnly = true; /* [4]結合列名称 */
-            dgvRow = dgvAnalysisData.Rows[5]; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_OBSERVEVAL; dgvRow.ReadOnly = true; /* [5]観測値列名称 */
-            dgvRow = dgvAnalysisData.Rows[6]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_FILENAME; dgvRow.ReadOnly = true; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled;/* [6]ファイル名称 */
-            dgvRow = dgvAnalysisData.Rows[7]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_DELETE; dgvRow.ReadOnly = false;/* [7]削除 */
-            dgvRow = dgvAnalysisData.Rows[8]; dgvRow.HeaderCell.Value = string.Empty; dgvRow.ReadOnly = true; dgvRow.Visible = false;/* [8]列連番 */
-            dgvRow = dgvAnalysisData.Rows[9]; dgvRow.HeaderCell.Value = string.Empty; dgvRow.ReadOnly = true; dgvRow.Visible = false;/* [9]設定値 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_COLUMN_NAME_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_ColumnName; /* [0]列名称 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_DATA_TYPE_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_COLUMN_TYPE; dgvRow.ReadOnly = false; /* [1]データ型 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_OUTPUT_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_ColumnOutput; dgvRow.ReadOnly = false;/* [2]出力有無 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_ANONYMOUS_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_CLEARTEXT; dgvRow.ReadOnly = false;/* [3]匿名化の有無 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_MASTER_ROW]; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_JoinColumnName; dgvRow.ReadOnly = true; /* [4]結合列名称 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_EXCEPTION_ROW]; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_OBSERVEVAL; dgvRow.ReadOnly = true; /* [5]観測値列名称 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_REFERENCE_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_FILENAME; dgvRow.ReadOnly = true; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled;/* [6]ファイル名称 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_DELETE_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_DELETE; dgvRow.ReadOnly = false;/* [7]削除 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_HIDDEN_ANALYSIS_ROW]; dgvRow.HeaderCell.Value = string.Empty; dgvRow.ReadOnly = true; dgvRow.Visible = false;/* [8]列連番 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_HIDDEN_XML_ROW]; dgvRow.HeaderCell.Value = string.Empty; dgvRow.ReadOnly = true; dgvRow.Visible = false;/* [9]設定値 */
         }
         /// <summary>
         /// ov 列設定追加処理
@@ -1305,51 +1305,51 @@ namespace App.Analysis
             dgvAnalysisData.Columns[colIndex].SortMode = DataGridViewColumnSortMode.NotSortable;
             dgvAnalysisData.Columns[colIndex].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             //[0]列名称
-            dgvAnalysisData[colIndex, 0].ReadOnly = false;
+            dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].ReadOnly = false;
             //[1]データ型
             if (columnSetting.ColumnTypeCd == ColumnTypeCode.Math)
             {
-                dgvAnalysisData[colIndex, 1].ReadOnly = true;
-                dgvAnalysisData[colIndex, 1].Style.BackColor = AppColor.Disabled;
+                dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].ReadOnly = true;
+                dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Style.BackColor = AppColor.Disabled;
             }
             else
             {
-                dgvAnalysisData[colIndex, 1] = new DataGridViewComboBoxCell();
-                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, 1]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_CHARACTER);
-                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, 1]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_DOUBLE);
-                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, 1]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_INTEGER);
-                dgvAnalysisData[colIndex, 1].ReadOnly = false;
+                dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW] = new DataGridViewComboBoxCell();
+                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_CHARACTER);
+                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_DOUBLE);
+                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_INTEGER);
+                dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].ReadOnly = false;
             }
             //[2]出力有無
-            dgvAnalysisData[colIndex, 2] = new DataGridViewCheckBoxCell();
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW] = new DataGridViewCheckBoxCell();
             // New columns default to being output and not anonymized. SetColumnSettingInfo then
             // overwrites these defaults with the setting's own flags.
-            dgvAnalysisData[colIndex, 2].Value = true;
-            dgvAnalysisData[colIndex, 2].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 2]).FlatStyle = FlatStyle.Flat;
-            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 2]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 2].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Value = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW]).FlatStyle = FlatStyle.Flat;
+            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW]).Style.ForeColor = AppColor.ButtonText;
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].ReadOnly = true;
             //[3]匿名化の有無
-            dgvAnalysisData[colIndex, 3] = new DataGridViewCheckBoxCell();
-            dgvAnalysisData[colIndex, 3].Value = false;
-            dgvAnalysisData[colIndex, 3].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 3]).FlatStyle = FlatStyle.Flat;
-            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 3]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 3].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW] = new DataGridViewCheckBoxCell();
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Value = false;
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW]).FlatStyle = FlatStyle.Flat;
+            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW]).Style.ForeColor = AppColor.ButtonText;
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].ReadOnly = true;
             //[4]結合列名称
-            dgvAnalysisData[colIndex, 4].Value = string.Empty;
-            dgvAnalysisData[colIndex, 4].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Value = string.Empty;
+            dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].ReadOnly = true;
             //[5]観測値列名称
-            dgvAnalysisData[colIndex, 5].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].ReadOnly = true;
             //[6]ファイル名称
-            dgvAnalysisData[colIndex, 6].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_REFERENCE_ROW].ReadOnly = true;
             //[7]削除
-            dgvAnalysisData[colIndex, 7] = new DataGridViewButtonCell();
-            dgvAnalysisData[colIndex, 7].Value = global::ana.Properties.Resources.STR_Delete;
-            dgvAnalysisData[colIndex, 7].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            ((DataGridViewButtonCell)dgvAnalysisData[colIndex, 7]).FlatStyle = FlatStyle.Flat;
-            ((DataGridViewButtonCell)dgvAnalysisData[colIndex, 7]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 7].ReadOnly = false;
+            dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW] = new DataGridViewButtonCell();
+            dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW].Value = global::ana.Properties.Resources.STR_Delete;
+            dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            ((DataGridViewButtonCell)dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW]).FlatStyle = FlatStyle.Flat;
+            ((DataGridViewButtonCell)dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW]).Style.ForeColor = AppColor.ButtonText;
+            dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW].ReadOnly = false;
 
             SetColumnSettingInfo(colIndex, columnSetting);
             // The counter advances for every column added, whether it comes from a drop, a
@@ -1392,7 +1392,7 @@ namespace App.Analysis
             {
                 // Reads the name from row 0. This assumes colIndex is a setting column whose name
                 // has already been filled in.
-                columnName = dgvAnalysisData[colIndex, 0].Value.ToString();
+                columnName = dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value.ToString();
             }
             UtlExceptionTxt utlException = new UtlExceptionTxt();
             utlException.BeginPanel(this, colIndex, _csId, strCode, columnName);
@@ -1481,7 +1481,7 @@ namespace App.Analysis
                     // Resets the lookup for each column so outlier columns, which have no source
                     // file, mark nothing.
                     lCtrl = null;
-                    if (dgvAnalysisData[colIndex, 9].Value != null)
+                    if (dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value != null)
                     {
                         ColumnSettingInfo columnSetting = GetColumnSettingInfo(colIndex);
                         if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
@@ -1532,38 +1532,38 @@ namespace App.Analysis
             ColumnSettingInfo columnSetting = new ColumnSettingInfo();
             try
             {
-                if (dgvAnalysisData[colIndex, 9].Value != null)
+                if (dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value != null)
                 {
-                    string xmlValue = dgvAnalysisData[colIndex, 9].Value.ToString();
+                    string xmlValue = dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value.ToString();
                     columnSetting = AppLibrary.DeserializeXml<ColumnSettingInfo>(xmlValue);
                     // The snapshot's stored index may be stale after moves, so the current grid
                     // position is used.
                     columnSetting.ColumnIndex = colIndex;
-                    columnSetting.ColumnName = dgvAnalysisData[colIndex, 0].Value.ToString();
+                    columnSetting.ColumnName = dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value.ToString();
                     // The type is mapped back from the displayed resource text. If row 1 matches
                     // none of the three texts, the type from the snapshot is kept.
-                    if (dgvAnalysisData[colIndex, 1].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_INTEGER)
+                    if (dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_INTEGER)
                     {
                         columnSetting.DataTypeCd = DataTypeCode.Integer;
                         columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_INTEGER;
                     }
-                    else if (dgvAnalysisData[colIndex, 1].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_DOUBLE)
+                    else if (dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_DOUBLE)
                     {
                         columnSetting.DataTypeCd = DataTypeCode.Double;
                         columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_DOUBLE;
                     }
-                    else if (dgvAnalysisData[colIndex, 1].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_CHARACTER)
+                    else if (dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_CHARACTER)
                     {
                         columnSetting.DataTypeCd = DataTypeCode.String;
                         columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_CHARACTER;
                     }
                     // Rows 2 and 3 must hold bools. AddColumnSettingInfo and SetColumnSettingInfo
                     // always fill them that way.
-                    columnSetting.OutputFlg = (bool)dgvAnalysisData[colIndex, 2].Value;
-                    columnSetting.AnonymousFlg = (bool)dgvAnalysisData[colIndex, 3].Value;
-                    if (dgvAnalysisData[colIndex, 5].Value != null)
+                    columnSetting.OutputFlg = (bool)dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Value;
+                    columnSetting.AnonymousFlg = (bool)dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Value;
+                    if (dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].Value != null)
                     {
-                        columnSetting.ColumnException = dgvAnalysisData[colIndex, 5].Value.ToString();
+                        columnSetting.ColumnException = dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].Value.ToString();
                         // A non-empty outlier expression makes the column an outlier column. The
                         // join check below runs afterwards and can override this.
                         if (columnSetting.ColumnException != string.Empty)
@@ -1571,12 +1571,12 @@ namespace App.Analysis
                             columnSetting.ColumnTypeCd = ColumnTypeCode.Math;
                         }
                     }
-                    if (dgvAnalysisData[colIndex, 4].Value != null)
+                    if (dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Value != null)
                     {
-                        columnSetting.JoinColumnName = dgvAnalysisData[colIndex, 4].Value.ToString();
+                        columnSetting.JoinColumnName = dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Value.ToString();
                         // Row 8 holds an int, and -1 means no join. That value is written by the
                         // drop, Delete-key and set paths.
-                        columnSetting.JoinColumnIndex = (int)dgvAnalysisData[colIndex, 8].Value;
+                        columnSetting.JoinColumnIndex = (int)dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value;
                         if (columnSetting.JoinColumnIndex >= 0)
                         {
                             // A join index of 0 or more takes precedence over every other type.
@@ -1619,55 +1619,55 @@ namespace App.Analysis
         private void SetColumnSettingInfo(int colIndex, ColumnSettingInfo columnSetting)
         {
             //[0]列名称
-            dgvAnalysisData[colIndex, 0].Value = columnSetting.ColumnName;
+            dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value = columnSetting.ColumnName;
             //[1]データ型
-            dgvAnalysisData[colIndex, 1].Value = columnSetting.DataTypeName;
+            dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Value = columnSetting.DataTypeName;
             //[2]出力有無
-            dgvAnalysisData[colIndex, 2].Value = columnSetting.OutputFlg;
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Value = columnSetting.OutputFlg;
             //[3]匿名化の有無
-            dgvAnalysisData[colIndex, 3].Value = columnSetting.AnonymousFlg;
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Value = columnSetting.AnonymousFlg;
             //[5]値外れ値処置
-            dgvAnalysisData[colIndex, 5].Value = columnSetting.ColumnException;
+            dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].Value = columnSetting.ColumnException;
             //[4]結合列名称
-            dgvAnalysisData[colIndex, 4].Value = columnSetting.JoinColumnName;
+            dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Value = columnSetting.JoinColumnName;
             //[6]ファイル名称
-            dgvAnalysisData[colIndex, 6].Value = Path.GetFileName(columnSetting.ColumnRefFileName);
+            dgvAnalysisData[colIndex, AppConst.SETTING_REFERENCE_ROW].Value = Path.GetFileName(columnSetting.ColumnRefFileName);
             //[8]结合列インデックス
-            dgvAnalysisData[colIndex, 8].Value = columnSetting.JoinColumnIndex;
+            dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value = columnSetting.JoinColumnIndex;
             //[9]設定値
-            dgvAnalysisData[colIndex, 9].Value = AppLibrary.SerializeXml(columnSetting);
+            dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value = AppLibrary.SerializeXml(columnSetting);
             // The join cell is highlighted only when both a name and an index of 0 or more are
             // present. This matches how GetColumnSettingInfo treats an index of 0 or more as a
             // join.
             if (columnSetting.JoinColumnName != string.Empty && columnSetting.JoinColumnIndex >= 0)
             {
-                dgvAnalysisData[colIndex, 4].Style.BackColor = AppColor.SelectCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.SelectCol;
             }
             else
             {
-                dgvAnalysisData[colIndex, 4].Style.BackColor = AppColor.Disabled;
+                dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.Disabled;
             }
             if (columnSetting.OutputFlg == false)
             {
-                dgvAnalysisData[colIndex, 2].Style.BackColor = AppColor.DefaultCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Style.BackColor = AppColor.DefaultCol;
             }
             else
             {
-                dgvAnalysisData[colIndex, 2].Style.BackColor = AppColor.SelectCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Style.BackColor = AppColor.SelectCol;
             }
             if (columnSetting.AnonymousFlg == false)
             {
-                dgvAnalysisData[colIndex, 3].Style.BackColor = AppColor.DefaultCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Style.BackColor = AppColor.DefaultCol;
             }
             else
             {
-                dgvAnalysisData[colIndex, 3].Style.BackColor = AppColor.SelectCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Style.BackColor = AppColor.SelectCol;
             }
             // There is no else branch here, so an empty expression leaves whatever background the
             // cell already has.
             if (columnSetting.ColumnException != string.Empty)
             {
-                dgvAnalysisData[colIndex, 5].Style.BackColor = AppColor.SelectCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].Style.BackColor = AppColor.SelectCol;
             }
         }
         /// <summary>
