@@ -286,7 +286,7 @@ public sealed partial class MainDialog : BaseDialog
 			ConboBoxFile conboBoxFile = (ConboBoxFile)this.masterScheduleComboBox.SelectedItem;
 			FrmSettingAnalysis frmAnalysis = new FrmSettingAnalysis();
 			frmAnalysis.IsContinueFlg = true;
-			frmAnalysis.DisabledOpenAnaliysisInfo();
+			frmAnalysis.DisabledOpenAnalysisInfo();
 			frmAnalysis.BeginForm(this, assembly, conboBoxFile.Path);
 			// The row list must be read before Dispose. A null list means the schedule file gave
 			// nothing to continue with, and the aggregate step is skipped with a warning.

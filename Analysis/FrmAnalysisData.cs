@@ -104,7 +104,7 @@ namespace App.Analysis
             // メニュー関数読み込み
             this.menuFileAddLoad.Click += this.AddLoadAnalysisFile;
             this.menuFileReLoad.Click += this.ReLoadAnalysisFile;
-            this.menuFileClose.Click += this.CloseLogViewer;
+            this.menuFileClose.Click += this.CloseAnalysisViewer;
 
             //--------------------------------------------------
             // MENU（Export）初期化
@@ -221,7 +221,7 @@ namespace App.Analysis
                 info.AnalysisFile_SheetNameLeft = dlg.SheetName;
 
                 // This must finish before the analysis dialog. Its completion handler
-                // (DelegateCompleteExecuteLoadingEvent2) replaces AnalysisCsvRowList, and that
+                // (DelegateCompleteExecuteLoadingFileEvent) replaces AnalysisCsvRowList, and that
                 // list is what gets passed on the dialog call below.
                 List<CsvRow> previousRowList = this.AnalysisCsvRowList;
                 this.ExecuteLoadingAnalysisFile(FunctionCode.ANALYSIS_L, fileType, filePath, info.AnalysisFile_SheetNameLeft);
@@ -396,20 +396,20 @@ namespace App.Analysis
                                 // only those, so Tag is the position among output columns.
                                 if (info.OutputFlg == true)
                                 {
-                                    var index2 = new DataGridViewTextBoxColumn();
+                                    var column = new DataGridViewTextBoxColumn();
 
-                                    index2.Name = info.ColumnHeaderName;
-                                    index2.HeaderText = info.ColumnName;
+                                    column.Name = info.ColumnHeaderName;
+                                    column.HeaderText = info.ColumnName;
                                     // Every column binds the same ColVal property.
                                     // ResultGridView_CellFormatting_1 then picks one array element
                                     // per column using the column's Tag.
-                                    index2.DataPropertyName = "ColVal";
+                                    column.DataPropertyName = "ColVal";
                                     // Example: with OutputFlg of true, false, true, two columns
                                     // are made, with Tag 0 and Tag 1. The second one shows element
                                     // 1 of the row's value array.
-                                    index2.Tag = index;
-                                    index2.ReadOnly = true;
-                                    this.ResultGridView.Columns.Add(index2);
+                                    column.Tag = index;
+                                    column.ReadOnly = true;
+                                    this.ResultGridView.Columns.Add(column);
 
                                     // Columns[index] is the column just added, because the list
                                     // was cleared above and index goes up by one per added column.
@@ -443,7 +443,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void DelegateCompleteExecuteLoadingEvent2(object sender, EventArgs e)
+        private void DelegateCompleteExecuteLoadingFileEvent(object sender, EventArgs e)
         {
             try
             {
@@ -468,7 +468,7 @@ namespace App.Analysis
             }
             catch (Exception ex)
             {
-                AppLibrary.ErrLog(Application.ProductName, this.Name + "DelegateCompleteExecuteLoadingEvent2", ex.Message);
+                AppLibrary.ErrLog(Application.ProductName, this.Name + "DelegateCompleteExecuteLoadingFileEvent", ex.Message);
 
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -504,7 +504,7 @@ namespace App.Analysis
             while (true)
             {
                 // 経過時間
-                interval = (double)oWatch.ElapsedMilliseconds;
+                interval = oWatch.ElapsedMilliseconds;
 
                 // The loop ends only on elapsed time, after 1500 ms, whether or not the full
                 // height was reached.
@@ -594,7 +594,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CloseLogViewer(object sender, EventArgs e)
+        private void CloseAnalysisViewer(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -615,7 +615,7 @@ namespace App.Analysis
                     {
                         DialogLoadCsv dlg = new DialogLoadCsv();
 
-                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
+                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingFileEvent;
 
                         // The same CSV loader handles CSV and TSV. Only the delimiter string
                         // differs.
@@ -629,7 +629,7 @@ namespace App.Analysis
                     {
                         DialogLoadCsv dlg = new DialogLoadCsv();
 
-                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
+                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingFileEvent;
 
                         dlg.BeginDialog(this, filePath, AppConst.CSV_DELIMITER_TAB.ToString());
 
@@ -641,7 +641,7 @@ namespace App.Analysis
                     {
                         DialogLoadEFfile dlg = new DialogLoadEFfile();
 
-                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
+                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingFileEvent;
 
                         dlg.BeginDialog(this, filePath);
 
@@ -653,7 +653,7 @@ namespace App.Analysis
                     {
                         DialogLoadXlsx dlg = new DialogLoadXlsx();
 
-                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingEvent2;
+                        dlg.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.DelegateCompleteExecuteLoadingFileEvent;
 
                         dlg.BeginDialog(this, filePath, sheetName);
 

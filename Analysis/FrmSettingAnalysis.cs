@@ -45,11 +45,11 @@ namespace App.Analysis
         /// <summary>
         /// 分析データ(INPUTデータ)
         /// </summary>
-        private List<CsvRow> _outDataList = null;
+        private List<CsvRow> _analysisDataList = null;
         /// <summary>
         /// マスタデータ(INPUT2データ)
         /// </summary>
-        private List<CsvRow> _inpDataList = null;
+        private List<CsvRow> _masterDataList = null;
         /// <summary>
         /// ドラッグ開始時の座標
         /// </summary>
@@ -69,35 +69,35 @@ namespace App.Analysis
         /// <summary>
         /// 分析データファイル名
         /// </summary>
-        private string _outAnalysisFileName;
+        private string _analysisFileName;
         /// <summary>
         /// 分析データファイルの種類
         /// </summary>
-        private FileTypeCode _outAnalysisFileTypeCode;
+        private FileTypeCode _analysisFileTypeCode;
         /// <summary>
         /// マスタデータファイル名
         /// </summary>
-        private string _inpAnalysisFileName;
+        private string _masterFileName;
         /// <summary>
         /// マスタデータファイルの種類
         /// </summary>
-        private FileTypeCode _inpAnalysisFileTypeCode;
+        private FileTypeCode _masterFileTypeCode;
         /// <summary>
         /// 分析データファイル・ヘッダフラグ
         /// </summary>
-        private bool _outAnalysisIsHeaderRow;
+        private bool _analysisIsHeaderRow;
         /// <summary>
         /// マスタデータファイル・ヘッダフラグ
         /// </summary>
-        private bool _inpAnalysisIsHeaderRow;
+        private bool _masterIsHeaderRow;
         /// <summary>
         /// 分析データファイル・シート名
         /// </summary>
-        private string _outAnalysisSheetName;
+        private string _analysisSheetName;
         /// <summary>
         /// マスタデータファイル・シート名
         /// </summary>
-        private string _inpAnalysisSheetName;
+        private string _masterSheetName;
         /// <summary>
         /// デリゲート
         /// </summary>
@@ -218,7 +218,7 @@ namespace App.Analysis
                 this.BringToFront();
                 // Setting loading only happens when a path is passed. The default empty string
                 // skips it.
-                if (settingFile != string.Empty) OpenAnaliysisInfo(settingFile);
+                if (settingFile != string.Empty) OpenAnalysisInfo(settingFile);
                 this.ShowDialog(_ownerForm);
             }
             catch (Exception e)
@@ -231,7 +231,7 @@ namespace App.Analysis
         /// <summary>
         /// 分析条件設定のオープンを不許可にします。
         /// </summary>
-        public void DisabledOpenAnaliysisInfo()
+        public void DisabledOpenAnalysisInfo()
         {
             btnFileOpen.Enabled = false;
             menuFileLoad.Enabled = false;
@@ -259,11 +259,11 @@ namespace App.Analysis
             dialogFileWizard.BeginDialog(this, FunctionCode.ANALYSIS_L, Class.FileDialogType.IMPORT_ANALYSIS, FileTypeCode.UNKNOWN, true);
             if (dialogFileWizard.DialogResult == DialogResult.OK)
             {
-                this._outAnalysisFileTypeCode = dialogFileWizard.SettingFileType;
-                this._outAnalysisIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
-                this._outAnalysisFileName = dialogFileWizard.OpenFilePath;
-                this._outAnalysisSheetName = dialogFileWizard.SheetName;
-                PrepareDataImport(FunctionCode.ANALYSIS_L, this._outAnalysisFileTypeCode, this._outAnalysisFileName, this._outAnalysisSheetName);
+                this._analysisFileTypeCode = dialogFileWizard.SettingFileType;
+                this._analysisIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
+                this._analysisFileName = dialogFileWizard.OpenFilePath;
+                this._analysisSheetName = dialogFileWizard.SheetName;
+                PrepareDataImport(FunctionCode.ANALYSIS_L, this._analysisFileTypeCode, this._analysisFileName, this._analysisSheetName);
             }
             dialogFileWizard.Dispose();
         }
@@ -278,11 +278,11 @@ namespace App.Analysis
             dialogFileWizard.BeginDialog(this, FunctionCode.ANALYSIS_R, Class.FileDialogType.IMPORT_ANALYSIS, FileTypeCode.UNKNOWN, true);
             if (dialogFileWizard.DialogResult == DialogResult.OK)
             {
-                this._inpAnalysisFileTypeCode = dialogFileWizard.SettingFileType;
-                this._inpAnalysisIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
-                this._inpAnalysisFileName = dialogFileWizard.OpenFilePath;
-                this._inpAnalysisSheetName = dialogFileWizard.SheetName;
-                PrepareDataImport(FunctionCode.ANALYSIS_R, this._inpAnalysisFileTypeCode, this._inpAnalysisFileName, this._inpAnalysisSheetName);
+                this._masterFileTypeCode = dialogFileWizard.SettingFileType;
+                this._masterIsHeaderRow = dialogFileWizard.IsFirstRowHeader;
+                this._masterFileName = dialogFileWizard.OpenFilePath;
+                this._masterSheetName = dialogFileWizard.SheetName;
+                PrepareDataImport(FunctionCode.ANALYSIS_R, this._masterFileTypeCode, this._masterFileName, this._masterSheetName);
             }
         }
         /// <summary>
@@ -331,7 +331,7 @@ namespace App.Analysis
             //Formatsプロパティで指定したフォーマットか調べる
             ColumnSettingInfo columnSetting;
             DragDropColumnInfo dropColumnInfo;
-            int x, y;
+            int x;
             List<Control> lCtrl;
             Point mousePoint = new Point(e.X, e.Y);
             mousePoint = dgvAnalysisData.PointToClient(mousePoint);
@@ -365,15 +365,15 @@ namespace App.Analysis
                             {
                                 if (colIndex == x)
                                 {
-                                    dgvAnalysisData[x, 4].Style.BackColor = AppColor.SelectCol;
-                                    dgvAnalysisData[x, 4].Value = dropColumnInfo.ColumnName;
-                                    dgvAnalysisData[x, 8].Value = dropColumnInfo.ColumnRefIndex;
+                                    dgvAnalysisData[x, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.SelectCol;
+                                    dgvAnalysisData[x, AppConst.SETTING_MASTER_ROW].Value = dropColumnInfo.ColumnName;
+                                    dgvAnalysisData[x, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value = dropColumnInfo.ColumnRefIndex;
                                 }
                                 else
                                 {
-                                    dgvAnalysisData[x, 4].Style.BackColor = AppColor.Disabled;
-                                    dgvAnalysisData[x, 4].Value = string.Empty;
-                                    dgvAnalysisData[x, 8].Value = -1;
+                                    dgvAnalysisData[x, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.Disabled;
+                                    dgvAnalysisData[x, AppConst.SETTING_MASTER_ROW].Value = string.Empty;
+                                    dgvAnalysisData[x, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value = -1;
                                 }
                             }
                         }
@@ -462,11 +462,6 @@ namespace App.Analysis
             if (e.Data.GetDataPresent(typeof(DragDropColumnInfo)))
             {
                 DragDropColumnInfo dropColumnInfo = (DragDropColumnInfo)e.Data.GetData(typeof(DragDropColumnInfo));
-                Point mousePoint = new Point(e.X, e.Y);
-                mousePoint = dgvAnalysisData.PointToClient(mousePoint);
-
-                //列インデックス、行インデックスを取得する
-                var hitTestInfo = dgvAnalysisData.HitTest(mousePoint.X, mousePoint.Y);
                 if (dropColumnInfo.DragStartGridView == FunctionCode.Viewer)
                 {
                     e.Effect = DragDropEffects.Move;
@@ -542,7 +537,7 @@ namespace App.Analysis
                 // have no row 0 value. The press must also be away from the left and right resize
                 // borders so that column resizing still works.
                 if (colIndex > 0 && e.X < dgvAnalysisData.Columns[colIndex].Width - SystemInformation.HorizontalResizeBorderThickness &&
-                    e.X > SystemInformation.HorizontalResizeBorderThickness && dgvAnalysisData[colIndex, 0].Value != null)
+                    e.X > SystemInformation.HorizontalResizeBorderThickness && dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value != null)
                 {
                     _dragStartPoint = new Point(e.X, e.Y);
                 }
@@ -579,7 +574,7 @@ namespace App.Analysis
                     _dragStartPoint.Y - (SystemInformation.DragSize.Height / 2),
                     SystemInformation.DragSize.Width,
                     SystemInformation.DragSize.Height).Contains(e.X, e.Y) &&
-                    dgvAnalysisData[colIndex, 0].Value != null)
+                    dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value != null)
                 {
                     dragInfo = new DragDropColumnInfo();
                     var columnSetting = GetColumnSettingInfo(colIndex);
@@ -618,7 +613,7 @@ namespace App.Analysis
                         }
                         dgvAnalysisData.Rows[e.RowIndex].HeaderCell.Style.BackColor = AppColor.SelectRow;
                         // Only setting columns have row 9. Spacers skip the source highlighting.
-                        if (dgvAnalysisData[e.ColumnIndex, 9].Value != null)
+                        if (dgvAnalysisData[e.ColumnIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value != null)
                         {
                             ColumnSettingInfo cs = GetColumnSettingInfo(e.ColumnIndex);
                             // Clears old highlights in both source grids before marking the new
@@ -763,11 +758,11 @@ namespace App.Analysis
                 // most one cell is affected.
                 foreach (DataGridViewCell dgvc in dgvAnalysisData.SelectedCells)
                 {
-                    if (dgvc.ColumnIndex >= 0 && dgvc.RowIndex == 4)
+                    if (dgvc.ColumnIndex >= 0 && dgvc.RowIndex == AppConst.SETTING_MASTER_ROW)
                     {
-                        dgvAnalysisData[dgvc.ColumnIndex, 4].Style.BackColor = AppColor.Disabled;
-                        dgvAnalysisData[dgvc.ColumnIndex, 4].Value = string.Empty;
-                        dgvAnalysisData[dgvc.ColumnIndex, 8].Value = -1;
+                        dgvAnalysisData[dgvc.ColumnIndex, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.Disabled;
+                        dgvAnalysisData[dgvc.ColumnIndex, AppConst.SETTING_MASTER_ROW].Value = string.Empty;
+                        dgvAnalysisData[dgvc.ColumnIndex, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value = -1;
                         SetEnabledListColor();
                         break;
                     }
@@ -779,28 +774,28 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender">System.Object</param>
         /// <param name="e">System.Windows.Forms.DataGridViewCellMouseEventArgs</param>
-        private void dgvAnalysisData_CellRightClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void AnalysisDataGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            DataGridView _dgvAnalysisData = (DataGridView)sender;
+            DataGridView sourceGrid = (DataGridView)sender;
             ColumnSettingInfo columnSetting = new ColumnSettingInfo();
             int colIndex = e.ColumnIndex;
 
             columnSetting.ColumnHeaderName = OpenXmlLibrary.GetColumnName(_csId);
-            columnSetting.ColumnName = _dgvAnalysisData.Columns[colIndex].HeaderText;
+            columnSetting.ColumnName = sourceGrid.Columns[colIndex].HeaderText;
             columnSetting.ColumnTypeCd = ColumnTypeCode.Analysis;
             columnSetting.ColumnRefFuncCd = FunctionCode.ANALYSIS_L;
-            columnSetting.ColumnRefFileName = Path.GetFileName(_outAnalysisFileName);
+            columnSetting.ColumnRefFileName = Path.GetFileName(_analysisFileName);
             columnSetting.ColumnRefIndex = colIndex;
             columnSetting.ColumnException = string.Empty;
 
             DataTypeCode workDataType = DataTypeCode.Unknown;
             // Sampling starts at grid row 0, the first shown data row. Each cell value is a
             // string array, and the column Tag gives the field index inside it.
-            for (int y = 0; y < _dgvAnalysisData.RowCount; y++)
+            for (int y = 0; y < sourceGrid.RowCount; y++)
             {
-                var dgvc = _dgvAnalysisData.Columns[colIndex];
+                var dgvc = sourceGrid.Columns[colIndex];
                 int txtIndex = (int)dgvc.Tag;
-                string[] txtCsv = (string[])_dgvAnalysisData[colIndex, y].Value;
+                string[] txtCsv = (string[])sourceGrid[colIndex, y].Value;
                 // Rows that are too short and empty fields are skipped. If every row is skipped,
                 // the type stays Unknown and falls through to Character.
                 if (txtCsv.Length > txtIndex && txtCsv[txtIndex] != string.Empty)
@@ -857,25 +852,25 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender">System.Object</param>
         /// <param name="e">System.Windows.Forms.DataGridViewCellMouseEventArgs</param>
-        private void dgvAnalysisData_CellRightClick2(object sender, DataGridViewCellMouseEventArgs e)
+        private void MasterDataGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            DataGridView _dgvAnalysisData = (DataGridView)sender;
+            DataGridView sourceGrid = (DataGridView)sender;
             ColumnSettingInfo columnSetting = new ColumnSettingInfo();
             int colIndex = e.ColumnIndex;
 
             columnSetting.ColumnHeaderName = OpenXmlLibrary.GetColumnName(_csId);
-            columnSetting.ColumnName = _dgvAnalysisData.Columns[colIndex].HeaderText;
+            columnSetting.ColumnName = sourceGrid.Columns[colIndex].HeaderText;
             columnSetting.ColumnTypeCd = ColumnTypeCode.Master;
-            columnSetting.ColumnRefFileName = Path.GetFileName(_inpAnalysisFileName);
+            columnSetting.ColumnRefFileName = Path.GetFileName(_masterFileName);
             columnSetting.ColumnRefFuncCd = FunctionCode.ANALYSIS_R;
             columnSetting.ColumnRefIndex = colIndex;
             columnSetting.ColumnException = string.Empty;
             DataTypeCode workDataType = DataTypeCode.Unknown;
-            for (int y = 0; y < _dgvAnalysisData.RowCount; y++)
+            for (int y = 0; y < sourceGrid.RowCount; y++)
             {
-                var dgvc = _dgvAnalysisData.Columns[colIndex];
+                var dgvc = sourceGrid.Columns[colIndex];
                 int txtIndex = (int)dgvc.Tag;
-                string[] txtCsv = (string[])_dgvAnalysisData[colIndex, y].Value;
+                string[] txtCsv = (string[])sourceGrid[colIndex, y].Value;
                 if (txtCsv.Length > txtIndex && txtCsv[txtIndex] != string.Empty)
                 {
                     workDataType = AppLibrary.GetColumnTypeCode(workDataType, txtCsv[txtIndex]);
@@ -941,7 +936,7 @@ namespace App.Analysis
                     DialogAnalysis.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteAnalysis);
                     // BeginDialog runs while CompleteExecuteAnalysis sets AnalysisRowList. A failed
                     // or cancelled run leaves the list unset and the form open.
-                    DialogAnalysis.BeginDialog(this, this._outDataList, this._inpDataList, utlSetting);
+                    DialogAnalysis.BeginDialog(this, this._analysisDataList, this._masterDataList, utlSetting);
                     DialogAnalysis.Dispose();
                     if (this.AnalysisRowList != null)
                     {
@@ -956,7 +951,7 @@ namespace App.Analysis
                 else
                 {
                     FrmAnalysisData analysisViewer = new FrmAnalysisData();
-                    analysisViewer.BeginForm(this, this._outDataList, this._inpDataList, utlSetting);
+                    analysisViewer.BeginForm(this, this._analysisDataList, this._masterDataList, utlSetting);
                     analysisViewer.Dispose();
                 }
             }
@@ -1039,8 +1034,8 @@ namespace App.Analysis
                 }
                 else
                 {
-                    dgvAnalysisData[((UtlExceptionTxt)ctrl[0]).EditColumnIndex, 0].Value = ((UtlExceptionTxt)ctrl[0]).utlColumnName.Text;
-                    dgvAnalysisData[((UtlExceptionTxt)ctrl[0]).EditColumnIndex, 5].Value = ((UtlExceptionTxt)ctrl[0]).rtbOperationString.Text;
+                    dgvAnalysisData[((UtlExceptionTxt)ctrl[0]).EditColumnIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value = ((UtlExceptionTxt)ctrl[0]).utlColumnName.Text;
+                    dgvAnalysisData[((UtlExceptionTxt)ctrl[0]).EditColumnIndex, AppConst.SETTING_EXCEPTION_ROW].Value = ((UtlExceptionTxt)ctrl[0]).rtbOperationString.Text;
                 }
                 splitDataGrid.Panel2Collapsed = true;
             }
@@ -1091,7 +1086,7 @@ namespace App.Analysis
                 settingFileName = result.Value;
                 try
                 {
-                    OpenAnaliysisInfo(settingFileName);
+                    OpenAnalysisInfo(settingFileName);
                 }
                 catch (Exception ex)
                 {
@@ -1107,14 +1102,14 @@ namespace App.Analysis
         private AnalysisSettingInfo GetUtlSetting()
         {
             AnalysisSettingInfo result = new AnalysisSettingInfo();
-            result.AnalysisFileNameLeft = _outAnalysisFileName;
-            result.AnalysisFileTypeLeft = _outAnalysisFileTypeCode;
-            result.AnalysisFile_IsHeaderRowLeft = _outAnalysisIsHeaderRow;
-            result.AnalysisFile_SheetNameLeft = _outAnalysisSheetName;
-            result.AnalysisFileNameRight = _inpAnalysisFileName;
-            result.AnalysisFileTypeRight = _inpAnalysisFileTypeCode;
-            result.AnalysisFile_IsHeaderRowRight = _inpAnalysisIsHeaderRow;
-            result.AnalysisFile_SheetNameRight = _inpAnalysisSheetName;
+            result.AnalysisFileNameLeft = _analysisFileName;
+            result.AnalysisFileTypeLeft = _analysisFileTypeCode;
+            result.AnalysisFile_IsHeaderRowLeft = _analysisIsHeaderRow;
+            result.AnalysisFile_SheetNameLeft = _analysisSheetName;
+            result.AnalysisFileNameRight = _masterFileName;
+            result.AnalysisFileTypeRight = _masterFileTypeCode;
+            result.AnalysisFile_IsHeaderRowRight = _masterIsHeaderRow;
+            result.AnalysisFile_SheetNameRight = _masterSheetName;
             var ctrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("chkOuterJoin", true));
             if (ctrl != null)
             {
@@ -1147,7 +1142,7 @@ namespace App.Analysis
             dgvAnalysisData.EndEdit();
             for (int colIndex = 0; colIndex < dgvAnalysisData.Columns.Count; colIndex++)
             {
-                if (dgvAnalysisData[colIndex, 9].Value != null)
+                if (dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value != null)
                 {
                     ColumnSettingInfo columnSetting = GetColumnSettingInfo(colIndex);
                     result.ColumnSettingInfoList.Add(columnSetting);
@@ -1159,40 +1154,39 @@ namespace App.Analysis
         /// 分析条件を設定する。
         /// </summary>
         /// <param name="settingFileName">ファイル名</param>
-        private void OpenAnaliysisInfo(string settingFileName)
+        private void OpenAnalysisInfo(string settingFileName)
         {
-            string loadSettinFile = settingFileName;
             AnalysisSettingInfo utlSetting = new AnalysisSettingInfo();
-            if (File.Exists(loadSettinFile))
+            if (File.Exists(settingFileName))
             {
-                using (Stream stream = File.OpenRead(loadSettinFile))
+                using (Stream stream = File.OpenRead(settingFileName))
                 {
                     XmlSerializer serializer;
                     serializer = new XmlSerializer(typeof(AnalysisSettingInfo));
                     utlSetting = (AnalysisSettingInfo)serializer.Deserialize(stream);
                 }
-                this._outAnalysisFileName = utlSetting.AnalysisFileNameLeft;
-                this._outAnalysisFileTypeCode = utlSetting.AnalysisFileTypeLeft;
-                this._outAnalysisIsHeaderRow = utlSetting.AnalysisFile_IsHeaderRowLeft;
-                this._outAnalysisSheetName = utlSetting.AnalysisFile_SheetNameLeft;
-                this._inpAnalysisFileName = utlSetting.AnalysisFileNameRight;
-                this._inpAnalysisFileTypeCode = utlSetting.AnalysisFileTypeRight;
-                this._inpAnalysisIsHeaderRow = utlSetting.AnalysisFile_IsHeaderRowRight;
-                this._inpAnalysisSheetName = utlSetting.AnalysisFile_SheetNameRight;
-                if (File.Exists(this._outAnalysisFileName) && this.IsContinueFlg == false &&
+                this._analysisFileName = utlSetting.AnalysisFileNameLeft;
+                this._analysisFileTypeCode = utlSetting.AnalysisFileTypeLeft;
+                this._analysisIsHeaderRow = utlSetting.AnalysisFile_IsHeaderRowLeft;
+                this._analysisSheetName = utlSetting.AnalysisFile_SheetNameLeft;
+                this._masterFileName = utlSetting.AnalysisFileNameRight;
+                this._masterFileTypeCode = utlSetting.AnalysisFileTypeRight;
+                this._masterIsHeaderRow = utlSetting.AnalysisFile_IsHeaderRowRight;
+                this._masterSheetName = utlSetting.AnalysisFile_SheetNameRight;
+                if (File.Exists(this._analysisFileName) && this.IsContinueFlg == false &&
                     MessageBox.Show(this, global::ana.Properties.Resources.STR_AVAILABLE_ANALYSIS_DATA,
                     global::ana.Properties.Resources.STR_Confirm,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    PrepareDataImport(FunctionCode.ANALYSIS_L, this._outAnalysisFileTypeCode, this._outAnalysisFileName, this._outAnalysisSheetName);
+                    PrepareDataImport(FunctionCode.ANALYSIS_L, this._analysisFileTypeCode, this._analysisFileName, this._analysisSheetName);
                 }
 
-                if (File.Exists(this._inpAnalysisFileName) && this.IsContinueFlg == false &&
+                if (File.Exists(this._masterFileName) && this.IsContinueFlg == false &&
                     MessageBox.Show(this, global::ana.Properties.Resources.STR_AVAILABLE_TARGET_DATA,
                     global::ana.Properties.Resources.STR_Confirm,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    PrepareDataImport(FunctionCode.ANALYSIS_R, this._inpAnalysisFileTypeCode, this._inpAnalysisFileName, this._inpAnalysisSheetName);
+                    PrepareDataImport(FunctionCode.ANALYSIS_R, this._masterFileTypeCode, this._masterFileName, this._masterSheetName);
                 }
                 var ctrl = new List<Control>(panelAnalysisData.Panel1.Controls.Find("chkOuterJoin", true));
                 if (ctrl != null)
@@ -1233,7 +1227,7 @@ namespace App.Analysis
             if (sourceColumnIndex % 2 != 0 && destColumnIndex % 2 == 0 && sourceColumnIndex - 1 != destColumnIndex && sourceColumnIndex + 1 != destColumnIndex)
             {
                 // The grid is rebuilt from its column settings in the new order, as
-                // OpenAnaliysisInfo does: inserting columns into a grid that has rows leaves the
+                // OpenAnalysisInfo does: inserting columns into a grid that has rows leaves the
                 // new cells at the end of each row under Mono.
                 List<ColumnSettingInfo> columnSettings = new List<ColumnSettingInfo>();
                 for (int colIndex = 1; colIndex < dgvAnalysisData.Columns.Count; colIndex += 2)
@@ -1276,16 +1270,16 @@ namespace App.Analysis
             dgvAnalysisData.Rows.Add();
             dgvAnalysisData.Rows.Add();
             DataGridViewRow dgvRow;
-            dgvRow = dgvAnalysisData.Rows[0]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_ColumnName; /* [0]列名称 */
-            dgvRow = dgvAnalysisData.Rows[1]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_COLUMN_TYPE; dgvRow.ReadOnly = false; /* [1]データ型 */
-            dgvRow = dgvAnalysisData.Rows[2]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_ColumnOutput; dgvRow.ReadOnly = false;/* [2]出力有無 */
-            dgvRow = dgvAnalysisData.Rows[3]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_CLEARTEXT; dgvRow.ReadOnly = false;/* [3]匿名化の有無 */
-            dgvRow = dgvAnalysisData.Rows[4]; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_JoinColumnName; dgvRow.ReadOnly = true; /* [4]結合列名称 */
-            dgvRow = dgvAnalysisData.Rows[5]; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_OBSERVEVAL; dgvRow.ReadOnly = true; /* [5]観測値列名称 */
-            dgvRow = dgvAnalysisData.Rows[6]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_FILENAME; dgvRow.ReadOnly = true; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled;/* [6]ファイル名称 */
-            dgvRow = dgvAnalysisData.Rows[7]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_DELETE; dgvRow.ReadOnly = false;/* [7]削除 */
-            dgvRow = dgvAnalysisData.Rows[8]; dgvRow.HeaderCell.Value = string.Empty; dgvRow.ReadOnly = true; dgvRow.Visible = false;/* [8]列連番 */
-            dgvRow = dgvAnalysisData.Rows[9]; dgvRow.HeaderCell.Value = string.Empty; dgvRow.ReadOnly = true; dgvRow.Visible = false;/* [9]設定値 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_COLUMN_NAME_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_ColumnName; /* [0]列名称 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_DATA_TYPE_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_COLUMN_TYPE; dgvRow.ReadOnly = false; /* [1]データ型 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_OUTPUT_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_ColumnOutput; dgvRow.ReadOnly = false;/* [2]出力有無 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_ANONYMOUS_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_CLEARTEXT; dgvRow.ReadOnly = false;/* [3]匿名化の有無 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_MASTER_ROW]; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_JoinColumnName; dgvRow.ReadOnly = true; /* [4]結合列名称 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_EXCEPTION_ROW]; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_OBSERVEVAL; dgvRow.ReadOnly = true; /* [5]観測値列名称 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_REFERENCE_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_FILENAME; dgvRow.ReadOnly = true; dgvRow.DefaultCellStyle.BackColor = AppColor.Disabled;/* [6]ファイル名称 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_DELETE_ROW]; dgvRow.HeaderCell.Value = global::ana.Properties.Resources.STR_DELETE; dgvRow.ReadOnly = false;/* [7]削除 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_HIDDEN_ANALYSIS_ROW]; dgvRow.HeaderCell.Value = string.Empty; dgvRow.ReadOnly = true; dgvRow.Visible = false;/* [8]列連番 */
+            dgvRow = dgvAnalysisData.Rows[AppConst.SETTING_HIDDEN_XML_ROW]; dgvRow.HeaderCell.Value = string.Empty; dgvRow.ReadOnly = true; dgvRow.Visible = false;/* [9]設定値 */
         }
         /// <summary>
         /// ov 列設定追加処理
@@ -1311,51 +1305,51 @@ namespace App.Analysis
             dgvAnalysisData.Columns[colIndex].SortMode = DataGridViewColumnSortMode.NotSortable;
             dgvAnalysisData.Columns[colIndex].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             //[0]列名称
-            dgvAnalysisData[colIndex, 0].ReadOnly = false;
+            dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].ReadOnly = false;
             //[1]データ型
             if (columnSetting.ColumnTypeCd == ColumnTypeCode.Math)
             {
-                dgvAnalysisData[colIndex, 1].ReadOnly = true;
-                dgvAnalysisData[colIndex, 1].Style.BackColor = AppColor.Disabled;
+                dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].ReadOnly = true;
+                dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Style.BackColor = AppColor.Disabled;
             }
             else
             {
-                dgvAnalysisData[colIndex, 1] = new DataGridViewComboBoxCell();
-                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, 1]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_CHARACTER);
-                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, 1]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_DOUBLE);
-                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, 1]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_INTEGER);
-                dgvAnalysisData[colIndex, 1].ReadOnly = false;
+                dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW] = new DataGridViewComboBoxCell();
+                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_CHARACTER);
+                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_DOUBLE);
+                ((DataGridViewComboBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW]).Items.Add(global::ana.Properties.Resources.STR_DATATYPE_INTEGER);
+                dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].ReadOnly = false;
             }
             //[2]出力有無
-            dgvAnalysisData[colIndex, 2] = new DataGridViewCheckBoxCell();
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW] = new DataGridViewCheckBoxCell();
             // New columns default to being output and not anonymized. SetColumnSettingInfo then
             // overwrites these defaults with the setting's own flags.
-            dgvAnalysisData[colIndex, 2].Value = true;
-            dgvAnalysisData[colIndex, 2].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 2]).FlatStyle = FlatStyle.Flat;
-            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 2]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 2].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Value = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW]).FlatStyle = FlatStyle.Flat;
+            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW]).Style.ForeColor = AppColor.ButtonText;
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].ReadOnly = true;
             //[3]匿名化の有無
-            dgvAnalysisData[colIndex, 3] = new DataGridViewCheckBoxCell();
-            dgvAnalysisData[colIndex, 3].Value = false;
-            dgvAnalysisData[colIndex, 3].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 3]).FlatStyle = FlatStyle.Flat;
-            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, 3]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 3].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW] = new DataGridViewCheckBoxCell();
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Value = false;
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW]).FlatStyle = FlatStyle.Flat;
+            ((DataGridViewCheckBoxCell)dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW]).Style.ForeColor = AppColor.ButtonText;
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].ReadOnly = true;
             //[4]結合列名称
-            dgvAnalysisData[colIndex, 4].Value = string.Empty;
-            dgvAnalysisData[colIndex, 4].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Value = string.Empty;
+            dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].ReadOnly = true;
             //[5]観測値列名称
-            dgvAnalysisData[colIndex, 5].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].ReadOnly = true;
             //[6]ファイル名称
-            dgvAnalysisData[colIndex, 6].ReadOnly = true;
+            dgvAnalysisData[colIndex, AppConst.SETTING_REFERENCE_ROW].ReadOnly = true;
             //[7]削除
-            dgvAnalysisData[colIndex, 7] = new DataGridViewButtonCell();
-            dgvAnalysisData[colIndex, 7].Value = global::ana.Properties.Resources.STR_Delete;
-            dgvAnalysisData[colIndex, 7].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            ((DataGridViewButtonCell)dgvAnalysisData[colIndex, 7]).FlatStyle = FlatStyle.Flat;
-            ((DataGridViewButtonCell)dgvAnalysisData[colIndex, 7]).Style.ForeColor = AppColor.ButtonText;
-            dgvAnalysisData[colIndex, 7].ReadOnly = false;
+            dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW] = new DataGridViewButtonCell();
+            dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW].Value = global::ana.Properties.Resources.STR_Delete;
+            dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            ((DataGridViewButtonCell)dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW]).FlatStyle = FlatStyle.Flat;
+            ((DataGridViewButtonCell)dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW]).Style.ForeColor = AppColor.ButtonText;
+            dgvAnalysisData[colIndex, AppConst.SETTING_DELETE_ROW].ReadOnly = false;
 
             SetColumnSettingInfo(colIndex, columnSetting);
             // The counter advances for every column added, whether it comes from a drop, a
@@ -1398,7 +1392,7 @@ namespace App.Analysis
             {
                 // Reads the name from row 0. This assumes colIndex is a setting column whose name
                 // has already been filled in.
-                columnName = dgvAnalysisData[colIndex, 0].Value.ToString();
+                columnName = dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value.ToString();
             }
             UtlExceptionTxt utlException = new UtlExceptionTxt();
             utlException.BeginPanel(this, colIndex, _csId, strCode, columnName);
@@ -1446,7 +1440,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender">System.Object</param>
         /// <param name="e">System.EventArgs</param>
-        private void menuHelpslalm_Click(object sender, EventArgs e)
+        private void menuHelpOutlier_Click(object sender, EventArgs e)
         {
             Help.FrmHelp frmHelp = new global::App.Help.FrmHelp();
             frmHelp.BeginForm(this, HelpCode.AnalysisWhatException, OpenMode.POPUP);
@@ -1487,7 +1481,7 @@ namespace App.Analysis
                     // Resets the lookup for each column so outlier columns, which have no source
                     // file, mark nothing.
                     lCtrl = null;
-                    if (dgvAnalysisData[colIndex, 9].Value != null)
+                    if (dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value != null)
                     {
                         ColumnSettingInfo columnSetting = GetColumnSettingInfo(colIndex);
                         if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_L)
@@ -1538,38 +1532,38 @@ namespace App.Analysis
             ColumnSettingInfo columnSetting = new ColumnSettingInfo();
             try
             {
-                if (dgvAnalysisData[colIndex, 9].Value != null)
+                if (dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value != null)
                 {
-                    string xmlValue = dgvAnalysisData[colIndex, 9].Value.ToString();
+                    string xmlValue = dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value.ToString();
                     columnSetting = AppLibrary.DeserializeXml<ColumnSettingInfo>(xmlValue);
                     // The snapshot's stored index may be stale after moves, so the current grid
                     // position is used.
                     columnSetting.ColumnIndex = colIndex;
-                    columnSetting.ColumnName = dgvAnalysisData[colIndex, 0].Value.ToString();
+                    columnSetting.ColumnName = dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value.ToString();
                     // The type is mapped back from the displayed resource text. If row 1 matches
                     // none of the three texts, the type from the snapshot is kept.
-                    if (dgvAnalysisData[colIndex, 1].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_INTEGER)
+                    if (dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_INTEGER)
                     {
                         columnSetting.DataTypeCd = DataTypeCode.Integer;
                         columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_INTEGER;
                     }
-                    else if (dgvAnalysisData[colIndex, 1].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_DOUBLE)
+                    else if (dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_DOUBLE)
                     {
                         columnSetting.DataTypeCd = DataTypeCode.Double;
                         columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_DOUBLE;
                     }
-                    else if (dgvAnalysisData[colIndex, 1].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_CHARACTER)
+                    else if (dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Value.ToString() == global::ana.Properties.Resources.STR_DATATYPE_CHARACTER)
                     {
                         columnSetting.DataTypeCd = DataTypeCode.String;
                         columnSetting.DataTypeName = global::ana.Properties.Resources.STR_DATATYPE_CHARACTER;
                     }
                     // Rows 2 and 3 must hold bools. AddColumnSettingInfo and SetColumnSettingInfo
                     // always fill them that way.
-                    columnSetting.OutputFlg = (bool)dgvAnalysisData[colIndex, 2].Value;
-                    columnSetting.AnonymousFlg = (bool)dgvAnalysisData[colIndex, 3].Value;
-                    if (dgvAnalysisData[colIndex, 5].Value != null)
+                    columnSetting.OutputFlg = (bool)dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Value;
+                    columnSetting.AnonymousFlg = (bool)dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Value;
+                    if (dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].Value != null)
                     {
-                        columnSetting.ColumnException = dgvAnalysisData[colIndex, 5].Value.ToString();
+                        columnSetting.ColumnException = dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].Value.ToString();
                         // A non-empty outlier expression makes the column an outlier column. The
                         // join check below runs afterwards and can override this.
                         if (columnSetting.ColumnException != string.Empty)
@@ -1577,12 +1571,12 @@ namespace App.Analysis
                             columnSetting.ColumnTypeCd = ColumnTypeCode.Math;
                         }
                     }
-                    if (dgvAnalysisData[colIndex, 4].Value != null)
+                    if (dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Value != null)
                     {
-                        columnSetting.JoinColumnName = dgvAnalysisData[colIndex, 4].Value.ToString();
+                        columnSetting.JoinColumnName = dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Value.ToString();
                         // Row 8 holds an int, and -1 means no join. That value is written by the
                         // drop, Delete-key and set paths.
-                        columnSetting.JoinColumnIndex = (int)dgvAnalysisData[colIndex, 8].Value;
+                        columnSetting.JoinColumnIndex = (int)dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value;
                         if (columnSetting.JoinColumnIndex >= 0)
                         {
                             // A join index of 0 or more takes precedence over every other type.
@@ -1625,55 +1619,55 @@ namespace App.Analysis
         private void SetColumnSettingInfo(int colIndex, ColumnSettingInfo columnSetting)
         {
             //[0]列名称
-            dgvAnalysisData[colIndex, 0].Value = columnSetting.ColumnName;
+            dgvAnalysisData[colIndex, AppConst.SETTING_COLUMN_NAME_ROW].Value = columnSetting.ColumnName;
             //[1]データ型
-            dgvAnalysisData[colIndex, 1].Value = columnSetting.DataTypeName;
+            dgvAnalysisData[colIndex, AppConst.SETTING_DATA_TYPE_ROW].Value = columnSetting.DataTypeName;
             //[2]出力有無
-            dgvAnalysisData[colIndex, 2].Value = columnSetting.OutputFlg;
+            dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Value = columnSetting.OutputFlg;
             //[3]匿名化の有無
-            dgvAnalysisData[colIndex, 3].Value = columnSetting.AnonymousFlg;
+            dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Value = columnSetting.AnonymousFlg;
             //[5]値外れ値処置
-            dgvAnalysisData[colIndex, 5].Value = columnSetting.ColumnException;
+            dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].Value = columnSetting.ColumnException;
             //[4]結合列名称
-            dgvAnalysisData[colIndex, 4].Value = columnSetting.JoinColumnName;
+            dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Value = columnSetting.JoinColumnName;
             //[6]ファイル名称
-            dgvAnalysisData[colIndex, 6].Value = Path.GetFileName(columnSetting.ColumnRefFileName);
+            dgvAnalysisData[colIndex, AppConst.SETTING_REFERENCE_ROW].Value = Path.GetFileName(columnSetting.ColumnRefFileName);
             //[8]结合列インデックス
-            dgvAnalysisData[colIndex, 8].Value = columnSetting.JoinColumnIndex;
+            dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_ANALYSIS_ROW].Value = columnSetting.JoinColumnIndex;
             //[9]設定値
-            dgvAnalysisData[colIndex, 9].Value = AppLibrary.SerializeXml(columnSetting);
+            dgvAnalysisData[colIndex, AppConst.SETTING_HIDDEN_XML_ROW].Value = AppLibrary.SerializeXml(columnSetting);
             // The join cell is highlighted only when both a name and an index of 0 or more are
             // present. This matches how GetColumnSettingInfo treats an index of 0 or more as a
             // join.
             if (columnSetting.JoinColumnName != string.Empty && columnSetting.JoinColumnIndex >= 0)
             {
-                dgvAnalysisData[colIndex, 4].Style.BackColor = AppColor.SelectCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.SelectCol;
             }
             else
             {
-                dgvAnalysisData[colIndex, 4].Style.BackColor = AppColor.Disabled;
+                dgvAnalysisData[colIndex, AppConst.SETTING_MASTER_ROW].Style.BackColor = AppColor.Disabled;
             }
             if (columnSetting.OutputFlg == false)
             {
-                dgvAnalysisData[colIndex, 2].Style.BackColor = AppColor.DefaultCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Style.BackColor = AppColor.DefaultCol;
             }
             else
             {
-                dgvAnalysisData[colIndex, 2].Style.BackColor = AppColor.SelectCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_OUTPUT_ROW].Style.BackColor = AppColor.SelectCol;
             }
             if (columnSetting.AnonymousFlg == false)
             {
-                dgvAnalysisData[colIndex, 3].Style.BackColor = AppColor.DefaultCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Style.BackColor = AppColor.DefaultCol;
             }
             else
             {
-                dgvAnalysisData[colIndex, 3].Style.BackColor = AppColor.SelectCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_ANONYMOUS_ROW].Style.BackColor = AppColor.SelectCol;
             }
             // There is no else branch here, so an empty expression leaves whatever background the
             // cell already has.
             if (columnSetting.ColumnException != string.Empty)
             {
-                dgvAnalysisData[colIndex, 5].Style.BackColor = AppColor.SelectCol;
+                dgvAnalysisData[colIndex, AppConst.SETTING_EXCEPTION_ROW].Style.BackColor = AppColor.SelectCol;
             }
         }
         /// <summary>
@@ -1703,13 +1697,13 @@ namespace App.Analysis
                     DialogCsv.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
                     // Comma and tab files share one loader and differ only in the separator passed
                     // in.
-                    DialogCsv.BeginDialog(this, dataFileName, ','.ToString());//CSVファイル読込実行
+                    DialogCsv.BeginDialog(this, dataFileName, AppConst.CSV_DELIMITER_COMMA.ToString());//CSVファイル読込実行
                     DialogCsv.Dispose();
                     break;
                 case FileTypeCode.CSV_TAB:
                     DialogLoadCsv dialogTsv = new DialogLoadCsv();
                     dialogTsv.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new EventHandler(CompleteExecuteLoad);
-                    dialogTsv.BeginDialog(this, dataFileName, '\t'.ToString());//CSVファイル読込実行
+                    dialogTsv.BeginDialog(this, dataFileName, AppConst.CSV_DELIMITER_TAB.ToString());//CSVファイル読込実行
                     dialogTsv.Dispose();
                     break;
                 case FileTypeCode.EF_FILE:
@@ -1743,11 +1737,9 @@ namespace App.Analysis
             ColumnSettingInfo columnSetting;
             List<Control> lCtrl;
             int colIndex;
-            bool refFlgJoin1 = false;
-            bool refFlgJoin2 = false;
+            bool refFlgJoin = false;
+            bool refFlgMaster = false;
             bool refFlgColumn = false;
-            refFlgColumn = false;
-            refFlgJoin2 = false;
             //正常終了
             Result result = new Result()
             {
@@ -1755,7 +1747,7 @@ namespace App.Analysis
             };
 
             //条件１：分析データファイルの存在をチェック
-            if (!File.Exists(this._outAnalysisFileName))
+            if (!File.Exists(this._analysisFileName))
             {
                 result.ResultCode = ResultCode.Failure;
                 result.Message +=
@@ -1791,7 +1783,7 @@ namespace App.Analysis
                 }
                 if (columnSetting.ColumnRefFuncCd == FunctionCode.ANALYSIS_R)
                 {
-                    refFlgJoin2 = true;
+                    refFlgMaster = true;
                     // 設定した列名称が範囲外かのチェック（マスタデータファイル）
                     lCtrl = new List<Control>(panelAnalysisData.Panel2.Controls.Find("utlDataGridView", true));
                     if (lCtrl != null)
@@ -1822,7 +1814,7 @@ namespace App.Analysis
                             if (columnSetting.JoinColumnIndex >= 0 &&
                                 columnSetting.JoinColumnIndex < ((DataGridView)lCtrl[0]).Columns.Count)
                             {
-                                refFlgJoin1 = true;
+                                refFlgJoin = true;
                             }
                             else
                             {
@@ -1840,7 +1832,7 @@ namespace App.Analysis
                             if (columnSetting.JoinColumnIndex >= 0 &&
                                 columnSetting.JoinColumnIndex < ((DataGridView)lCtrl[0]).Columns.Count)
                             {
-                                refFlgJoin1 = true;
+                                refFlgJoin = true;
                             }
                             else
                             {
@@ -1861,7 +1853,7 @@ namespace App.Analysis
             }
             // At least one column must come from the analysis file or the master file. This also
             // covers an empty grid.
-            if (!refFlgColumn && !refFlgJoin2)
+            if (!refFlgColumn && !refFlgMaster)
             {
                 result.ResultCode = ResultCode.Failure;
                 result.Message +=
@@ -1870,7 +1862,7 @@ namespace App.Analysis
             }
             // When any master column is used, at least one valid join column must exist. Otherwise
             // the master rows cannot be matched.
-            if (refFlgJoin2 && !refFlgJoin1)
+            if (refFlgMaster && !refFlgJoin)
             {
                 result.ResultCode = ResultCode.Failure;
                 result.Message +=
@@ -1889,18 +1881,18 @@ namespace App.Analysis
         {
 
             //UIデータ初期化
-            this._outDataList = CsvRowList;
-            this._outAnalysisFileName = FileName;
+            this._analysisDataList = CsvRowList;
+            this._analysisFileName = FileName;
 
             UtlAnalysisSetting utlAnalysisSetting = new UtlAnalysisSetting();
-            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_L, this._outDataList, this._outAnalysisIsHeaderRow);
+            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_L, this._analysisDataList, this._analysisIsHeaderRow);
             utlAnalysisSetting.Width = panelAnalysisData.Panel1.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel1.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
             utlAnalysisSetting.Dock = DockStyle.Fill;
             utlAnalysisSetting.btnFileSelect.Click += new EventHandler(MenuFileLoadAnalysis_Click);
             // Double-clicking a source column in this panel appends it as a File setting column.
-            utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dgvAnalysisData_CellRightClick);
+            utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(AnalysisDataGrid_CellMouseDoubleClick);
             utlAnalysisSetting.labelFileName.Text = Path.GetFileName(FileName);
             // The warning marker shows only for real loads where the path no longer exists. Its
             // tooltip shows the full path.
@@ -1927,17 +1919,17 @@ namespace App.Analysis
         private void PrepareModifiedDataMaster(List<CsvRow> CsvRowList, string FileName, bool EnabledFlg = true)
         {
             //UIデータ初期化
-            this._inpDataList = CsvRowList;
-            this._inpAnalysisFileName = FileName;
+            this._masterDataList = CsvRowList;
+            this._masterFileName = FileName;
 
             UtlAnalysisSetting utlAnalysisSetting = new UtlAnalysisSetting();
-            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_R, this._inpDataList, this._inpAnalysisIsHeaderRow);
+            utlAnalysisSetting.BeginPanel(this, FunctionCode.ANALYSIS_R, this._masterDataList, this._masterIsHeaderRow);
             utlAnalysisSetting.Width = panelAnalysisData.Panel2.Width;
             utlAnalysisSetting.Height = panelAnalysisData.Panel2.Height;
             utlAnalysisSetting.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
             utlAnalysisSetting.Dock = DockStyle.Fill;
             utlAnalysisSetting.btnFileSelect.Click += new EventHandler(MenuFileLoadMaster_Click);
-            utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dgvAnalysisData_CellRightClick2);
+            utlAnalysisSetting.dgvAnalysisData.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(MasterDataGrid_CellMouseDoubleClick);
             utlAnalysisSetting.labelFileName.Text = Path.GetFileName(FileName);
             if (EnabledFlg == true && File.Exists(FileName) == false)
             {
@@ -2202,7 +2194,7 @@ namespace App.Analysis
             this.utlHelpOutlier.Text = StringResolver.bk(-1302605671);
             this.utlHelpOutlier.TextAlign = ContentAlignment.TopRight;
             this.utlHelpOutlier.UseVisualStyleBackColor = false;
-            this.utlHelpOutlier.Click += new EventHandler(this.menuHelpslalm_Click);
+            this.utlHelpOutlier.Click += new EventHandler(this.menuHelpOutlier_Click);
             // 
             // utlHelpAnalysis
             // 

@@ -98,7 +98,7 @@ namespace App.Analysis
             {
                 // 読み込みデータをデータグリッドにセットする(表示するレコード件数のみ)
                 int offset = 0;
-                int count = 100;
+                int count = AppConst.PREVIEW_MAX_LINE;
 
                 if (isFirstRowHeader)
                 {
@@ -159,14 +159,14 @@ namespace App.Analysis
         /// <summary>ビューのマウスダウンイベント</summary>
         /// <param name="sender">イベント発生オブジェクト</param>
         /// <param name="e">イベント引数</param>
-        private void dgvBaseData_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvAnalysisData_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             // 透明化端子制御処理
             trnspcyPreview.Visible = false;
 
             int nRowNo = e.RowIndex;
             int nColNo = e.ColumnIndex;
-            int nDataCode = 0;
+            int nDataIndex = 0;
 
             // ダブルクリックは処理未対応
             if (e.Button == MouseButtons.Left && e.Clicks >= 2)
@@ -224,13 +224,13 @@ namespace App.Analysis
                     {
                         var dgvColumn = dgvAnalysisData.Columns[nColNo];
                         // 列Indexを取得
-                        nDataCode = (int)dgvColumn.Tag;
+                        nDataIndex = (int)dgvColumn.Tag;
                         string[] strColumnValues = (string[])dgvAnalysisData[nColNo, i].Value;
 
                         //値が空文字の場合は処理を飛ばす
-                        if (strColumnValues.Length > nDataCode && strColumnValues[nDataCode] != string.Empty)
+                        if (strColumnValues.Length > nDataIndex && strColumnValues[nDataIndex] != string.Empty)
                         {
-                            dataTypeCode = AppLibrary.GetColumnTypeCode(dataTypeCode, strColumnValues[nDataCode]);
+                            dataTypeCode = AppLibrary.GetColumnTypeCode(dataTypeCode, strColumnValues[nDataIndex]);
 
                             // 行の値に文字型が設定されたらbreak
                             if (dataTypeCode == DataTypeCode.String)
@@ -415,7 +415,7 @@ namespace App.Analysis
             this.dgvAnalysisData.Size = new System.Drawing.Size(489, 311);
             this.dgvAnalysisData.TabIndex = 0;
             this.dgvAnalysisData.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.gridView_CellFormatting);
-            this.dgvAnalysisData.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvBaseData_CellMouseDown);
+            this.dgvAnalysisData.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvAnalysisData_CellMouseDown);
             this.dgvAnalysisData.DragEnter += new System.Windows.Forms.DragEventHandler(this.dgvDragEnter);
             // 
             // labelFileName
