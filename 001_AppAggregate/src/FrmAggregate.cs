@@ -55,9 +55,9 @@ namespace App.Aggregate {
         private int[] _keyColumnIndex = null;
 
         /// <summary>
-        /// 実行済みフラグ
+        /// 稼働日計算フラグ
         /// </summary>
-        private bool _executeFlg = false;
+        private bool _useDayFunction = false;
 
         /// <summary>
         /// 出力項目列リスト
@@ -214,11 +214,11 @@ namespace App.Aggregate {
         }
 
         /// <summary>
-        /// 実行済みフラグ
+        /// 稼働日計算フラグ
         /// </summary>
-        private bool ExecuteFlg {
-            get { return this._executeFlg; }
-            set { this._executeFlg = value; }
+        private bool UseDayFunction {
+            get { return this._useDayFunction; }
+            set { this._useDayFunction = value; }
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace App.Aggregate {
                 // The flag decides whether the working-day column replaces the count option and
                 // which control F1 is bound to. It must be set before the dialogs run, because the
                 // completion handlers read it.
-                this.ExecuteFlg = useDayFunction;
+                this.UseDayFunction = useDayFunction;
 
                 // 集計結果を格納する辞書型
                 this.DicIndex = new Dictionary<string, int>();
@@ -327,7 +327,7 @@ namespace App.Aggregate {
                 }
 
                 // 稼働日計算の有無によりメニューを切り替える
-                if (this.ExecuteFlg) {
+                if (this.UseDayFunction) {
                     this.menuUseDay.Visible = true;
                     this.menuUseDay.ShortcutKeys = Keys.F1;
                     this.menuAggregateCount.Visible = false;
@@ -593,7 +593,7 @@ namespace App.Aggregate {
                         this.KeyColumnIndex = cele.KeyColumnIndex; //※文字列集計が具体例
 
                         // 稼働日計算の場合は稼働日を初期選択
-                        if (this.ExecuteFlg) {
+                        if (this.UseDayFunction) {
                             this.menuUseDay.Checked = true;
                             this.btnUseDay.Checked = true;
                         }
@@ -633,7 +633,7 @@ namespace App.Aggregate {
                                     // All multi-aggregate count columns share the name "column".
                                     // Name-based lookups therefore do not reach them.
                                     dgvtc.Name = "column";
-                                    if (this.ExecuteFlg == true) {
+                                    if (this.UseDayFunction == true) {
                                         dgvtc.HeaderText = columnSettingInfo.ColumnName + MsgConst.TEXT_USE_DAY_NUM_OF_ROWS;
                                     } else {
                                         dgvtc.HeaderText = columnSettingInfo.ColumnName + MsgConst.TEXT_NUM_OF_ROWS;
@@ -649,7 +649,7 @@ namespace App.Aggregate {
 
                                     // Outside working-day mode this column is hidden, but it is
                                     // still exported with its visibility flag.
-                                    if (this.ExecuteFlg == false) {
+                                    if (this.UseDayFunction == false) {
                                         this.data.Columns[columnNumber].Visible = false;
                                     }
 
@@ -698,7 +698,7 @@ namespace App.Aggregate {
                                 }
                             }
 
-                            this.OnChangeAggregateMethod(this.ExecuteFlg ? this.menuUseDay : this.menuAggregateSum, EventArgs.Empty);
+                            this.OnChangeAggregateMethod(this.UseDayFunction ? this.menuUseDay : this.menuAggregateSum, EventArgs.Empty);
 
                             ////////////////////////
                             // 集計項目メニュー表示
@@ -752,7 +752,7 @@ namespace App.Aggregate {
                 headerText += LocalizedText.bm(695543816);
                 this.menuAggregateMed.Checked = visibleOff;
                 this.btnAggregateMed.Checked = visibleOff;
-            } else if (this.ExecuteFlg) {
+            } else if (this.UseDayFunction) {
                 headerText += MsgConst.TEXT_USE_DAY_NUM_OF_ROWS;
                 this.menuUseDay.Checked = visibleOff;
                 this.btnUseDay.Checked = visibleOff;
@@ -1175,7 +1175,7 @@ namespace App.Aggregate {
             if (menuAggregateCount.Checked) {
                 aggregateTypeName = MsgConst.TEXT_NUM_OF_ROWS;
             }
-            if (this.ExecuteFlg && menuUseDay.Checked) {
+            if (this.UseDayFunction && menuUseDay.Checked) {
                 aggregateTypeName = MsgConst.TEXT_USE_DAY_NUM_OF_ROWS;
             }
 
@@ -1242,7 +1242,7 @@ namespace App.Aggregate {
                 check = !menuAggregateMed.Checked;
                 menuAggregateMed.Checked = check;
                 btnAggregateMed.Checked = check;
-            } else if (this.ExecuteFlg) {
+            } else if (this.UseDayFunction) {
                 check = !menuUseDay.Checked;
                 menuUseDay.Checked = check;
                 btnUseDay.Checked = check;
@@ -1260,7 +1260,7 @@ namespace App.Aggregate {
         private void MenuAggregateClickList(EventHandler handler) {
             // In working-day mode the handler goes to the working-day items instead of the count
             // items, mirroring the visibility set in BeginForm.
-            if (this.ExecuteFlg) {
+            if (this.UseDayFunction) {
                 menuUseDay.Click += handler;
                 btnUseDay.Click += handler;
             } else {
