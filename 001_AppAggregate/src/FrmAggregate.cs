@@ -474,7 +474,7 @@ namespace App.Aggregate {
 
                         // The info label is refreshed after binding, because it reads both row
                         // lists.
-                        GetAggregateType();
+                        ShowAggregateInfo();
 
                         // 集計項目メニューのClickイベント設定
                         this.MenuAggregateClickList(new EventHandler(this.OnChangeAggregateDate));
@@ -504,7 +504,7 @@ namespace App.Aggregate {
             // 集計メニューの表示チェック
             this.SetAggregateType(tagType, false);
 
-            this.GetAggregateType();
+            this.ShowAggregateInfo();
 
             // With an empty YearList the year stays empty, and every month cell is blanked because
             // no key matches.
@@ -841,7 +841,7 @@ namespace App.Aggregate {
             // 選択した集計種別のチェックのみ切り替える
             this.SetAggregateType(tagType, true);
             if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_MULTI) {
-                this.GetAggregateType();
+                this.ShowAggregateInfo();
             }
 
             // 選択した集計種別のみ表示状態を変更
@@ -1028,7 +1028,7 @@ namespace App.Aggregate {
 
             this.SetAggregateType(tagType, false);
 
-            this.GetAggregateType();
+            this.ShowAggregateInfo();
 
             // 集計区分列の数だけ回る
             for (int i = 0; i < this.TargetCsvRowList.Count; i++) {
@@ -1083,7 +1083,7 @@ namespace App.Aggregate {
             // 集計メニューの表示チェック
             this.SetAggregateType(tagType, false);
 
-            this.GetAggregateType();
+            this.ShowAggregateInfo();
 
             // 集計区分列の数だけ回る
             for (i = 0; i < this.TargetCsvRowList.Count; i++) {
@@ -1153,7 +1153,7 @@ namespace App.Aggregate {
         /// <summary>
         /// 集計情報の表示
         /// </summary>
-        private void GetAggregateType() {
+        private void ShowAggregateInfo() {
             // Builds the label caption from the checked items, with later checks overriding
             // earlier ones. The working-day text applies only in working-day mode.
             string aggregateTypeName = string.Empty;
