@@ -863,8 +863,7 @@ namespace App.Aggregate {
         private string GetAggregateTypeValue(string aggregateTypeName, AggregateResult result) {
             ///////////////////////////////////////
             // 集計種別によって取得値を変える。
-            string retvalue = result.ToString(aggregateTypeName);
-            return retvalue;
+            return result.ToString(aggregateTypeName);
         }
         #endregion
 
