@@ -1395,7 +1395,7 @@ namespace App.Aggregate
         /// <summary>
         /// CSV一覧作成の実行
         /// </summary>
-        private void PreLoadingCsv(FunctionCode fnction)
+        private void PreLoadingCsv(FunctionCode functionCode)
         {
             switch (this.GetAggregateFileType())
             {
@@ -1403,7 +1403,7 @@ namespace App.Aggregate
                     {
                         //CSV
                         DialogLoadCsv loadForm = new DialogLoadCsv();
-                        if (fnction == FunctionCode.AGGREGATE_RELOAD)
+                        if (functionCode == FunctionCode.AGGREGATE_RELOAD)
                         {
                             loadForm.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.CompleteLoadingSameFile;
                         }
@@ -1420,7 +1420,7 @@ namespace App.Aggregate
                     {
                         //TSV
                         DialogLoadCsv loadForm = new DialogLoadCsv();
-                        if (fnction == FunctionCode.AGGREGATE_RELOAD)
+                        if (functionCode == FunctionCode.AGGREGATE_RELOAD)
                         {
                             loadForm.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.CompleteLoadingSameFile;
                         }
@@ -1436,7 +1436,7 @@ namespace App.Aggregate
                     {
                         //EFファイル
                         DialogLoadEFfile efLoadForm = new DialogLoadEFfile();
-                        if (fnction == FunctionCode.AGGREGATE_RELOAD)
+                        if (functionCode == FunctionCode.AGGREGATE_RELOAD)
                         {
                             efLoadForm.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.CompleteLoadingSameFile;
                         }
@@ -1454,7 +1454,7 @@ namespace App.Aggregate
                     {
                         //xlsx
                         DialogLoadXlsx xlsxLoadForm = new DialogLoadXlsx();
-                        if (fnction == FunctionCode.AGGREGATE_RELOAD)
+                        if (functionCode == FunctionCode.AGGREGATE_RELOAD)
                         {
                             xlsxLoadForm.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += this.CompleteLoadingSameFile;
                         }
