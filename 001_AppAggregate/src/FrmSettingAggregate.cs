@@ -660,21 +660,21 @@ namespace App.Aggregate
                         }
 
                         // チェックボックスがセルで発火されるように
-                        if (e.RowIndex == 4 & this.dataGridView[e.ColumnIndex, e.RowIndex].GetType() == typeof(DataGridViewCheckBoxCell))
+                        if (e.RowIndex == AppConstAggregate.SETTING_DATA_TYPE_EDIT_ROW & this.dataGridView[e.ColumnIndex, e.RowIndex].GetType() == typeof(DataGridViewCheckBoxCell))
                         {
                             if ((bool)(this.dataGridView[e.ColumnIndex, e.RowIndex].Value))
                             {
                                 //使用時分列使用チェックがONの場合、列型を編集可能
-                                this.dataGridView[e.ColumnIndex, 5].ReadOnly = false;
-                                this.dataGridView[e.ColumnIndex, 5].Style.BackColor = AppColor.DefaultCol;
-                                ((DataGridViewComboBoxCell)this.dataGridView[e.ColumnIndex, 5]).DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
+                                this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].ReadOnly = false;
+                                this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Style.BackColor = AppColor.DefaultCol;
+                                ((DataGridViewComboBoxCell)this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW]).DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
                             }
                             else
                             {
                                 //使用時分列使用チェックがOFFの場合、列型を編集不可
-                                this.dataGridView[e.ColumnIndex, 5].ReadOnly = true;
-                                this.dataGridView[e.ColumnIndex, 5].Style.BackColor = AppColor.Disabled;
-                                ((DataGridViewComboBoxCell)this.dataGridView[e.ColumnIndex, 5]).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+                                this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].ReadOnly = true;
+                                this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Style.BackColor = AppColor.Disabled;
+                                ((DataGridViewComboBoxCell)this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW]).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
                             }
                         }
 
@@ -724,16 +724,16 @@ namespace App.Aggregate
         {
             if (e.RowIndex >= 0 & e.ColumnIndex >= 0)
             {
-                if (e.RowIndex == 1)
+                if (e.RowIndex == AppConstAggregate.SETTING_GROUPBY_ROW)
                 {
                     // グループ化
-                    if (this.dataGridView[e.ColumnIndex, 1].Value != null)
+                    if (this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_GROUPBY_ROW].Value != null)
                     {
                         //フォーカスが当たっているセルの場合のみ処理する
-                        if (this.dataGridView[e.ColumnIndex, 1].Selected == true)
+                        if (this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_GROUPBY_ROW].Selected == true)
                         {
                             this.dataGridView.CellValueChanged -= new DataGridViewCellEventHandler(this.dataGridView_CellValueChanged);
-                            this.SetGroupBy(e.ColumnIndex, (int)this.dataGridView[e.ColumnIndex, 1].Value);
+                            this.SetGroupBy(e.ColumnIndex, (int)this.dataGridView[e.ColumnIndex, AppConstAggregate.SETTING_GROUPBY_ROW].Value);
                             this.dataGridView.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView_CellValueChanged);
                         }
                     }
@@ -810,14 +810,14 @@ namespace App.Aggregate
 
             for (int x = 0; x <= this.dataGridView.Columns.Count - 1; x++)
             {
-                if (this.dataGridView[x, 6].Value != null)
+                if (this.dataGridView[x, AppConstAggregate.SETTING_HIDDEN_XML_ROW].Value != null)
                 {
                     ColumnSettingInfo columnSetting = this.GetColumnSetting(x);
                     settingInfo.ColumnSettingInfoList.Add(columnSetting);
                 }
 
                 //対象データ列チェック
-                if (this.dataGridView[x, 2].Value != null && (bool)this.dataGridView[x, 2].Value)
+                if (this.dataGridView[x, AppConstAggregate.SETTING_AGGREGATE_ROW].Value != null && (bool)this.dataGridView[x, AppConstAggregate.SETTING_AGGREGATE_ROW].Value)
                 {
                     targetCount++;
                     if (targetCount > 1 && settingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_SINGL)
@@ -827,9 +827,9 @@ namespace App.Aggregate
                 }
 
                 // 使用時分分散対応
-                if (this.dataGridView[x, 1].Value != null && (int)this.dataGridView[x, 1].Value == 99)
+                if (this.dataGridView[x, AppConstAggregate.SETTING_GROUPBY_ROW].Value != null && (int)this.dataGridView[x, AppConstAggregate.SETTING_GROUPBY_ROW].Value == 99)
                 {
-                    if (this.dataGridView[x, 5].Value.ToString() == LocalizedText.bm(695544689))
+                    if (this.dataGridView[x, AppConstAggregate.SETTING_DATA_TYPE_ROW].Value.ToString() == LocalizedText.bm(695544689))
                     {
                         settingInfo.AggregateTypeCd = FunctionCode.AGGREGATE_DATE;
                         continue;
@@ -897,17 +897,17 @@ namespace App.Aggregate
                 {
                     this.dataGridView.Rows.Add();
                 }
-                this.dataGridView.Rows[0].HeaderCell.Value = LocalizedText.bm(695543056);
-                this.dataGridView.Rows[1].HeaderCell.Value = LocalizedText.bm(695543043);
-                this.dataGridView.Rows[2].HeaderCell.Value = LocalizedText.bm(695543138);
-                this.dataGridView.Rows[3].HeaderCell.Value = LocalizedText.bm(695543117);
-                this.dataGridView.Rows[3].HeaderCell.ToolTipText = LocalizedText.bm(695543468);
-                this.dataGridView.Rows[4].HeaderCell.Value = LocalizedText.bm(695543503);
-                this.dataGridView.Rows[5].HeaderCell.Value = LocalizedText.bm(695543334);
-                this.dataGridView.Rows[6].Visible = false;
+                this.dataGridView.Rows[AppConstAggregate.SETTING_COLUMN_NAME_ROW].HeaderCell.Value = LocalizedText.bm(695543056);
+                this.dataGridView.Rows[AppConstAggregate.SETTING_GROUPBY_ROW].HeaderCell.Value = LocalizedText.bm(695543043);
+                this.dataGridView.Rows[AppConstAggregate.SETTING_AGGREGATE_ROW].HeaderCell.Value = LocalizedText.bm(695543138);
+                this.dataGridView.Rows[AppConstAggregate.SETTING_USEDAY_ROW].HeaderCell.Value = LocalizedText.bm(695543117);
+                this.dataGridView.Rows[AppConstAggregate.SETTING_USEDAY_ROW].HeaderCell.ToolTipText = LocalizedText.bm(695543468);
+                this.dataGridView.Rows[AppConstAggregate.SETTING_DATA_TYPE_EDIT_ROW].HeaderCell.Value = LocalizedText.bm(695543503);
+                this.dataGridView.Rows[AppConstAggregate.SETTING_DATA_TYPE_ROW].HeaderCell.Value = LocalizedText.bm(695543334);
+                this.dataGridView.Rows[AppConstAggregate.SETTING_HIDDEN_XML_ROW].Visible = false;
                 if (!this.GetIsUseDay())
                 {
-                    this.dataGridView.Rows[3].Visible = false;
+                    this.dataGridView.Rows[AppConstAggregate.SETTING_USEDAY_ROW].Visible = false;
                 }
                 this.dataGridView.RowHeadersWidth = 210;
             }
@@ -915,13 +915,13 @@ namespace App.Aggregate
             newIndex = this.dataGridView.Columns.Count - 1;
 
             //列名
-            this.dataGridView[newIndex, 0] = new DataGridViewTextBoxCell();
-            this.dataGridView[newIndex, 0].Value = columnHeader;
-            this.dataGridView[newIndex, 0].ReadOnly = false;
+            this.dataGridView[newIndex, AppConstAggregate.SETTING_COLUMN_NAME_ROW] = new DataGridViewTextBoxCell();
+            this.dataGridView[newIndex, AppConstAggregate.SETTING_COLUMN_NAME_ROW].Value = columnHeader;
+            this.dataGridView[newIndex, AppConstAggregate.SETTING_COLUMN_NAME_ROW].ReadOnly = false;
 
             //グループ化
             var groupByCell = new DataGridViewComboBoxCell();
-            this.dataGridView[newIndex, 1] = groupByCell;
+            this.dataGridView[newIndex, AppConstAggregate.SETTING_GROUPBY_ROW] = groupByCell;
             groupByCell.Items.Add(new ConboBoxItem<int>(string.Empty, 0));
             for (int groupNo = 1; groupNo <= 10; groupNo++)
             {
@@ -931,10 +931,10 @@ namespace App.Aggregate
             groupByCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
             groupByCell.ValueMember = LocalizedText.bm(695543423);
             groupByCell.DisplayMember = LocalizedText.bm(695543403);
-            this.dataGridView[newIndex, 1].ReadOnly = false;
+            this.dataGridView[newIndex, AppConstAggregate.SETTING_GROUPBY_ROW].ReadOnly = false;
 
             //チェックボックス行
-            for (int row = 2; row <= 4; row++)
+            for (int row = AppConstAggregate.SETTING_AGGREGATE_ROW; row <= AppConstAggregate.SETTING_DATA_TYPE_EDIT_ROW; row++)
             {
                 var checkCell = new DataGridViewCheckBoxCell();
                 this.dataGridView[newIndex, row] = checkCell;
@@ -949,7 +949,7 @@ namespace App.Aggregate
 
             //列型
             var dataTypeCell = new DataGridViewComboBoxCell();
-            this.dataGridView[newIndex, 5] = dataTypeCell;
+            this.dataGridView[newIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW] = dataTypeCell;
             dataTypeCell.Items.Add(LocalizedText.bm(695543392));
             dataTypeCell.Items.Add(LocalizedText.bm(695543379));
             dataTypeCell.Items.Add(LocalizedText.bm(695544689));
@@ -960,7 +960,7 @@ namespace App.Aggregate
             }
             dataTypeCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             dataTypeCell.Style.BackColor = AppColor.Disabled;
-            this.dataGridView[newIndex, 5].ReadOnly = true;
+            this.dataGridView[newIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].ReadOnly = true;
 
             columnSetting.ColumnRefIndex = newIndex;
             columnSetting.ColumnHeaderName = columnHeader;
@@ -1058,29 +1058,29 @@ namespace App.Aggregate
             {
                 try
                 {
-                    this.dataGridView[colIndex, 0].Value = columnSetting.ColumnName;
-                    this.dataGridView[colIndex, 5].Value = columnSetting.DataTypeName;
-                    this.dataGridView[colIndex, 1].Value = columnSetting.AggregateGroupByVal;
-                    this.dataGridView[colIndex, 2].Value = columnSetting.AggregateColumnFlg;
-                    this.dataGridView[colIndex, 3].Value = columnSetting.UseDayColumnFlg;
-                    this.dataGridView[colIndex, 6].Value = AppLibrary.SerializeXml(columnSetting);
+                    this.dataGridView[colIndex, AppConstAggregate.SETTING_COLUMN_NAME_ROW].Value = columnSetting.ColumnName;
+                    this.dataGridView[colIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Value = columnSetting.DataTypeName;
+                    this.dataGridView[colIndex, AppConstAggregate.SETTING_GROUPBY_ROW].Value = columnSetting.AggregateGroupByVal;
+                    this.dataGridView[colIndex, AppConstAggregate.SETTING_AGGREGATE_ROW].Value = columnSetting.AggregateColumnFlg;
+                    this.dataGridView[colIndex, AppConstAggregate.SETTING_USEDAY_ROW].Value = columnSetting.UseDayColumnFlg;
+                    this.dataGridView[colIndex, AppConstAggregate.SETTING_HIDDEN_XML_ROW].Value = AppLibrary.SerializeXml(columnSetting);
 
                     if (columnSetting.AggregateColumnFlg)
                     {
-                        this.dataGridView[colIndex, 2].Style.BackColor = AppColor.SelectCol;
+                        this.dataGridView[colIndex, AppConstAggregate.SETTING_AGGREGATE_ROW].Style.BackColor = AppColor.SelectCol;
                     }
                     else
                     {
-                        this.dataGridView[colIndex, 2].Style.BackColor = AppColor.DefaultCol;
+                        this.dataGridView[colIndex, AppConstAggregate.SETTING_AGGREGATE_ROW].Style.BackColor = AppColor.DefaultCol;
                     }
 
                     if (columnSetting.UseDayColumnFlg)
                     {
-                        this.dataGridView[colIndex, 3].Style.BackColor = AppColor.SelectCol;
+                        this.dataGridView[colIndex, AppConstAggregate.SETTING_USEDAY_ROW].Style.BackColor = AppColor.SelectCol;
                     }
                     else
                     {
-                        this.dataGridView[colIndex, 3].Style.BackColor = AppColor.DefaultCol;
+                        this.dataGridView[colIndex, AppConstAggregate.SETTING_USEDAY_ROW].Style.BackColor = AppColor.DefaultCol;
                     }
                 }
                 #region "例外処理"
@@ -1105,42 +1105,42 @@ namespace App.Aggregate
             try
             {
                 //DataGridViewに格納されている列設定値を初期値とする。
-                string listColumnSetting = this.dataGridView[colIndex, 6].Value.ToString();
+                string listColumnSetting = this.dataGridView[colIndex, AppConstAggregate.SETTING_HIDDEN_XML_ROW].Value.ToString();
                 columnSetting = AppLibrary.DeserializeXml<ColumnSettingInfo>(listColumnSetting);
 
                 columnSetting.ColumnIndex = colIndex;
                 columnSetting.ColumnTypeCd = ColumnTypeCode.Aggregate;
 
-                if (this.dataGridView[colIndex, 0].Value != null)
+                if (this.dataGridView[colIndex, AppConstAggregate.SETTING_COLUMN_NAME_ROW].Value != null)
                 {
-                    columnSetting.ColumnName = this.dataGridView[colIndex, 0].Value.ToString();
+                    columnSetting.ColumnName = this.dataGridView[colIndex, AppConstAggregate.SETTING_COLUMN_NAME_ROW].Value.ToString();
                 }
                 else
                 {
                     columnSetting.ColumnName = this.dataGridView.Columns[colIndex].HeaderText;
                 }
 
-                if (this.dataGridView[colIndex, 1].Value != null)
+                if (this.dataGridView[colIndex, AppConstAggregate.SETTING_GROUPBY_ROW].Value != null)
                 {
-                    columnSetting.AggregateGroupByVal = (int)this.dataGridView[colIndex, 1].Value;
+                    columnSetting.AggregateGroupByVal = (int)this.dataGridView[colIndex, AppConstAggregate.SETTING_GROUPBY_ROW].Value;
                 }
                 else
                 {
                     columnSetting.AggregateGroupByVal = 0;
                 }
 
-                if (this.dataGridView[colIndex, 2].Value != null)
+                if (this.dataGridView[colIndex, AppConstAggregate.SETTING_AGGREGATE_ROW].Value != null)
                 {
-                    columnSetting.AggregateColumnFlg = (bool)this.dataGridView[colIndex, 2].Value;
+                    columnSetting.AggregateColumnFlg = (bool)this.dataGridView[colIndex, AppConstAggregate.SETTING_AGGREGATE_ROW].Value;
                 }
                 else
                 {
                     columnSetting.AggregateColumnFlg = false;
                 }
 
-                if (this.dataGridView[colIndex, 3].Value != null)
+                if (this.dataGridView[colIndex, AppConstAggregate.SETTING_USEDAY_ROW].Value != null)
                 {
-                    columnSetting.UseDayColumnFlg = (bool)this.dataGridView[colIndex, 3].Value;
+                    columnSetting.UseDayColumnFlg = (bool)this.dataGridView[colIndex, AppConstAggregate.SETTING_USEDAY_ROW].Value;
                 }
                 else
                 {
@@ -1153,29 +1153,29 @@ namespace App.Aggregate
                     columnSetting.AggregateGroupByHorizontal = true;
                 }
 
-                if (this.dataGridView[colIndex, 5].Value != null)
+                if (this.dataGridView[colIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Value != null)
                 {
-                    if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695544689))
+                    if (this.dataGridView[colIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Value.ToString() == LocalizedText.bm(695544689))
                     {
                         columnSetting.DataTypeCd = DataTypeCode.Date;
                         columnSetting.DataTypeName = LocalizedText.bm(695544689);
                     }
-                    else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543379))
+                    else if (this.dataGridView[colIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Value.ToString() == LocalizedText.bm(695543379))
                     {
                         columnSetting.DataTypeCd = DataTypeCode.Numeric;
                         columnSetting.DataTypeName = LocalizedText.bm(695543379);
                     }
-                    else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543392))
+                    else if (this.dataGridView[colIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Value.ToString() == LocalizedText.bm(695543392))
                     {
                         columnSetting.DataTypeCd = DataTypeCode.String;
                         columnSetting.DataTypeName = LocalizedText.bm(695543392);
                     }
-                    else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543368))
+                    else if (this.dataGridView[colIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Value.ToString() == LocalizedText.bm(695543368))
                     {
                         columnSetting.DataTypeCd = DataTypeCode.DrugType;
                         columnSetting.DataTypeName = LocalizedText.bm(695543368);
                     }
-                    else if (this.dataGridView[colIndex, 5].Value.ToString() == LocalizedText.bm(695543733))
+                    else if (this.dataGridView[colIndex, AppConstAggregate.SETTING_DATA_TYPE_ROW].Value.ToString() == LocalizedText.bm(695543733))
                     {
                         columnSetting.DataTypeCd = DataTypeCode.Count;
                         columnSetting.DataTypeName = LocalizedText.bm(695543733);
@@ -1365,7 +1365,7 @@ namespace App.Aggregate
                 {
                     ((DataGridView)l[0]).Columns[x].HeaderCell.Style.BackColor = AppColor.DefaultBg;
 
-                    if (this.dataGridView[x, 6].Value != null)
+                    if (this.dataGridView[x, AppConstAggregate.SETTING_HIDDEN_XML_ROW].Value != null)
                     {
 
                         ColumnSettingInfo columnSetting = this.GetColumnSetting(x);
@@ -1489,23 +1489,23 @@ namespace App.Aggregate
                 for (x = 0; x <= dataGridView.Columns.Count - 1; x++)
                 {
 
-                    if (this.dataGridView[x, 6].Value != null)
+                    if (this.dataGridView[x, AppConstAggregate.SETTING_HIDDEN_XML_ROW].Value != null)
                     {
                         ColumnSettingInfo otherSetting = this.GetColumnSetting(x);
                         if (otherSetting.ColumnIndex != colIndex && otherSetting.AggregateGroupByVal == 99)
                         {
-                            this.dataGridView[x, 1].Value = 0;
+                            this.dataGridView[x, AppConstAggregate.SETTING_GROUPBY_ROW].Value = 0;
                         }
                     }
                 }
-                this.dataGridView[colIndex, 1].Value = groupByVal;
+                this.dataGridView[colIndex, AppConstAggregate.SETTING_GROUPBY_ROW].Value = groupByVal;
                 return;
             }
 
             for (x = 0; x <= dataGridView.Columns.Count - 1; x++)
             {
 
-                if (this.dataGridView[x, 6].Value != null)
+                if (this.dataGridView[x, AppConstAggregate.SETTING_HIDDEN_XML_ROW].Value != null)
                 {
                     columnSetting = this.GetColumnSetting(x);
                     if (columnSetting.ColumnIndex != colIndex && columnSetting.AggregateGroupByVal > 0 && columnSetting.AggregateGroupByVal < 99 && columnSetting.AggregateGroupByVal >= groupByVal)
@@ -1523,7 +1523,7 @@ namespace App.Aggregate
             {
                 if (setting.AggregateGroupByVal > 0 && setting.AggregateGroupByVal < 99)
                 {
-                    this.dataGridView[setting.ColumnIndex, 1].Value = groupNo;
+                    this.dataGridView[setting.ColumnIndex, AppConstAggregate.SETTING_GROUPBY_ROW].Value = groupNo;
                     groupNo += 1;
                 }
             }
@@ -1536,7 +1536,7 @@ namespace App.Aggregate
         /// <param name="e">イベントハンドラ</param>
         private void dataGridView_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if ((e.ColumnIndex < 0 & e.RowIndex == 3) && (e.PaintParts & DataGridViewPaintParts.Background) == DataGridViewPaintParts.Background)
+            if ((e.ColumnIndex < 0 & e.RowIndex == AppConstAggregate.SETTING_USEDAY_ROW) && (e.PaintParts & DataGridViewPaintParts.Background) == DataGridViewPaintParts.Background)
             {
                 Bitmap imgInfomation = App.Rsc.Properties.Resources.IconInfomation;
                 DataGridViewPaintParts paintParts;
@@ -1590,12 +1590,12 @@ namespace App.Aggregate
                 {
                     if (columnSetting.ColumnIndex >= 0 && columnSetting.ColumnIndex < ((DataGridView)l[0]).Columns.Count)
                     {
-                        dataGridView[x, 0].Style.BackColor = AppColor.DefaultCol;
+                        dataGridView[x, AppConstAggregate.SETTING_COLUMN_NAME_ROW].Style.BackColor = AppColor.DefaultCol;
                     }
                     else
                     {
                         result.ResultCode = ResultCode.Failure;
-                        dataGridView[x, 0].Style.BackColor = AppColor.ErrorBg;
+                        dataGridView[x, AppConstAggregate.SETTING_COLUMN_NAME_ROW].Style.BackColor = AppColor.ErrorBg;
                     }
                 }
 
