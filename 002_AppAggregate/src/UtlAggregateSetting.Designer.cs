@@ -183,7 +183,7 @@ namespace App.Aggregate
             this.btnHelpDetail.Text = "詳しく...";
             this.btnHelpDetail.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.btnHelpDetail.UseVisualStyleBackColor = false;
-            this.btnHelpDetail.Click += new System.EventHandler(this.btnDetail_Click);
+            this.btnHelpDetail.Click += new System.EventHandler(this.btnHelpDetail_Click);
             // 
             // HelpEfRequire
             // 
@@ -203,7 +203,7 @@ namespace App.Aggregate
             this.HelpEfRequire.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.HelpEfRequire.UseVisualStyleBackColor = false;
             this.HelpEfRequire.Visible = false;
-            this.HelpEfRequire.Click += new System.EventHandler(this.btnHelpRequire_Click);
+            this.HelpEfRequire.Click += new System.EventHandler(this.HelpEfRequire_Click);
             // 
             // btnHelpRequire
             // 
@@ -222,7 +222,7 @@ namespace App.Aggregate
             this.btnHelpRequire.Text = "集計設定ファイルの操作";
             this.btnHelpRequire.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.btnHelpRequire.UseVisualStyleBackColor = false;
-            this.btnHelpRequire.Click += new System.EventHandler(this.btnHelpFileSelect_Click);
+            this.btnHelpRequire.Click += new System.EventHandler(this.btnHelpRequire_Click);
             // 
             // trnspcyPreview
             // 

@@ -136,7 +136,7 @@ namespace App.Aggregate
 
         #endregion
 
-        #region btnHelpRequire
+        #region HelpEfRequire
 
         /// <summary>
         /// 集計設定ファイル形式について ヘルプボタンメソッド
@@ -147,7 +147,7 @@ namespace App.Aggregate
         /// </remarks>
         /// <param name="sender">イベント発生元のオブジェクト</param>
         /// <param name="e">イベントデータを格納する EventArgs</param>
-        private void btnHelpRequire_Click(object sender, EventArgs e)
+        private void HelpEfRequire_Click(object sender, EventArgs e)
         {
             FrmHelp frm = new FrmHelp();
             frm.BeginForm(_owner, HelpCode.AggregateEF, OpenMode.POPUP);
@@ -157,7 +157,7 @@ namespace App.Aggregate
 
         #endregion
 
-        #region btnHelpFileSelect
+        #region btnHelpRequire
 
         /// <summary>
         /// 集計設定ボタンプレビューヘルプボタンメソッド
@@ -168,7 +168,7 @@ namespace App.Aggregate
         /// </remarks>
         /// <param name="sender">イベント発生元のオブジェクト</param>
         /// <param name="e">イベントデータを格納する EventArgs</param>
-        private void btnHelpFileSelect_Click(object sender, EventArgs e)
+        private void btnHelpRequire_Click(object sender, EventArgs e)
         {
             FrmHelp frm = new FrmHelp();
             frm.BeginForm(_owner, HelpCode.AggregateReload, OpenMode.POPUP);
@@ -187,7 +187,7 @@ namespace App.Aggregate
         /// </remarks>
         /// <param name="sender">イベント発生元のオブジェクト</param>
         /// <param name="e">イベントデータを格納する EventArgs</param>
-        private void btnDetail_Click(object sender, EventArgs e)
+        private void btnHelpDetail_Click(object sender, EventArgs e)
         {
             FrmHelp frm = new FrmHelp();
             frm.BeginForm(_owner, HelpCode.AggregateSetting, OpenMode.POPUP);
