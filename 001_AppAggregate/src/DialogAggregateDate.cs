@@ -262,7 +262,7 @@ namespace App.Aggregate
             int kindColumnIndex = 0;
             int opeColumnIndex = 0;
             int csvOutRowIndx = 0;
-            int _colYear = 0;
+            int month = 0;
 
             bool useDayColumnFlg;
             
@@ -411,10 +411,10 @@ namespace App.Aggregate
                             // "A\tB\t202303".
                             keyString = keyString + dtValue.ToString("yyyyMM");
                             
-                            // _colYear (the month) is declared outside the row loop. A row whose
+                            // month is declared outside the row loop. A row whose
                             // date cannot be parsed keeps the month from the previous parsed row,
                             // or 0 if no row has been parsed yet.
-                            int.TryParse(dtValue.ToString("MM"), out _colYear);
+                            int.TryParse(dtValue.ToString("MM"), out month);
                             
                         }  // 日付型判定 書式指定
                         else if (this.csvRowList[aggStratIndex].ColVal.Length > horizontalGroupByColumnIndex && DateTime.TryParseExact(this.csvRowList[aggStratIndex].ColVal[horizontalGroupByColumnIndex].ToString(), "yyyy/MM/dd HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out dtValue) == true)
@@ -426,7 +426,7 @@ namespace App.Aggregate
 
                             keyString = keyString + dtValue.ToString("yyyyMM");
 
-                            int.TryParse(dtValue.ToString("MM"), out _colYear);
+                            int.TryParse(dtValue.ToString("MM"), out month);
 
                         }
                     }
@@ -535,7 +535,7 @@ namespace App.Aggregate
                             var newAggregate = new App.Class.AggregateResult(useDayColumnFlg);
 
                             // 出力列番号
-                            newAggregate.ColumnIndex = this._keyColumnIndex.Length + _colYear -1;
+                            newAggregate.ColumnIndex = this._keyColumnIndex.Length + month -1;
                             // 集計行数指定
                             newAggregate.RowIndex = -1;
                             //　入力値1~4 + 年月集計1~12項目分を集計                            
