@@ -375,16 +375,16 @@ namespace App.Aggregate
                     }
 
                     // キー列の列Index値でループ処理を開始
-                    for (int cunt = 0; cunt < this._keyColumnIndex.Length; cunt++)
+                    for (int keyNo = 0; keyNo < this._keyColumnIndex.Length; keyNo++)
                     {
                         // 列が存在する場合、グループ化用キーに追加
-                        if (this.csvRowList[aggStratIndex].ColVal.Length > this._keyColumnIndex[cunt])
+                        if (this.csvRowList[aggStratIndex].ColVal.Length > this._keyColumnIndex[keyNo])
                         {
                             // The key is the key-column values, each followed by a tab, in
                             // AggregateGroupByVal order. For example, the values "A" and "B" give
                             // "A\tB\t". A row that is too short to reach a key column adds nothing
                             // for it, so its key is shorter than the others.
-                            keyString = keyString + this.csvRowList[aggStratIndex].ColVal[this._keyColumnIndex[cunt]].ToString() + "\t";
+                            keyString = keyString + this.csvRowList[aggStratIndex].ColVal[this._keyColumnIndex[keyNo]].ToString() + "\t";
                         }
                         // rowKey keeps the key without the month part. keyString gets "yyyyMM"
                         // appended below, so the group-by dictionary holds one entry per key and
@@ -493,11 +493,11 @@ namespace App.Aggregate
                             // stored result already includes at least one row.
                             this._dicGroupByIndex.Add(rowKey, newAggregate);
 
-                            for (int keyCunt = 0; keyCunt < this._keyColumnIndex.Length; keyCunt++)
+                            for (int keyNo = 0; keyNo < this._keyColumnIndex.Length; keyNo++)
                             {
-                                if (this.csvRowList[aggStratIndex].ColVal.Length > this._keyColumnIndex[keyCunt])
+                                if (this.csvRowList[aggStratIndex].ColVal.Length > this._keyColumnIndex[keyNo])
                                 {
-                                    newCsvRow.Add(this.csvRowList[aggStratIndex].ColVal[this._keyColumnIndex[keyCunt]].ToString());
+                                    newCsvRow.Add(this.csvRowList[aggStratIndex].ColVal[this._keyColumnIndex[keyNo]].ToString());
                                 }
                                 else
                                 {
