@@ -303,7 +303,7 @@ namespace App.Aggregate
                         }
                         else
                         {
-                            int[] tmpKeyColumnIndex = (int[])this._keyColumnIndex;
+                            int[] tmpKeyColumnIndex = this._keyColumnIndex;
                             this._keyColumnIndex = new int[this._keyColumnIndex.Length + 1];
                             tmpKeyColumnIndex.CopyTo(this._keyColumnIndex, 0);
                         }
@@ -335,7 +335,7 @@ namespace App.Aggregate
                         }
                         else
                         {
-                            int[] tmpDayColumnIndex = (int[])this._dayColumnIndex;
+                            int[] tmpDayColumnIndex = this._dayColumnIndex;
                             this._dayColumnIndex = new int[this._dayColumnIndex.Length + 1];
                             tmpDayColumnIndex.CopyTo(this._dayColumnIndex, 0);
                         }
