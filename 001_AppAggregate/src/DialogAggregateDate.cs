@@ -587,12 +587,10 @@ namespace App.Aggregate
                 }
 
                 // ソートキーでソートし直す
-                List<CsvRow> _csvPrintRow = _csvOutputRowList;
-
                 // OrderBy is a stable sort, so rows with equal first sort keys keep the order in
                 // which they were first seen. The list that is handed back is this new sorted
                 // list, and RowIndex values refer to the order before sorting.
-                _csvOutputRowList = _csvPrintRow.OrderBy(k => k.SortKey[0]).ToList<CsvRow>();
+                _csvOutputRowList = _csvOutputRowList.OrderBy(k => k.SortKey[0]).ToList<CsvRow>();
 
                 progressObject.ProgressText = "年月集計完了";
                 // The count is forced to the maximum so the bar ends full even when leading rows
