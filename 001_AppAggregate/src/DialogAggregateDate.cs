@@ -620,7 +620,7 @@ namespace App.Aggregate
             // The same ProgressInfo instance is reused for every report, and the worker keeps
             // changing it. The values read here are whatever it holds when this handler runs on
             // the UI thread.
-            if (e.UserState != null && e.UserState is ProgressInfo && e.UserState is ProgressInfo)
+            if (e.UserState != null && e.UserState is ProgressInfo)
             {
                 progressBar1.Maximum = (e.UserState as ProgressInfo).DataMaxCnt;
                 progressBar1.Value = (e.UserState as ProgressInfo).DataCnt;

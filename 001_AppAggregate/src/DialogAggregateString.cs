@@ -551,8 +551,7 @@ namespace App.Aggregate
 		{
 			// 進捗状況を判定
 			if (
-				(e.UserState != null &&
-				e.UserState is ProgressInfo) &&
+				e.UserState != null &&
 				e.UserState is ProgressInfo
 			)
 			{

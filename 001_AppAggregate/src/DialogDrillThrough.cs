@@ -283,7 +283,7 @@ namespace App.Aggregate
         private void BackgroundWorker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             // UIにメッセージを通知する時は、以下の様にする
-            if ((e.UserState != null) && (e.UserState is ProgressInfo) && (e.UserState is ProgressInfo))
+            if ((e.UserState != null) && (e.UserState is ProgressInfo))
             {
                 // Maximum is set before Value because the ProgressBar throws when Value exceeds
                 // Maximum.
