@@ -159,8 +159,8 @@ namespace App.Aggregate
 
             DrugTypeCode drugTypeCode;
 
-			int loseKgIndex;
-			int loseKgIndex2;
+			int drugTypeColumnIndex;
+			int countColumnIndex;
 			string aggregateDateVal;
 			string aggregateCountVal;
 			int keyDateColIndex;
@@ -183,9 +183,9 @@ namespace App.Aggregate
 
             this._keyDateColumnIndex = null;
 
-            loseKgIndex = 0;
+            drugTypeColumnIndex = 0;
 
-            loseKgIndex2 = 0;
+            countColumnIndex = 0;
 
             drugTypeCode = DrugTypeCode.NONE;
 
@@ -271,14 +271,14 @@ namespace App.Aggregate
 					// index stays 0 and column 0 is read as the flag.
 					if (colName.DataTypeCd == DataTypeCode.DrugType)
 					{
-						loseKgIndex = colName.ColumnIndex;
+						drugTypeColumnIndex = colName.ColumnIndex;
 					}
 					
 					// If several columns have this type, the last one wins. If none has it, column
 					// 0 is passed to Aggregate as the second value.
 					if (colName.DataTypeCd == DataTypeCode.Count)
 					{
-						loseKgIndex2 = colName.ColumnIndex;
+						countColumnIndex = colName.ColumnIndex;
 					}
                 }
 
@@ -340,25 +340,25 @@ namespace App.Aggregate
 
 						// drugTypeCode is reset for each row above. A row whose flag is none of the
 						// three strings, or that is too short, stays NONE.
-						if ((_csvFileRowList[r].ColVal.Length > loseKgIndex) && 
-							(_csvFileRowList[r].ColVal.Length > loseKgIndex2))
+						if ((_csvFileRowList[r].ColVal.Length > drugTypeColumnIndex) && 
+							(_csvFileRowList[r].ColVal.Length > countColumnIndex))
 						{
-							if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "MALE")
+							if (_csvFileRowList[r].ColVal[drugTypeColumnIndex].ToString() == "MALE")
 							{
 								drugTypeCode = DrugTypeCode.INTERNAL;
 							}
-							else if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "FEMALE")
+							else if (_csvFileRowList[r].ColVal[drugTypeColumnIndex].ToString() == "FEMALE")
 							{
 								drugTypeCode = DrugTypeCode.INJECTION;
 							}
-							else if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "%")
+							else if (_csvFileRowList[r].ColVal[drugTypeColumnIndex].ToString() == "%")
 							{
 								drugTypeCode = DrugTypeCode.EXTERNAL;
 							}
 						}
 
                         // A row too short for the count column passes an empty count.
-                        aggregateCountVal = (_csvFileRowList[r].ColVal.Length > loseKgIndex2) ? _csvFileRowList[r].ColVal[loseKgIndex2].ToString() : string.Empty;
+                        aggregateCountVal = (_csvFileRowList[r].ColVal.Length > countColumnIndex) ? _csvFileRowList[r].ColVal[countColumnIndex].ToString() : string.Empty;
 
                         // A new group gets RowIndex equal to the current count of _csvRowList,
                         // which is the position its row is about to take. The per-column results
