@@ -96,12 +96,12 @@ namespace App.Aggregate
         /// <summary>
         /// 처리 중 오류가 발생했는지 여부
         /// </summary>
-        private bool cancelFlg = false;
+        private bool errorFlg = false;
 
         /// <summary>
         /// 오류 메세지
         /// </summary>
-        private string cancelMessage = string.Empty;
+        private string errorMessage = string.Empty;
 
         /// <summary>
         /// 로딩이 중지되었는지 여부
@@ -497,8 +497,8 @@ namespace App.Aggregate
             {
                 // The error is only recorded here and reported by RunWorkerCompleted on the UI
                 // thread. The partial results are not returned.
-                this.cancelFlg = true;
-                this.cancelMessage = err.Message;
+                this.errorFlg = true;
+                this.errorMessage = err.Message;
 
                 Lib.AppLibrary.ErrLog("error", this.Name + " backWork_DoWork", err.Message);
             }
@@ -545,10 +545,10 @@ namespace App.Aggregate
             {
                 // An error takes priority over cancellation. A cancelled run is returned as Failed
                 // with an empty message, which is how the caller can tell it apart from an error.
-                if (this.cancelFlg)
+                if (this.errorFlg)
                 {
                     result.Result = ResultCode.Failure;
-                    result.Message = this.cancelMessage;
+                    result.Message = this.errorMessage;
                 }
                 else
                 {
