@@ -153,7 +153,7 @@ namespace App.Aggregate
             ProgressInfo progress = new ProgressInfo();
 
 			AggregateResult addResult;
-            string temp, aggregateGroupByVal;
+            string groupKey, aggregateGroupByVal;
 
 			int idx;
 
@@ -289,7 +289,7 @@ namespace App.Aggregate
                         // The group key is each key value followed by a tab. For example, keys "A"
                         // and "B" give "A\tB\t". A row too short for a key column adds an empty
                         // segment, so it groups with rows whose value there is empty.
-                        temp = string.Empty;
+                        groupKey = string.Empty;
                         
                         aggregateDateVal = string.Empty;
 
@@ -312,11 +312,11 @@ namespace App.Aggregate
                         {
                             if (_csvFileRowList[r].ColVal.Length > this._keyColumnIndex[idx])
                             {
-                                temp = temp + this._csvFileRowList[r].ColVal[this._keyColumnIndex[idx]].ToString() + "\t";
+                                groupKey = groupKey + this._csvFileRowList[r].ColVal[this._keyColumnIndex[idx]].ToString() + "\t";
                             }
                             else
                             {
-                                temp = temp + string.Empty + "\t";
+                                groupKey = groupKey + string.Empty + "\t";
                             }
                         }
 
@@ -363,11 +363,11 @@ namespace App.Aggregate
                         // A new group gets RowIndex equal to the current count of _csvRowList,
                         // which is the position its row is about to take. The per-column results
                         // below rely on that position.
-                        if (!(this._aggregateRow.TryGetValue(temp, out addResult)))
+                        if (!(this._aggregateRow.TryGetValue(groupKey, out addResult)))
                         {
                             addRow = new CsvRow();
                             addResult = new AggregateResult(isUseDay);
-                            addRow.SetGroupBy(temp);
+                            addRow.SetGroupBy(groupKey);
 
                             startIndex = _csvRowList.Count;
 
@@ -385,7 +385,7 @@ namespace App.Aggregate
                                 }
                             }
 
-                            this._aggregateRow.Add(temp, addResult);
+                            this._aggregateRow.Add(groupKey, addResult);
 
                             // The new row holds the key values first, then one blank cell per
                             // value column. The blank cells are filled after the loop from
@@ -430,7 +430,7 @@ namespace App.Aggregate
                         {
                             // The per-column key is the group key plus "?" and the source column
                             // index. For example, group "A\tB\t" and column 5 give "A\tB\t?5".
-                            aggregateGroupByVal = temp;
+                            aggregateGroupByVal = groupKey;
 
                             aggregateGroupByVal = aggregateGroupByVal + "?" + this._valueColumnIndex[aggregateIndex].ToString();
 
