@@ -204,7 +204,7 @@ namespace App.Aggregate
 			int rownum = 0, colnum = 0;
 			int VerticalColNum = -1;
 			int AggregateColNum = -1;
-			int spriceColNum = 0;
+			int drugTypeColNum = 0;
 			int iHin = 0;
 
 			bool useDayColumn = false;
@@ -285,7 +285,7 @@ namespace App.Aggregate
 
 					if (info.DataTypeCd == DataTypeCode.DrugType)
 					{
-						spriceColNum = info.ColumnIndex;
+						drugTypeColNum = info.ColumnIndex;
 					}
 
 					if (info.DataTypeCd == DataTypeCode.Count)
@@ -380,17 +380,17 @@ namespace App.Aggregate
 					// iDrug is reset for each row, so a row whose drug column is short or matches
 					// none of the three values stays NONE.
 					iDrug = DrugTypeCode.NONE;
-					if (this.m_fileRowList[rownum].ColVal.Length > spriceColNum && this.m_fileRowList[rownum].ColVal.Length > iHin)
+					if (this.m_fileRowList[rownum].ColVal.Length > drugTypeColNum && this.m_fileRowList[rownum].ColVal.Length > iHin)
 					{
-						if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "常備")
+						if (this.m_fileRowList[rownum].ColVal[drugTypeColNum].ToString() == "常備")
 						{
 							iDrug = DrugTypeCode.INTERNAL;
 						}
-						else if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "院外")
+						else if (this.m_fileRowList[rownum].ColVal[drugTypeColNum].ToString() == "院外")
 						{
 							iDrug = DrugTypeCode.INJECTION;
 						}
-						else if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "院内")
+						else if (this.m_fileRowList[rownum].ColVal[drugTypeColNum].ToString() == "院内")
 						{
 							iDrug = DrugTypeCode.EXTERNAL;
 						}
