@@ -205,7 +205,7 @@ namespace App.Aggregate
 			int VerticalColNum = -1;
 			int AggregateColNum = -1;
 			int drugTypeColNum = 0;
-			int iHin = 0;
+			int countColNum = 0;
 
 			bool useDayColumn = false;
 
@@ -290,7 +290,7 @@ namespace App.Aggregate
 
 					if (info.DataTypeCd == DataTypeCode.Count)
 					{
-						iHin = info.ColumnIndex;
+						countColNum = info.ColumnIndex;
 					}
 				}
 
@@ -380,7 +380,7 @@ namespace App.Aggregate
 					// iDrug is reset for each row, so a row whose drug column is short or matches
 					// none of the three values stays NONE.
 					iDrug = DrugTypeCode.NONE;
-					if (this.m_fileRowList[rownum].ColVal.Length > drugTypeColNum && this.m_fileRowList[rownum].ColVal.Length > iHin)
+					if (this.m_fileRowList[rownum].ColVal.Length > drugTypeColNum && this.m_fileRowList[rownum].ColVal.Length > countColNum)
 					{
 						if (this.m_fileRowList[rownum].ColVal[drugTypeColNum].ToString() == "常備")
 						{
@@ -397,7 +397,7 @@ namespace App.Aggregate
 					}
 
 					// A row too short for the count column passes an empty count.
-					string hinVal = this.m_fileRowList[rownum].ColVal.Length > iHin ? this.m_fileRowList[rownum].ColVal[iHin].ToString() : string.Empty;
+					string countVal = this.m_fileRowList[rownum].ColVal.Length > countColNum ? this.m_fileRowList[rownum].ColVal[countColNum].ToString() : string.Empty;
 
 					if (this.m_fileRowList[rownum].ColVal.Length > AggregateColNum)
 					{
@@ -411,12 +411,12 @@ namespace App.Aggregate
 								addValue = new AggregateResult(useDayColumn);
 								addValue.ColumnIndex = -1;
 								addValue.RowIndex = -1;
-								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), hinVal, DayKey);
+								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), countVal, DayKey);
 								this.m_groupByResultArray.Add(_strVerticalKey, addValue);
 							}
 							else
 							{
-								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), hinVal, DayKey);
+								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), countVal, DayKey);
 							}
 						}
 						{
@@ -442,7 +442,7 @@ namespace App.Aggregate
 
 						if (aggregateVal != string.Empty)
 						{
-							addValue.Aggregate(iDrug, aggregateVal, hinVal, DayKey);
+							addValue.Aggregate(iDrug, aggregateVal, countVal, DayKey);
 						}
 
 						this.m_aggregateArray.Add(key2, addValue);
@@ -478,7 +478,7 @@ namespace App.Aggregate
 					{
 						if (aggregateVal != string.Empty)
 						{
-							addValue.Aggregate(iDrug, aggregateVal, hinVal, DayKey);
+							addValue.Aggregate(iDrug, aggregateVal, countVal, DayKey);
 						}
 					}
 
