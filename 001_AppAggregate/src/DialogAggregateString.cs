@@ -515,9 +515,7 @@ namespace App.Aggregate
 				}
 
 				// Sorting comes last because RowIndex values point into the unsorted list.
-				var _sortList2 = this.m_csvRowList.OrderBy(data => data.SortKey[0]).ToList();
-
-				this.m_csvRowList = _sortList2;
+				this.m_csvRowList = this.m_csvRowList.OrderBy(data => data.SortKey[0]).ToList();
 
 				progressInfo.ProgressText = "処理が終了しました。";
 				progressInfo.DataCnt = progressInfo.DataMaxCnt;
