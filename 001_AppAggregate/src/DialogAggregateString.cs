@@ -334,7 +334,7 @@ namespace App.Aggregate
 				{
 
 					string _strVerticalKey = string.Empty;
-					string key2 = string.Empty;
+					string groupKey = string.Empty;
 					string DayKey = string.Empty;
 					string aggregateVal = string.Empty;
 
@@ -358,7 +358,7 @@ namespace App.Aggregate
 							// Each key part ends with a tab, so "X","Y" gives "X\tY\t". A key
 							// column missing from a short row is left out of the key instead of
 							// being counted as empty.
-							key2 = key2 + this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString() + "\t";
+							groupKey = groupKey + this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString() + "\t";
 						}
 					}
 
@@ -405,7 +405,7 @@ namespace App.Aggregate
 						{
 							// The spread key is the group key followed by the spread value, the
 							// same form rebuilt at 463 to find the cell.
-							_strVerticalKey = key2 + _strVerticalKey;
+							_strVerticalKey = groupKey + _strVerticalKey;
 							if (!m_groupByResultArray.TryGetValue(_strVerticalKey, out addValue))
 							{
 								addValue = new AggregateResult(useDayColumn);
@@ -428,14 +428,14 @@ namespace App.Aggregate
 					// The first row of a group creates its output row. RowIndex is its position in
 					// m_csvRowList before sorting, so the cell fill below has to run before the
 					// sort.
-					if (!this.m_aggregateArray.TryGetValue(key2, out addValue))
+					if (!this.m_aggregateArray.TryGetValue(groupKey, out addValue))
 					{
 						//条件データ以外は追加
 						//集約対象
 						var info = new CsvRow();
 						addValue = new AggregateResult(useDayColumn);
 
-						info.SetGroupBy(key2);
+						info.SetGroupBy(groupKey);
 
 						addValue.ColumnIndex = VCntNum;
 						addValue.RowIndex = vcnt;
@@ -445,7 +445,7 @@ namespace App.Aggregate
 							addValue.Aggregate(iDrug, aggregateVal, countVal, DayKey);
 						}
 
-						this.m_aggregateArray.Add(key2, addValue);
+						this.m_aggregateArray.Add(groupKey, addValue);
 
 						//集約対象
 						//集約条件
