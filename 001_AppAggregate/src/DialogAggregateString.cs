@@ -197,7 +197,7 @@ namespace App.Aggregate
 			int vcnt = 0;
 			int iCol = 0;
 			int KeyCnt = 0;
-			int VCntNum = -1;
+			int totalColNum = -1;
 			DrugTypeCode iDrug = DrugTypeCode.NONE;
 			Dictionary<string, int> dicVerticalCnt = new Dictionary<string, int>();
 
@@ -323,9 +323,9 @@ namespace App.Aggregate
 						}
 					}
 
-					// VCntNum is the column right after the spread columns and holds each group's
-					// total; in the example above VCntNum = 5 and iCol becomes 6.
-					VCntNum = iCol;
+					// totalColNum is the column right after the spread columns and holds each group's
+					// total; in the example above totalColNum = 5 and iCol becomes 6.
+					totalColNum = iCol;
 					iCol++;
 				}
 
@@ -437,7 +437,7 @@ namespace App.Aggregate
 
 						info.SetGroupBy(groupKey);
 
-						addValue.ColumnIndex = VCntNum;
+						addValue.ColumnIndex = totalColNum;
 						addValue.RowIndex = vcnt;
 
 						if (aggregateVal != string.Empty)
@@ -461,10 +461,10 @@ namespace App.Aggregate
 							}
 						}
 
-						// Pads the row up to index VCntNum. With 2 keys and VCntNum = 5 it adds 4
+						// Pads the row up to index totalColNum. With 2 keys and totalColNum = 5 it adds 4
 						// empty cells, giving indexes 0–5 for the keys, the three spread columns
 						// and the total.
-						for (KeyCnt = this.m_keyColumnIndex.Length - 1; KeyCnt < VCntNum; KeyCnt++)
+						for (KeyCnt = this.m_keyColumnIndex.Length - 1; KeyCnt < totalColNum; KeyCnt++)
 						{
 							info.Add(string.Empty);
 						}
