@@ -45,12 +45,12 @@ namespace App.Aggregate
             this.menuExportXlsx.Visible = true;
             // The menu item and the button share one handler for each format, so CSV export and
             // Excel export each behave the same from either place.
-            this.menuExportCsv.Click += new EventHandler(FrmCsvAnalysisTool_menuExportCsv_Click);
+            this.menuExportCsv.Click += new EventHandler(FrmDrillThrough_menuExportCsv_Click);
             this.menuExportXlsx.Click += new EventHandler(FrmDrillThrough_menuExportXlsx_Click);
             this.btnExport.Visible = true;
             this.btnExportCsv.Visible = true;
             this.btnExportXlsx.Visible = true;
-            this.btnExportCsv.Click += new EventHandler(FrmCsvAnalysisTool_menuExportCsv_Click);
+            this.btnExportCsv.Click += new EventHandler(FrmDrillThrough_menuExportCsv_Click);
             this.btnExportXlsx.Click += new EventHandler(FrmDrillThrough_menuExportXlsx_Click);
         }
         #endregion
@@ -279,7 +279,7 @@ namespace App.Aggregate
         /// </summary>
         /// <param name="sender">Sender.</param>
         /// <param name="e">Event handler.</param>
-        private void FrmCsvAnalysisTool_menuExportCsv_Click(object sender, EventArgs e)
+        private void FrmDrillThrough_menuExportCsv_Click(object sender, EventArgs e)
         {
             DialogExportCsv diaExportCsv = new DialogExportCsv();
             // Only the rows currently shown are exported, in their current sort order, using the
