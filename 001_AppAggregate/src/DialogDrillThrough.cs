@@ -137,7 +137,7 @@ namespace App.Aggregate
                                 List<CsvRow> csvRowList,
                                 AggregateSettingInfo aggregateSettingInfo,
                                 string selectedKey, int[] keyColumnIndex,
-                                string columunKey,
+                                string columnKey,
                                 Dictionary<string, bool> etcDrillDic)
         {
             this.OwnerForm = ownerForm;
@@ -148,7 +148,7 @@ namespace App.Aggregate
             this.read_CsvRowList = csvRowList;
             this.cKey = selectedKey;
             this._KeyIndex = keyColumnIndex;
-            this.cColumnKey = columunKey;
+            this.cColumnKey = columnKey;
             this._etcDrillDic = etcDrillDic;
 
             progressBar.Style = ProgressBarStyle.Marquee;

@@ -65,9 +65,9 @@ namespace App.Aggregate
         /// <param name="aggregateSettingInfo">Aggregate setting information.</param>
         /// <param name="selectedKey">Selected key.</param>
         /// <param name="keyColumnIndex">Key column index index.</param>
-        /// <param name="columunKey">Column unit key.</param>
+        /// <param name="columnKey">Column key.</param>
         /// <param name="etcDrillDic">ETC drill dictionary.</param>
-        public void BeginForm(Form ownerForm, List<CsvRow> rowList, AggregateSettingInfo aggregateSettingInfo, string selectedKey, int[] keyColumnIndex, string columunKey, Dictionary<string, bool> etcDrillDic)
+        public void BeginForm(Form ownerForm, List<CsvRow> rowList, AggregateSettingInfo aggregateSettingInfo, string selectedKey, int[] keyColumnIndex, string columnKey, Dictionary<string, bool> etcDrillDic)
         {
             try
             {
@@ -82,7 +82,7 @@ namespace App.Aggregate
                 // dialog raises its load-complete event. The dialog is disposed only after
                 // BeginDialog returns.
                 drillThroughDia.CompleteExecuteLoadEvent.CompleteExecuteLoadingEvent += new System.EventHandler(CsvRowData_CompleteExecuteLoadingEvent);
-                drillThroughDia.BeginDialog(ownerForm, this.AnalysisFileResult, this.AggregateSetting, selectedKey, keyColumnIndex, columunKey, etcDrillDic);
+                drillThroughDia.BeginDialog(ownerForm, this.AnalysisFileResult, this.AggregateSetting, selectedKey, keyColumnIndex, columnKey, etcDrillDic);
                 drillThroughDia.Dispose();
             }
             catch (Exception ex)
