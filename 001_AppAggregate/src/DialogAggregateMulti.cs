@@ -210,9 +210,9 @@ namespace App.Aggregate
                 // The loop below reads _keyColumnIndex.Length, so at least one key column is
                 // required. With none, the exception is caught below and the run is reported as
                 // Failed.
-                foreach (ColumnSettingInfo colName in lst)
+                foreach (ColumnSettingInfo columnSetting in lst)
                 {
-                    if (colName.AggregateGroupByVal > 0)
+                    if (columnSetting.AggregateGroupByVal > 0)
                     {
                         if (this._keyColumnIndex == null)
                         {
@@ -224,16 +224,16 @@ namespace App.Aggregate
                             this._keyColumnIndex.CopyTo(tmpArray, 0);
                             this._keyColumnIndex = tmpArray;
                         }
-                        this._keyColumnIndex[this._keyColumnIndex.Length - 1] = colName.ColumnIndex;
+                        this._keyColumnIndex[this._keyColumnIndex.Length - 1] = columnSetting.ColumnIndex;
                     }
                 }
 
                 // 집계항목의 컬럼 인덱스 취득
-                foreach (ColumnSettingInfo colName in _aggregateSettingInfo.ColumnSettingInfoList)
+                foreach (ColumnSettingInfo columnSetting in _aggregateSettingInfo.ColumnSettingInfoList)
                 {
 					// Value columns keep the order of ColumnSettingInfoList. Position i in
 					// _valueColumnIndex becomes result cell _keyColumnIndex.Length + i.
-					if (colName.AggregateColumnFlg)
+					if (columnSetting.AggregateColumnFlg)
 					{
 						if (this._valueColumnIndex == null)
 						{
@@ -245,11 +245,11 @@ namespace App.Aggregate
 							this._valueColumnIndex.CopyTo(tmpArray, 0);
 							this._valueColumnIndex = tmpArray;
 						}
-						this._valueColumnIndex[this._valueColumnIndex.Length - 1] = colName.ColumnIndex;
+						this._valueColumnIndex[this._valueColumnIndex.Length - 1] = columnSetting.ColumnIndex;
 					}
 					
                     // 년월에 의한 집계컬럼
-                    if (colName.UseDayColumnFlg)
+                    if (columnSetting.UseDayColumnFlg)
                     {
                         // Setting this flag changes how every AggregateResult is constructed for
                         // this run, not only the results that receive a date value.
@@ -264,21 +264,21 @@ namespace App.Aggregate
 							this._keyDateColumnIndex.CopyTo(tmpArray, 0);
 							this._keyDateColumnIndex = tmpArray;
 						}
-						this._keyDateColumnIndex[this._keyDateColumnIndex.Length - 1] = colName.ColumnIndex;
+						this._keyDateColumnIndex[this._keyDateColumnIndex.Length - 1] = columnSetting.ColumnIndex;
 					}
 
 					// If several columns have this type, the last one wins. If none has it, the
 					// index stays 0 and column 0 is read as the flag.
-					if (colName.DataTypeCd == DataTypeCode.DrugType)
+					if (columnSetting.DataTypeCd == DataTypeCode.DrugType)
 					{
-						drugTypeColumnIndex = colName.ColumnIndex;
+						drugTypeColumnIndex = columnSetting.ColumnIndex;
 					}
 					
 					// If several columns have this type, the last one wins. If none has it, column
 					// 0 is passed to Aggregate as the second value.
-					if (colName.DataTypeCd == DataTypeCode.Count)
+					if (columnSetting.DataTypeCd == DataTypeCode.Count)
 					{
-						countColumnIndex = colName.ColumnIndex;
+						countColumnIndex = columnSetting.ColumnIndex;
 					}
                 }
 
