@@ -238,7 +238,7 @@ namespace App.Aggregate
         private void backGroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             // 集計処理用カウンター
-            int aggStratIndex;
+            int rowIndex;
             _csvOutputRowList = new List<CsvRow>();
             _dicIndex = new Dictionary<string, AggregateResult>();
             _dicGroupByIndex = new Dictionary<string, AggregateResult>();
@@ -355,7 +355,7 @@ namespace App.Aggregate
                 }
 
                 // 集計元Csvデータのレコード件数文ループ
-                for (aggStratIndex = _aggregateSettingInfo.AggregateFileStart; aggStratIndex < this.csvRowList.Count; aggStratIndex++)
+                for (rowIndex = _aggregateSettingInfo.AggregateFileStart; rowIndex < this.csvRowList.Count; rowIndex++)
                 {
                     // 読み込み用変数初期化
                     keyString = string.Empty;
@@ -378,13 +378,13 @@ namespace App.Aggregate
                     for (int keyNo = 0; keyNo < this._keyColumnIndex.Length; keyNo++)
                     {
                         // 列が存在する場合、グループ化用キーに追加
-                        if (this.csvRowList[aggStratIndex].ColVal.Length > this._keyColumnIndex[keyNo])
+                        if (this.csvRowList[rowIndex].ColVal.Length > this._keyColumnIndex[keyNo])
                         {
                             // The key is the key-column values, each followed by a tab, in
                             // AggregateGroupByVal order. For example, the values "A" and "B" give
                             // "A\tB\t". A row that is too short to reach a key column adds nothing
                             // for it, so its key is shorter than the others.
-                            keyString = keyString + this.csvRowList[aggStratIndex].ColVal[this._keyColumnIndex[keyNo]].ToString() + "\t";
+                            keyString = keyString + this.csvRowList[rowIndex].ColVal[this._keyColumnIndex[keyNo]].ToString() + "\t";
                         }
                         // rowKey keeps the key without the month part. keyString gets "yyyyMM"
                         // appended below, so the group-by dictionary holds one entry per key and
@@ -398,7 +398,7 @@ namespace App.Aggregate
                         // 日付型判定
                         DateTime dtValue;
 
-                        if (this.csvRowList[aggStratIndex].ColVal.Length > horizontalGroupByColumnIndex && DateTime.TryParse(this.csvRowList[aggStratIndex].ColVal[horizontalGroupByColumnIndex].ToString(), out dtValue) == true)
+                        if (this.csvRowList[rowIndex].ColVal.Length > horizontalGroupByColumnIndex && DateTime.TryParse(this.csvRowList[rowIndex].ColVal[horizontalGroupByColumnIndex].ToString(), out dtValue) == true)
                         {
                             // _yearList holds each distinct yyyy only once, in the order it was
                             // first seen.
@@ -417,7 +417,7 @@ namespace App.Aggregate
                             int.TryParse(dtValue.ToString("MM"), out month);
                             
                         }  // 日付型判定 書式指定
-                        else if (this.csvRowList[aggStratIndex].ColVal.Length > horizontalGroupByColumnIndex && DateTime.TryParseExact(this.csvRowList[aggStratIndex].ColVal[horizontalGroupByColumnIndex].ToString(), "yyyy/MM/dd HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out dtValue) == true)
+                        else if (this.csvRowList[rowIndex].ColVal.Length > horizontalGroupByColumnIndex && DateTime.TryParseExact(this.csvRowList[rowIndex].ColVal[horizontalGroupByColumnIndex].ToString(), "yyyy/MM/dd HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out dtValue) == true)
                         {
                             if (this._yearList.IndexOf(dtValue.ToString("yyyy")) < 0)
                             {
@@ -436,41 +436,41 @@ namespace App.Aggregate
                         for (int col = 0; col < this._dayColumnIndex.Length; col++)
                         {
 
-                            if (this.csvRowList[aggStratIndex].ColVal.Length > this._dayColumnIndex[col])
+                            if (this.csvRowList[rowIndex].ColVal.Length > this._dayColumnIndex[col])
                             {
                                 // dayString is the day-column values joined with tabs in the same
                                 // way as the key. It is passed to every Aggregate call for the
                                 // row.
-                                dayString = dayString + this.csvRowList[aggStratIndex].ColVal[this._dayColumnIndex[col]].ToString() + "\t";
+                                dayString = dayString + this.csvRowList[rowIndex].ColVal[this._dayColumnIndex[col]].ToString() + "\t";
                             }
                         }
                     }
 
                     // 操業度（行が操業度列に届かない場合は空）
-                    opeString = this.csvRowList[aggStratIndex].ColVal.Length > opeColumnIndex ? this.csvRowList[aggStratIndex].ColVal[opeColumnIndex].ToString() : string.Empty;
+                    opeString = this.csvRowList[rowIndex].ColVal.Length > opeColumnIndex ? this.csvRowList[rowIndex].ColVal[opeColumnIndex].ToString() : string.Empty;
 
                     // 薬剤の判定
-                    if (this.csvRowList[aggStratIndex].ColVal.Length > kindColumnIndex && this.csvRowList[aggStratIndex].ColVal.Length > opeColumnIndex)
+                    if (this.csvRowList[rowIndex].ColVal.Length > kindColumnIndex && this.csvRowList[rowIndex].ColVal.Length > opeColumnIndex)
                     {
                         // "確"であれば、薬品種類Indexを2(確認薬)に
-                        if (this.csvRowList[aggStratIndex].ColVal[kindColumnIndex].ToString() == "確")
+                        if (this.csvRowList[rowIndex].ColVal[kindColumnIndex].ToString() == "確")
                         {
                             drugType = DrugTypeCode.INTERNAL;
                         }
                         // "G"であれば、薬品種類Indexを0(生物学)に
-                        else if (this.csvRowList[aggStratIndex].ColVal[kindColumnIndex].ToString() == "G")
+                        else if (this.csvRowList[rowIndex].ColVal[kindColumnIndex].ToString() == "G")
                         {
                             drugType = DrugTypeCode.INJECTION;
                         }
                         // "生"であれば、薬品種類Indexを1(生物学的製剤)に
-                        else if (this.csvRowList[aggStratIndex].ColVal[kindColumnIndex].ToString() == "生")
+                        else if (this.csvRowList[rowIndex].ColVal[kindColumnIndex].ToString() == "生")
                         {
                             drugType = DrugTypeCode.EXTERNAL;
                         }
                     }                                       
 
                     // グループ化マスター集計
-                    if (this.csvRowList[aggStratIndex].ColVal.Length > aggregateColumnIndex)
+                    if (this.csvRowList[rowIndex].ColVal.Length > aggregateColumnIndex)
                     {
                         // 初回はAggregateResultクラス生成
                         if (_dicGroupByIndex.TryGetValue(rowKey, out _) == false)
@@ -487,7 +487,7 @@ namespace App.Aggregate
                             newAggregate.RowIndex = csvOutRowIndx;
 
                             // Csv新規作成する場合、ここで入力値1~4 + 年月集計1~12項目分を集計
-                            newAggregate.Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
+                            newAggregate.Aggregate(drugType, this.csvRowList[rowIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
 
                             // The entry is added only after its first Aggregate call, so every
                             // stored result already includes at least one row.
@@ -495,9 +495,9 @@ namespace App.Aggregate
 
                             for (int keyNo = 0; keyNo < this._keyColumnIndex.Length; keyNo++)
                             {
-                                if (this.csvRowList[aggStratIndex].ColVal.Length > this._keyColumnIndex[keyNo])
+                                if (this.csvRowList[rowIndex].ColVal.Length > this._keyColumnIndex[keyNo])
                                 {
-                                    newCsvRow.Add(this.csvRowList[aggStratIndex].ColVal[this._keyColumnIndex[keyNo]].ToString());
+                                    newCsvRow.Add(this.csvRowList[rowIndex].ColVal[this._keyColumnIndex[keyNo]].ToString());
                                 }
                                 else
                                 {
@@ -522,12 +522,12 @@ namespace App.Aggregate
                         }
                         else   // 2件目以降は集計実行
                         {
-                            _dicGroupByIndex[rowKey].Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
+                            _dicGroupByIndex[rowKey].Aggregate(drugType, this.csvRowList[rowIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
                         }
                     }
                                         
                     // 集計
-                    if (this.csvRowList[aggStratIndex].ColVal.Length > aggregateColumnIndex)
+                    if (this.csvRowList[rowIndex].ColVal.Length > aggregateColumnIndex)
                     {
                         // 初回はAggregateResultクラス生成
                         if (_dicIndex.TryGetValue(keyString, out _) == false)
@@ -539,13 +539,13 @@ namespace App.Aggregate
                             // 集計行数指定
                             newAggregate.RowIndex = -1;
                             //　入力値1~4 + 年月集計1~12項目分を集計                            
-                            newAggregate.Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
+                            newAggregate.Aggregate(drugType, this.csvRowList[rowIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
 
                             _dicIndex.Add(keyString, newAggregate);
                         }
                         else　// 存在していれば集計実行
                         {
-                            _dicIndex[keyString].Aggregate(drugType, this.csvRowList[aggStratIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
+                            _dicIndex[keyString].Aggregate(drugType, this.csvRowList[rowIndex].ColVal[aggregateColumnIndex].ToString(), opeString, dayString);
                         }
                     }
                     
