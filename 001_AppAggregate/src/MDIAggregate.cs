@@ -78,7 +78,7 @@ using System.Diagnostics; namespace App.Aggregate {
         // Opacity follows height, and Y keeps the bottom edge on the owner's bottom. With owner
         // height 600, height 300 gives opacity 0.5 and Y at owner Y + 300.
         if (this.Height < this.OwnerWindow.Height) {
-          this.Opacity = (double)this.Height / (double)this.OwnerWindow.Height;
+          this.Opacity = (double)this.Height / this.OwnerWindow.Height;
           this.Location = new System.Drawing.Point(this.OwnerWindow.Location.X,
                            this.OwnerWindow.Location.Y + this.OwnerWindow.Height - this.Height);
 
