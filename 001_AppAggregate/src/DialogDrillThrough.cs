@@ -82,18 +82,18 @@ namespace App.Aggregate
         /// </summary>
         private bool cancelRequest;
 
-        private string _cKey;
-        private string cKey
+        private string _selectedKey;
+        private string selectedKey
         {
-            get { return _cKey; }
-            set { _cKey = value; }
+            get { return _selectedKey; }
+            set { _selectedKey = value; }
         }
 
-        private string _cColumnKey;
-        private string cColumnKey
+        private string _columnKey;
+        private string columnKey
         {
-            get { return _cColumnKey; }
-            set { _cColumnKey = value; }
+            get { return _columnKey; }
+            set { _columnKey = value; }
         }
         //ケース4.5対応
         private Dictionary<string, bool> _etcDrillDic;
@@ -146,9 +146,9 @@ namespace App.Aggregate
             // フォームにCSVと集計情報を保存する
             this.AggregateSettingInfo = aggregateSettingInfo;
             this.read_CsvRowList = csvRowList;
-            this.cKey = selectedKey;
+            this.selectedKey = selectedKey;
             this._KeyIndex = keyColumnIndex;
-            this.cColumnKey = columnKey;
+            this.columnKey = columnKey;
             this._etcDrillDic = etcDrillDic;
 
             progressBar.Style = ProgressBarStyle.Marquee;
@@ -199,14 +199,14 @@ namespace App.Aggregate
                     colGroupVal = string.Empty;
                     colVal = string.Empty;
                     // The built key is each key column value followed by a tab, so columns 2 and
-                    // 5 holding "A" and "B" give "A\tB\t". cKey must be passed in this same
+                    // 5 holding "A" and "B" give "A\tB\t". selectedKey must be passed in this same
                     // trailing-tab form or no row matches.
                     for (i = 0; i < _KeyIndex.Length; i++)
                     {
                         colGroupVal = colGroupVal + row.ColVal[_KeyIndex[i]].ToString() + "\t";
                     }
                     // colVal stays empty for any other aggregate type, so such a drill matches
-                    // only when cColumnKey is also empty.
+                    // only when columnKey is also empty.
                     if (AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_DATE)
                     {
                         if(keyColumnIndex >= 0)
@@ -229,7 +229,7 @@ namespace App.Aggregate
                         {
                             colVal = row.ColVal[keyColumnIndex].ToString();
                             // A non-empty etcDrillDic (the total column) folds every value to the
-                            // empty key, so the total is drilled with an empty cColumnKey. A null
+                            // empty key, so the total is drilled with an empty columnKey. A null
                             // or empty dictionary leaves every value as it is.
                             if (_etcDrillDic != null && _etcDrillDic.Any())
                             {
@@ -237,7 +237,7 @@ namespace App.Aggregate
                             }
                         }
                     }
-                    if ((colGroupVal == this.cKey) && (colVal == this.cColumnKey))
+                    if ((colGroupVal == this.selectedKey) && (colVal == this.columnKey))
                     {
                         write_CsvRowList.Add(row);
                         pi.ProgressText = AppDefs.DLD_TITLE_DRILLTHROUGH_PROGRESS_TEXT_LOADFILE_MESSAGE;
