@@ -28,39 +28,39 @@ namespace App.Aggregate
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmDrillThrough));
-            this.FrmDrillThrough_dgvDrilltThrough = new System.Windows.Forms.DataGridView();
+            this.FrmDrillThrough_dgvDrillThrough = new System.Windows.Forms.DataGridView();
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            ((System.ComponentModel.ISupportInitialize)(this.FrmDrillThrough_dgvDrilltThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.FrmDrillThrough_dgvDrillThrough)).BeginInit();
             this.SuspendLayout();
             // 
-            // FrmDrillThrough_dgvDrilltThrough
+            // FrmDrillThrough_dgvDrillThrough
             // 
-            this.FrmDrillThrough_dgvDrilltThrough.AllowUserToAddRows = false;
-            this.FrmDrillThrough_dgvDrilltThrough.AllowUserToDeleteRows = false;
-            this.FrmDrillThrough_dgvDrilltThrough.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            this.FrmDrillThrough_dgvDrillThrough.AllowUserToAddRows = false;
+            this.FrmDrillThrough_dgvDrillThrough.AllowUserToDeleteRows = false;
+            this.FrmDrillThrough_dgvDrillThrough.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.FrmDrillThrough_dgvDrilltThrough.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.FrmDrillThrough_dgvDrilltThrough.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.FrmDrillThrough_dgvDrillThrough.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.FrmDrillThrough_dgvDrillThrough.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewTextBoxColumn1,
             this.dataGridViewTextBoxColumn2,
             this.dataGridViewTextBoxColumn3,
             this.dataGridViewTextBoxColumn4,
             this.dataGridViewTextBoxColumn5,
             this.dataGridViewTextBoxColumn6});
-            this.FrmDrillThrough_dgvDrilltThrough.Location = new System.Drawing.Point(0, 46);
-            this.FrmDrillThrough_dgvDrilltThrough.Name = LocalizedText.bm(695544587);
-            this.FrmDrillThrough_dgvDrilltThrough.ReadOnly = true;
-            this.FrmDrillThrough_dgvDrilltThrough.RowTemplate.Height = 21;
-            this.FrmDrillThrough_dgvDrilltThrough.Size = new System.Drawing.Size(784, 490);
-            this.FrmDrillThrough_dgvDrilltThrough.TabIndex = 2;
-            this.FrmDrillThrough_dgvDrilltThrough.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.FrmDrillThrough_dgvDrilltThrough_CellFormatting);
-            this.FrmDrillThrough_dgvDrilltThrough.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.FrmDrillThrough_dgvDrilltThrough_ColumnHeaderMouseClick);
+            this.FrmDrillThrough_dgvDrillThrough.Location = new System.Drawing.Point(0, 46);
+            this.FrmDrillThrough_dgvDrillThrough.Name = LocalizedText.bm(695544587);
+            this.FrmDrillThrough_dgvDrillThrough.ReadOnly = true;
+            this.FrmDrillThrough_dgvDrillThrough.RowTemplate.Height = 21;
+            this.FrmDrillThrough_dgvDrillThrough.Size = new System.Drawing.Size(784, 490);
+            this.FrmDrillThrough_dgvDrillThrough.TabIndex = 2;
+            this.FrmDrillThrough_dgvDrillThrough.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.FrmDrillThrough_dgvDrillThrough_CellFormatting);
+            this.FrmDrillThrough_dgvDrillThrough.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.FrmDrillThrough_dgvDrillThrough_ColumnHeaderMouseClick);
             // 
             // dataGridViewTextBoxColumn1
             // 
@@ -105,20 +105,20 @@ namespace App.Aggregate
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 562);
-            this.Controls.Add(this.FrmDrillThrough_dgvDrilltThrough);
+            this.Controls.Add(this.FrmDrillThrough_dgvDrillThrough);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject(LocalizedText.bm(695545510))));
             this.Name = LocalizedText.bm(695544645);
             this.Text = LocalizedText.bm(695542959);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmDrillThrough_FormClosed);
-            this.Controls.SetChildIndex(this.FrmDrillThrough_dgvDrilltThrough, 0);
-            ((System.ComponentModel.ISupportInitialize)(this.FrmDrillThrough_dgvDrilltThrough)).EndInit();
+            this.Controls.SetChildIndex(this.FrmDrillThrough_dgvDrillThrough, 0);
+            ((System.ComponentModel.ISupportInitialize)(this.FrmDrillThrough_dgvDrillThrough)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         #endregion
 
-        private System.Windows.Forms.DataGridView FrmDrillThrough_dgvDrilltThrough;
+        private System.Windows.Forms.DataGridView FrmDrillThrough_dgvDrillThrough;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;

@@ -115,8 +115,8 @@ namespace App.Aggregate
                         // The rows are bound before the columns are rebuilt, so the designer's
                         // placeholder columns are thrown away. Columns.Clear also removes any
                         // columns the grid generated from the data.
-                        this.FrmDrillThrough_dgvDrilltThrough.DataSource = this.DrillThroughResult;
-                        this.FrmDrillThrough_dgvDrilltThrough.Columns.Clear();
+                        this.FrmDrillThrough_dgvDrillThrough.DataSource = this.DrillThroughResult;
+                        this.FrmDrillThrough_dgvDrillThrough.Columns.Clear();
                         //Create columns.
                         for (int listItemCount = 0; listItemCount < this.AnalysisFileResult[0].ColVal.Length; listItemCount++)
                         {
@@ -145,9 +145,9 @@ namespace App.Aggregate
                             column.DataPropertyName = "ColVal";
                             column.Tag = listItemCount;
                             column.ReadOnly = true;
-                            this.FrmDrillThrough_dgvDrilltThrough.Columns.Add(column);
+                            this.FrmDrillThrough_dgvDrillThrough.Columns.Add(column);
                         }
-                        this.FrmDrillThrough_dgvDrilltThrough.AllowUserToAddRows = false;
+                        this.FrmDrillThrough_dgvDrillThrough.AllowUserToAddRows = false;
                         // The status line shows the total row count of the analysis file followed
                         // by the number of rows shown. For example, "1000 行が取得されました。表示件数:12 件".
                         this.toolStripStatusTELSATRO.Text = this.AnalysisFileResult.Count.ToString() + " 行が取得されました。表示件数:" + this.DrillThroughResult.Count.ToString() + " 件";
@@ -177,13 +177,13 @@ namespace App.Aggregate
         /// </summary>
         /// <param name="sender">Sender.</param>
         /// <param name="e">Event handler.</param>
-        private void FrmDrillThrough_dgvDrilltThrough_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        private void FrmDrillThrough_dgvDrillThrough_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             try
             {
                 if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
                 {
-                    DataGridViewColumn column = this.FrmDrillThrough_dgvDrilltThrough.Columns[e.ColumnIndex];
+                    DataGridViewColumn column = this.FrmDrillThrough_dgvDrillThrough.Columns[e.ColumnIndex];
                     int listItem = (int)column.Tag;
                     // e.Value holds the whole ColVal array of the row, since every column binds to
                     // "ColVal". If this is not a string array, the cast throws, and the catch
@@ -205,7 +205,7 @@ namespace App.Aggregate
             }
             catch (Exception ex)
             {
-                AppLibrary.ErrLog(BaseInfo.LOG_LEVEL_ERROR, this.Name + ".FrmDrillThrough_dgvDrilltThrough_CellFormatting", ex.Message);
+                AppLibrary.ErrLog(BaseInfo.LOG_LEVEL_ERROR, this.Name + ".FrmDrillThrough_dgvDrillThrough_CellFormatting", ex.Message);
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -228,7 +228,7 @@ namespace App.Aggregate
         /// </summary>
         /// <param name="sender">Sender.</param>
         /// <param name="e">e.</param>
-        private void FrmDrillThrough_dgvDrilltThrough_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void FrmDrillThrough_dgvDrillThrough_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             try
             {
@@ -237,7 +237,7 @@ namespace App.Aggregate
                     SortOrder order;
 
                     // Change the sort order.
-                    if (this.FrmDrillThrough_dgvDrilltThrough.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection == SortOrder.Ascending)
+                    if (this.FrmDrillThrough_dgvDrillThrough.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection == SortOrder.Ascending)
                     {
                         order = SortOrder.Descending;
                         // Clicking a header sorts by that column, flipping between ascending and
@@ -258,18 +258,18 @@ namespace App.Aggregate
                     // The DataSource has to be rebound here because OrderBy returns a new list and
                     // the grid still points at the old one. The glyph is set only after a
                     // successful sort, because the next click reads it to pick the direction.
-                    this.FrmDrillThrough_dgvDrilltThrough.DataSource = this.DrillThroughResult;
-                    this.FrmDrillThrough_dgvDrilltThrough.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection = order;
+                    this.FrmDrillThrough_dgvDrillThrough.DataSource = this.DrillThroughResult;
+                    this.FrmDrillThrough_dgvDrillThrough.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection = order;
                 }
             }
             catch (FormatException ex)
             {
-                AppLibrary.ErrLog(BaseInfo.LOG_LEVEL_ERROR, this.Name + ".FrmDrillThrough_dgvDrilltThrough_ColumnHeaderMouseClick", ex.Message);
+                AppLibrary.ErrLog(BaseInfo.LOG_LEVEL_ERROR, this.Name + ".FrmDrillThrough_dgvDrillThrough_ColumnHeaderMouseClick", ex.Message);
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (ArgumentNullException ex)
             {
-                AppLibrary.ErrLog(BaseInfo.LOG_LEVEL_ERROR, this.Name + ".FrmDrillThrough_dgvDrilltThrough_ColumnHeaderMouseClick", ex.Message);
+                AppLibrary.ErrLog(BaseInfo.LOG_LEVEL_ERROR, this.Name + ".FrmDrillThrough_dgvDrillThrough_ColumnHeaderMouseClick", ex.Message);
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -185,7 +185,7 @@ namespace App.Tests
                 Call(fa, "data_CellDoubleClick", null, new DataGridViewCellEventArgs(column, row));
             }
             FrmDrillThrough form = Application.OpenForms.OfType<FrmDrillThrough>().Last();
-            var list = ((List<CsvRow>)Get<DataGridView>(form, "FrmDrillThrough_dgvDrilltThrough").DataSource).Select(r => string.Join(",", r.ColVal)).ToList();
+            var list = ((List<CsvRow>)Get<DataGridView>(form, "FrmDrillThrough_dgvDrillThrough").DataSource).Select(r => string.Join(",", r.ColVal)).ToList();
             form.Close();
             return list;
         }
@@ -207,7 +207,7 @@ namespace App.Tests
             FrmAggregate fa = Run(Setting(FunctionCode.AGGREGATE_SINGL, new Dictionary<int, int> { { 0, 1 } }, new[] { 3 }), Rows(Data + "B,X,2023/03/01,2\n"));
             using (AutoClose()) Call(fa, "data_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 1));
             FrmDrillThrough form = Application.OpenForms.OfType<FrmDrillThrough>().Last();
-            using (AutoClose()) Call(form, "FrmDrillThrough_dgvDrilltThrough_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(4, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            using (AutoClose()) Call(form, "FrmDrillThrough_dgvDrillThrough_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(4, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             form.Close();
             Assert.Single(messages);
         }
