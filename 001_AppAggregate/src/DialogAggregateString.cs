@@ -495,19 +495,19 @@ namespace App.Aggregate
 				}
 
 				string key3;
-				AggregateResult _strVerticalVal;
+				AggregateResult spreadResult;
 				foreach (KeyValuePair<string, AggregateResult> kvp in this.m_aggregateArray)
 				{
 					key3 = string.Empty;
 					foreach (KeyValuePair<string, int> kvp2 in dicVerticalCnt)
 					{
 						key3 = kvp.Key + kvp2.Key;
-						if (m_groupByResultArray.TryGetValue(key3, out _strVerticalVal))
+						if (m_groupByResultArray.TryGetValue(key3, out spreadResult))
 						{
 							// Writes each spread cell using the column number given in the first
 							// pass.
 							this.m_csvRowList[kvp.Value.RowIndex].ColVal[kvp2.Value] =
-													_strVerticalVal.ToString(CompareType.STRING);
+													spreadResult.ToString(CompareType.STRING);
 						}
 					}
 					this.m_csvRowList[kvp.Value.RowIndex].ColVal[kvp.Value.ColumnIndex] =
