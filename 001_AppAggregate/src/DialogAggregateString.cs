@@ -432,10 +432,10 @@ namespace App.Aggregate
 					{
 						//条件データ以外は追加
 						//集約対象
-						var info = new CsvRow();
+						var newRow = new CsvRow();
 						addValue = new AggregateResult(useDayColumn);
 
-						info.SetGroupBy(groupKey);
+						newRow.SetGroupBy(groupKey);
 
 						addValue.ColumnIndex = totalColNum;
 						addValue.RowIndex = vcnt;
@@ -453,11 +453,11 @@ namespace App.Aggregate
 						{
 							if (this.m_fileRowList[rownum].ColVal.Length > this.m_keyColumnIndex[colnum])
 							{
-								info.Add(this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString());
+								newRow.Add(this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString());
 							}
 							else
 							{
-								info.Add(string.Empty);
+								newRow.Add(string.Empty);
 							}
 						}
 
@@ -466,11 +466,11 @@ namespace App.Aggregate
 						// and the total.
 						for (KeyCnt = this.m_keyColumnIndex.Length - 1; KeyCnt < totalColNum; KeyCnt++)
 						{
-							info.Add(string.Empty);
+							newRow.Add(string.Empty);
 						}
 						//集約条件
 
-						this.m_csvRowList.Add(info);
+						this.m_csvRowList.Add(newRow);
 
 						vcnt++;
 					}
