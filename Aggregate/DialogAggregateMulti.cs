@@ -96,12 +96,12 @@ namespace App.Aggregate
         /// <summary>
         /// 처리 중 오류가 발생했는지 여부
         /// </summary>
-        private bool cancelFlg = false;
+        private bool errorFlg = false;
 
         /// <summary>
         /// 오류 메세지
         /// </summary>
-        private string cancelMessage = string.Empty;
+        private string errorMessage = string.Empty;
 
         /// <summary>
         /// 로딩이 중지되었는지 여부
@@ -153,14 +153,14 @@ namespace App.Aggregate
             ProgressInfo progress = new ProgressInfo();
 
 			AggregateResult addResult;
-            string temp, aggregateGroupByVal;
+            string groupKey, aggregateGroupByVal;
 
 			int idx;
 
             DrugTypeCode drugTypeCode;
 
-			int loseKgIndex;
-			int loseKgIndex2;
+			int drugTypeColumnIndex;
+			int countColumnIndex;
 			string aggregateDateVal;
 			string aggregateCountVal;
 			int keyDateColIndex;
@@ -183,9 +183,9 @@ namespace App.Aggregate
 
             this._keyDateColumnIndex = null;
 
-            loseKgIndex = 0;
+            drugTypeColumnIndex = 0;
 
-            loseKgIndex2 = 0;
+            countColumnIndex = 0;
 
             drugTypeCode = DrugTypeCode.NONE;
 
@@ -210,9 +210,9 @@ namespace App.Aggregate
                 // The loop below reads _keyColumnIndex.Length, so at least one key column is
                 // required. With none, the exception is caught below and the run is reported as
                 // Failed.
-                foreach (ColumnSettingInfo colName in lst)
+                foreach (ColumnSettingInfo columnSetting in lst)
                 {
-                    if (colName.AggregateGroupByVal > 0)
+                    if (columnSetting.AggregateGroupByVal > 0)
                     {
                         if (this._keyColumnIndex == null)
                         {
@@ -224,16 +224,16 @@ namespace App.Aggregate
                             this._keyColumnIndex.CopyTo(tmpArray, 0);
                             this._keyColumnIndex = tmpArray;
                         }
-                        this._keyColumnIndex[this._keyColumnIndex.Length - 1] = colName.ColumnIndex;
+                        this._keyColumnIndex[this._keyColumnIndex.Length - 1] = columnSetting.ColumnIndex;
                     }
                 }
 
                 // 집계항목의 컬럼 인덱스 취득
-                foreach (ColumnSettingInfo colName in _aggregateSettingInfo.ColumnSettingInfoList)
+                foreach (ColumnSettingInfo columnSetting in _aggregateSettingInfo.ColumnSettingInfoList)
                 {
 					// Value columns keep the order of ColumnSettingInfoList. Position i in
 					// _valueColumnIndex becomes result cell _keyColumnIndex.Length + i.
-					if (colName.AggregateColumnFlg)
+					if (columnSetting.AggregateColumnFlg)
 					{
 						if (this._valueColumnIndex == null)
 						{
@@ -245,11 +245,11 @@ namespace App.Aggregate
 							this._valueColumnIndex.CopyTo(tmpArray, 0);
 							this._valueColumnIndex = tmpArray;
 						}
-						this._valueColumnIndex[this._valueColumnIndex.Length - 1] = colName.ColumnIndex;
+						this._valueColumnIndex[this._valueColumnIndex.Length - 1] = columnSetting.ColumnIndex;
 					}
 					
                     // 년월에 의한 집계컬럼
-                    if (colName.UseDayColumnFlg)
+                    if (columnSetting.UseDayColumnFlg)
                     {
                         // Setting this flag changes how every AggregateResult is constructed for
                         // this run, not only the results that receive a date value.
@@ -264,21 +264,21 @@ namespace App.Aggregate
 							this._keyDateColumnIndex.CopyTo(tmpArray, 0);
 							this._keyDateColumnIndex = tmpArray;
 						}
-						this._keyDateColumnIndex[this._keyDateColumnIndex.Length - 1] = colName.ColumnIndex;
+						this._keyDateColumnIndex[this._keyDateColumnIndex.Length - 1] = columnSetting.ColumnIndex;
 					}
 
 					// If several columns have this type, the last one wins. If none has it, the
 					// index stays 0 and column 0 is read as the flag.
-					if (colName.DataTypeCd == DataTypeCode.DrugType)
+					if (columnSetting.DataTypeCd == DataTypeCode.DrugType)
 					{
-						loseKgIndex = colName.ColumnIndex;
+						drugTypeColumnIndex = columnSetting.ColumnIndex;
 					}
 					
 					// If several columns have this type, the last one wins. If none has it, column
 					// 0 is passed to Aggregate as the second value.
-					if (colName.DataTypeCd == DataTypeCode.Count)
+					if (columnSetting.DataTypeCd == DataTypeCode.Count)
 					{
-						loseKgIndex2 = colName.ColumnIndex;
+						countColumnIndex = columnSetting.ColumnIndex;
 					}
                 }
 
@@ -289,7 +289,7 @@ namespace App.Aggregate
                         // The group key is each key value followed by a tab. For example, keys "A"
                         // and "B" give "A\tB\t". A row too short for a key column adds an empty
                         // segment, so it groups with rows whose value there is empty.
-                        temp = string.Empty;
+                        groupKey = string.Empty;
                         
                         aggregateDateVal = string.Empty;
 
@@ -312,11 +312,11 @@ namespace App.Aggregate
                         {
                             if (_csvFileRowList[r].ColVal.Length > this._keyColumnIndex[idx])
                             {
-                                temp = temp + this._csvFileRowList[r].ColVal[this._keyColumnIndex[idx]].ToString() + "\t";
+                                groupKey = groupKey + this._csvFileRowList[r].ColVal[this._keyColumnIndex[idx]].ToString() + "\t";
                             }
                             else
                             {
-                                temp = temp + string.Empty + "\t";
+                                groupKey = groupKey + string.Empty + "\t";
                             }
                         }
 
@@ -340,34 +340,34 @@ namespace App.Aggregate
 
 						// drugTypeCode is reset for each row above. A row whose flag is none of the
 						// three strings, or that is too short, stays NONE.
-						if ((_csvFileRowList[r].ColVal.Length > loseKgIndex) && 
-							(_csvFileRowList[r].ColVal.Length > loseKgIndex2))
+						if ((_csvFileRowList[r].ColVal.Length > drugTypeColumnIndex) && 
+							(_csvFileRowList[r].ColVal.Length > countColumnIndex))
 						{
-							if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "MALE")
+							if (_csvFileRowList[r].ColVal[drugTypeColumnIndex].ToString() == "MALE")
 							{
 								drugTypeCode = DrugTypeCode.INTERNAL;
 							}
-							else if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "FEMALE")
+							else if (_csvFileRowList[r].ColVal[drugTypeColumnIndex].ToString() == "FEMALE")
 							{
 								drugTypeCode = DrugTypeCode.INJECTION;
 							}
-							else if (_csvFileRowList[r].ColVal[loseKgIndex].ToString() == "%")
+							else if (_csvFileRowList[r].ColVal[drugTypeColumnIndex].ToString() == "%")
 							{
 								drugTypeCode = DrugTypeCode.EXTERNAL;
 							}
 						}
 
                         // A row too short for the count column passes an empty count.
-                        aggregateCountVal = (_csvFileRowList[r].ColVal.Length > loseKgIndex2) ? _csvFileRowList[r].ColVal[loseKgIndex2].ToString() : string.Empty;
+                        aggregateCountVal = (_csvFileRowList[r].ColVal.Length > countColumnIndex) ? _csvFileRowList[r].ColVal[countColumnIndex].ToString() : string.Empty;
 
                         // A new group gets RowIndex equal to the current count of _csvRowList,
                         // which is the position its row is about to take. The per-column results
                         // below rely on that position.
-                        if (!(this._aggregateRow.TryGetValue(temp, out addResult)))
+                        if (!(this._aggregateRow.TryGetValue(groupKey, out addResult)))
                         {
                             addRow = new CsvRow();
                             addResult = new AggregateResult(isUseDay);
-                            addRow.SetGroupBy(temp);
+                            addRow.SetGroupBy(groupKey);
 
                             startIndex = _csvRowList.Count;
 
@@ -385,7 +385,7 @@ namespace App.Aggregate
                                 }
                             }
 
-                            this._aggregateRow.Add(temp, addResult);
+                            this._aggregateRow.Add(groupKey, addResult);
 
                             // The new row holds the key values first, then one blank cell per
                             // value column. The blank cells are filled after the loop from
@@ -430,7 +430,7 @@ namespace App.Aggregate
                         {
                             // The per-column key is the group key plus "?" and the source column
                             // index. For example, group "A\tB\t" and column 5 give "A\tB\t?5".
-                            aggregateGroupByVal = temp;
+                            aggregateGroupByVal = groupKey;
 
                             aggregateGroupByVal = aggregateGroupByVal + "?" + this._valueColumnIndex[aggregateIndex].ToString();
 
@@ -497,8 +497,8 @@ namespace App.Aggregate
             {
                 // The error is only recorded here and reported by RunWorkerCompleted on the UI
                 // thread. The partial results are not returned.
-                this.cancelFlg = true;
-                this.cancelMessage = err.Message;
+                this.errorFlg = true;
+                this.errorMessage = err.Message;
 
                 Lib.AppLibrary.ErrLog("error", this.Name + " backWork_DoWork", err.Message);
             }
@@ -545,10 +545,10 @@ namespace App.Aggregate
             {
                 // An error takes priority over cancellation. A cancelled run is returned as Failed
                 // with an empty message, which is how the caller can tell it apart from an error.
-                if (this.cancelFlg)
+                if (this.errorFlg)
                 {
                     result.Result = ResultCode.Failure;
-                    result.Message = this.cancelMessage;
+                    result.Message = this.errorMessage;
                 }
                 else
                 {

@@ -197,15 +197,15 @@ namespace App.Aggregate
 			int vcnt = 0;
 			int iCol = 0;
 			int KeyCnt = 0;
-			int VCntNum = -1;
+			int totalColNum = -1;
 			DrugTypeCode iDrug = DrugTypeCode.NONE;
 			Dictionary<string, int> dicVerticalCnt = new Dictionary<string, int>();
 
 			int rownum = 0, colnum = 0;
 			int VerticalColNum = -1;
 			int AggregateColNum = -1;
-			int spriceColNum = 0;
-			int iHin = 0;
+			int drugTypeColNum = 0;
+			int countColNum = 0;
 
 			bool useDayColumn = false;
 
@@ -285,12 +285,12 @@ namespace App.Aggregate
 
 					if (info.DataTypeCd == DataTypeCode.DrugType)
 					{
-						spriceColNum = info.ColumnIndex;
+						drugTypeColNum = info.ColumnIndex;
 					}
 
 					if (info.DataTypeCd == DataTypeCode.Count)
 					{
-						iHin = info.ColumnIndex;
+						countColNum = info.ColumnIndex;
 					}
 				}
 
@@ -323,9 +323,9 @@ namespace App.Aggregate
 						}
 					}
 
-					// VCntNum is the column right after the spread columns and holds each group's
-					// total; in the example above VCntNum = 5 and iCol becomes 6.
-					VCntNum = iCol;
+					// totalColNum is the column right after the spread columns and holds each group's
+					// total; in the example above totalColNum = 5 and iCol becomes 6.
+					totalColNum = iCol;
 					iCol++;
 				}
 
@@ -334,7 +334,7 @@ namespace App.Aggregate
 				{
 
 					string _strVerticalKey = string.Empty;
-					string key2 = string.Empty;
+					string groupKey = string.Empty;
 					string DayKey = string.Empty;
 					string aggregateVal = string.Empty;
 
@@ -358,7 +358,7 @@ namespace App.Aggregate
 							// Each key part ends with a tab, so "X","Y" gives "X\tY\t". A key
 							// column missing from a short row is left out of the key instead of
 							// being counted as empty.
-							key2 = key2 + this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString() + "\t";
+							groupKey = groupKey + this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString() + "\t";
 						}
 					}
 
@@ -380,24 +380,24 @@ namespace App.Aggregate
 					// iDrug is reset for each row, so a row whose drug column is short or matches
 					// none of the three values stays NONE.
 					iDrug = DrugTypeCode.NONE;
-					if (this.m_fileRowList[rownum].ColVal.Length > spriceColNum && this.m_fileRowList[rownum].ColVal.Length > iHin)
+					if (this.m_fileRowList[rownum].ColVal.Length > drugTypeColNum && this.m_fileRowList[rownum].ColVal.Length > countColNum)
 					{
-						if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "常備")
+						if (this.m_fileRowList[rownum].ColVal[drugTypeColNum].ToString() == "常備")
 						{
 							iDrug = DrugTypeCode.INTERNAL;
 						}
-						else if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "院外")
+						else if (this.m_fileRowList[rownum].ColVal[drugTypeColNum].ToString() == "院外")
 						{
 							iDrug = DrugTypeCode.INJECTION;
 						}
-						else if (this.m_fileRowList[rownum].ColVal[spriceColNum].ToString() == "院内")
+						else if (this.m_fileRowList[rownum].ColVal[drugTypeColNum].ToString() == "院内")
 						{
 							iDrug = DrugTypeCode.EXTERNAL;
 						}
 					}
 
 					// A row too short for the count column passes an empty count.
-					string hinVal = this.m_fileRowList[rownum].ColVal.Length > iHin ? this.m_fileRowList[rownum].ColVal[iHin].ToString() : string.Empty;
+					string countVal = this.m_fileRowList[rownum].ColVal.Length > countColNum ? this.m_fileRowList[rownum].ColVal[countColNum].ToString() : string.Empty;
 
 					if (this.m_fileRowList[rownum].ColVal.Length > AggregateColNum)
 					{
@@ -405,18 +405,18 @@ namespace App.Aggregate
 						{
 							// The spread key is the group key followed by the spread value, the
 							// same form rebuilt at 463 to find the cell.
-							_strVerticalKey = key2 + _strVerticalKey;
+							_strVerticalKey = groupKey + _strVerticalKey;
 							if (!m_groupByResultArray.TryGetValue(_strVerticalKey, out addValue))
 							{
 								addValue = new AggregateResult(useDayColumn);
 								addValue.ColumnIndex = -1;
 								addValue.RowIndex = -1;
-								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), hinVal, DayKey);
+								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), countVal, DayKey);
 								this.m_groupByResultArray.Add(_strVerticalKey, addValue);
 							}
 							else
 							{
-								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), hinVal, DayKey);
+								addValue.Aggregate(iDrug, this.m_fileRowList[rownum].ColVal[AggregateColNum].ToString(), countVal, DayKey);
 							}
 						}
 						{
@@ -428,24 +428,24 @@ namespace App.Aggregate
 					// The first row of a group creates its output row. RowIndex is its position in
 					// m_csvRowList before sorting, so the cell fill below has to run before the
 					// sort.
-					if (!this.m_aggregateArray.TryGetValue(key2, out addValue))
+					if (!this.m_aggregateArray.TryGetValue(groupKey, out addValue))
 					{
 						//条件データ以外は追加
 						//集約対象
-						var info = new CsvRow();
+						var newRow = new CsvRow();
 						addValue = new AggregateResult(useDayColumn);
 
-						info.SetGroupBy(key2);
+						newRow.SetGroupBy(groupKey);
 
-						addValue.ColumnIndex = VCntNum;
+						addValue.ColumnIndex = totalColNum;
 						addValue.RowIndex = vcnt;
 
 						if (aggregateVal != string.Empty)
 						{
-							addValue.Aggregate(iDrug, aggregateVal, hinVal, DayKey);
+							addValue.Aggregate(iDrug, aggregateVal, countVal, DayKey);
 						}
 
-						this.m_aggregateArray.Add(key2, addValue);
+						this.m_aggregateArray.Add(groupKey, addValue);
 
 						//集約対象
 						//集約条件
@@ -453,24 +453,24 @@ namespace App.Aggregate
 						{
 							if (this.m_fileRowList[rownum].ColVal.Length > this.m_keyColumnIndex[colnum])
 							{
-								info.Add(this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString());
+								newRow.Add(this.m_fileRowList[rownum].ColVal[this.m_keyColumnIndex[colnum]].ToString());
 							}
 							else
 							{
-								info.Add(string.Empty);
+								newRow.Add(string.Empty);
 							}
 						}
 
-						// Pads the row up to index VCntNum. With 2 keys and VCntNum = 5 it adds 4
+						// Pads the row up to index totalColNum. With 2 keys and totalColNum = 5 it adds 4
 						// empty cells, giving indexes 0–5 for the keys, the three spread columns
 						// and the total.
-						for (KeyCnt = this.m_keyColumnIndex.Length - 1; KeyCnt < VCntNum; KeyCnt++)
+						for (KeyCnt = this.m_keyColumnIndex.Length - 1; KeyCnt < totalColNum; KeyCnt++)
 						{
-							info.Add(string.Empty);
+							newRow.Add(string.Empty);
 						}
 						//集約条件
 
-						this.m_csvRowList.Add(info);
+						this.m_csvRowList.Add(newRow);
 
 						vcnt++;
 					}
@@ -478,7 +478,7 @@ namespace App.Aggregate
 					{
 						if (aggregateVal != string.Empty)
 						{
-							addValue.Aggregate(iDrug, aggregateVal, hinVal, DayKey);
+							addValue.Aggregate(iDrug, aggregateVal, countVal, DayKey);
 						}
 					}
 
@@ -495,19 +495,19 @@ namespace App.Aggregate
 				}
 
 				string key3;
-				AggregateResult _strVerticalVal;
+				AggregateResult spreadResult;
 				foreach (KeyValuePair<string, AggregateResult> kvp in this.m_aggregateArray)
 				{
 					key3 = string.Empty;
 					foreach (KeyValuePair<string, int> kvp2 in dicVerticalCnt)
 					{
 						key3 = kvp.Key + kvp2.Key;
-						if (m_groupByResultArray.TryGetValue(key3, out _strVerticalVal))
+						if (m_groupByResultArray.TryGetValue(key3, out spreadResult))
 						{
 							// Writes each spread cell using the column number given in the first
 							// pass.
 							this.m_csvRowList[kvp.Value.RowIndex].ColVal[kvp2.Value] =
-													_strVerticalVal.ToString(CompareType.STRING);
+													spreadResult.ToString(CompareType.STRING);
 						}
 					}
 					this.m_csvRowList[kvp.Value.RowIndex].ColVal[kvp.Value.ColumnIndex] =
@@ -515,9 +515,7 @@ namespace App.Aggregate
 				}
 
 				// Sorting comes last because RowIndex values point into the unsorted list.
-				var _sortList2 = this.m_csvRowList.OrderBy(data => data.SortKey[0]).ToList();
-
-				this.m_csvRowList = _sortList2;
+				this.m_csvRowList = this.m_csvRowList.OrderBy(data => data.SortKey[0]).ToList();
 
 				progressInfo.ProgressText = "処理が終了しました。";
 				progressInfo.DataCnt = progressInfo.DataMaxCnt;
@@ -551,8 +549,7 @@ namespace App.Aggregate
 		{
 			// 進捗状況を判定
 			if (
-				(e.UserState != null &&
-				e.UserState is ProgressInfo) &&
+				e.UserState != null &&
 				e.UserState is ProgressInfo
 			)
 			{

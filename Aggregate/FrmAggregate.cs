@@ -55,9 +55,9 @@ namespace App.Aggregate {
         private int[] _keyColumnIndex = null;
 
         /// <summary>
-        /// 実行済みフラグ
+        /// 稼働日計算フラグ
         /// </summary>
-        private bool _executeFlg = false;
+        private bool _useDayFunction = false;
 
         /// <summary>
         /// 出力項目列リスト
@@ -214,11 +214,11 @@ namespace App.Aggregate {
         }
 
         /// <summary>
-        /// 実行済みフラグ
+        /// 稼働日計算フラグ
         /// </summary>
-        private bool ExecuteFlg {
-            get { return this._executeFlg; }
-            set { this._executeFlg = value; }
+        private bool UseDayFunction {
+            get { return this._useDayFunction; }
+            set { this._useDayFunction = value; }
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace App.Aggregate {
                 // The flag decides whether the working-day column replaces the count option and
                 // which control F1 is bound to. It must be set before the dialogs run, because the
                 // completion handlers read it.
-                this.ExecuteFlg = useDayFunction;
+                this.UseDayFunction = useDayFunction;
 
                 // 集計結果を格納する辞書型
                 this.DicIndex = new Dictionary<string, int>();
@@ -327,7 +327,7 @@ namespace App.Aggregate {
                 }
 
                 // 稼働日計算の有無によりメニューを切り替える
-                if (this.ExecuteFlg) {
+                if (this.UseDayFunction) {
                     this.menuUseDay.Visible = true;
                     this.menuUseDay.ShortcutKeys = Keys.F1;
                     this.menuAggregateCount.Visible = false;
@@ -474,7 +474,7 @@ namespace App.Aggregate {
 
                         // The info label is refreshed after binding, because it reads both row
                         // lists.
-                        GetAggregateType();
+                        ShowAggregateInfo();
 
                         // 集計項目メニューのClickイベント設定
                         this.MenuAggregateClickList(new EventHandler(this.OnChangeAggregateDate));
@@ -504,7 +504,7 @@ namespace App.Aggregate {
             // 集計メニューの表示チェック
             this.SetAggregateType(tagType, false);
 
-            this.GetAggregateType();
+            this.ShowAggregateInfo();
 
             // With an empty YearList the year stays empty, and every month cell is blanked because
             // no key matches.
@@ -593,7 +593,7 @@ namespace App.Aggregate {
                         this.KeyColumnIndex = cele.KeyColumnIndex; //※文字列集計が具体例
 
                         // 稼働日計算の場合は稼働日を初期選択
-                        if (this.ExecuteFlg) {
+                        if (this.UseDayFunction) {
                             this.menuUseDay.Checked = true;
                             this.btnUseDay.Checked = true;
                         }
@@ -633,7 +633,7 @@ namespace App.Aggregate {
                                     // All multi-aggregate count columns share the name "column".
                                     // Name-based lookups therefore do not reach them.
                                     dgvtc.Name = "column";
-                                    if (this.ExecuteFlg == true) {
+                                    if (this.UseDayFunction == true) {
                                         dgvtc.HeaderText = columnSettingInfo.ColumnName + MsgConst.TEXT_USE_DAY_NUM_OF_ROWS;
                                     } else {
                                         dgvtc.HeaderText = columnSettingInfo.ColumnName + MsgConst.TEXT_NUM_OF_ROWS;
@@ -649,7 +649,7 @@ namespace App.Aggregate {
 
                                     // Outside working-day mode this column is hidden, but it is
                                     // still exported with its visibility flag.
-                                    if (this.ExecuteFlg == false) {
+                                    if (this.UseDayFunction == false) {
                                         this.data.Columns[columnNumber].Visible = false;
                                     }
 
@@ -698,7 +698,7 @@ namespace App.Aggregate {
                                 }
                             }
 
-                            this.OnChangeAggregateMethod(this.ExecuteFlg ? this.menuUseDay : this.menuAggregateSum, EventArgs.Empty);
+                            this.OnChangeAggregateMethod(this.UseDayFunction ? this.menuUseDay : this.menuAggregateSum, EventArgs.Empty);
 
                             ////////////////////////
                             // 集計項目メニュー表示
@@ -752,7 +752,7 @@ namespace App.Aggregate {
                 headerText += LocalizedText.bm(695543816);
                 this.menuAggregateMed.Checked = visibleOff;
                 this.btnAggregateMed.Checked = visibleOff;
-            } else if (this.ExecuteFlg) {
+            } else if (this.UseDayFunction) {
                 headerText += MsgConst.TEXT_USE_DAY_NUM_OF_ROWS;
                 this.menuUseDay.Checked = visibleOff;
                 this.btnUseDay.Checked = visibleOff;
@@ -841,7 +841,7 @@ namespace App.Aggregate {
             // 選択した集計種別のチェックのみ切り替える
             this.SetAggregateType(tagType, true);
             if (this.AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_MULTI) {
-                this.GetAggregateType();
+                this.ShowAggregateInfo();
             }
 
             // 選択した集計種別のみ表示状態を変更
@@ -863,8 +863,7 @@ namespace App.Aggregate {
         private string GetAggregateTypeValue(string aggregateTypeName, AggregateResult result) {
             ///////////////////////////////////////
             // 集計種別によって取得値を変える。
-            string retvalue = result.ToString(aggregateTypeName);
-            return retvalue;
+            return result.ToString(aggregateTypeName);
         }
         #endregion
 
@@ -1028,7 +1027,7 @@ namespace App.Aggregate {
 
             this.SetAggregateType(tagType, false);
 
-            this.GetAggregateType();
+            this.ShowAggregateInfo();
 
             // 集計区分列の数だけ回る
             for (int i = 0; i < this.TargetCsvRowList.Count; i++) {
@@ -1083,7 +1082,7 @@ namespace App.Aggregate {
             // 集計メニューの表示チェック
             this.SetAggregateType(tagType, false);
 
-            this.GetAggregateType();
+            this.ShowAggregateInfo();
 
             // 集計区分列の数だけ回る
             for (i = 0; i < this.TargetCsvRowList.Count; i++) {
@@ -1153,7 +1152,7 @@ namespace App.Aggregate {
         /// <summary>
         /// 集計情報の表示
         /// </summary>
-        private void GetAggregateType() {
+        private void ShowAggregateInfo() {
             // Builds the label caption from the checked items, with later checks overriding
             // earlier ones. The working-day text applies only in working-day mode.
             string aggregateTypeName = string.Empty;
@@ -1175,7 +1174,7 @@ namespace App.Aggregate {
             if (menuAggregateCount.Checked) {
                 aggregateTypeName = MsgConst.TEXT_NUM_OF_ROWS;
             }
-            if (this.ExecuteFlg && menuUseDay.Checked) {
+            if (this.UseDayFunction && menuUseDay.Checked) {
                 aggregateTypeName = MsgConst.TEXT_USE_DAY_NUM_OF_ROWS;
             }
 
@@ -1242,7 +1241,7 @@ namespace App.Aggregate {
                 check = !menuAggregateMed.Checked;
                 menuAggregateMed.Checked = check;
                 btnAggregateMed.Checked = check;
-            } else if (this.ExecuteFlg) {
+            } else if (this.UseDayFunction) {
                 check = !menuUseDay.Checked;
                 menuUseDay.Checked = check;
                 btnUseDay.Checked = check;
@@ -1260,7 +1259,7 @@ namespace App.Aggregate {
         private void MenuAggregateClickList(EventHandler handler) {
             // In working-day mode the handler goes to the working-day items instead of the count
             // items, mirroring the visibility set in BeginForm.
-            if (this.ExecuteFlg) {
+            if (this.UseDayFunction) {
                 menuUseDay.Click += handler;
                 btnUseDay.Click += handler;
             } else {
