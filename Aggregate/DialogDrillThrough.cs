@@ -95,7 +95,6 @@ namespace App.Aggregate
             get { return _columnKey; }
             set { _columnKey = value; }
         }
-        //ケース4.5対応
         private Dictionary<string, bool> _etcDrillDic;
         private Dictionary<string, bool> etcDrillDic
         {
@@ -222,7 +221,6 @@ namespace App.Aggregate
                             }
                         }
                     }
-                    //ケース4.5対応
                     else if (AggregateSettingInfo.AggregateTypeCd == FunctionCode.AGGREGATE_STRING)
                     {
                         if (keyColumnIndex >= 0)

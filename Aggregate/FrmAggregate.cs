@@ -374,7 +374,7 @@ namespace App.Aggregate {
         }
 
 
-        #region B_AGHISU01_執行日集計画面表示
+        #region 執行日集計画面表示
         /// <summary>
         /// 執行日集計画面表示
         /// </summary>
@@ -562,7 +562,7 @@ namespace App.Aggregate {
         }
         #endregion
 
-        #region B_AGHISU02_マルチ集計表示
+        #region マルチ集計表示
         /// <summary>
         /// マルチ集計表示
         /// </summary>
@@ -867,7 +867,7 @@ namespace App.Aggregate {
         }
         #endregion
 
-        #region B_AGHISU03_文字集計引継ぎ画面表示
+        #region 文字集計引継ぎ画面表示
         /// <summary>
         /// 文字集計引継ぎ画面表示
         /// </summary>
