@@ -662,7 +662,7 @@ namespace App.Aggregate
                     // These hand over the live collections, not copies. The dialog does not touch
                     // them after this point.
                     smlArg.CsvRowList = this._csvOutputRowList;
-                    smlArg.DicIndex = _dicIndex;
+                    smlArg.DicResult = _dicIndex;
                     smlArg.GroupByDic = _dicGroupByIndex;
                     smlArg.KeyColumnIndex = _keyColumnIndex;
                     smlArg.YearList = this._yearList;

@@ -560,7 +560,7 @@ namespace App.Aggregate
                         result.CsvRowList = this._csvRowList;
                         // The caller receives both dictionaries. Their RowIndex values refer to
                         // row positions before the sort, not to positions in CsvRowList.
-                        result.DicIndex = this._aggregateRowGroupByVal;
+                        result.DicResult = this._aggregateRowGroupByVal;
                         result.GroupByDic = this._aggregateRow;
                         result.KeyColumnIndex = this._keyColumnIndex;
                     }

@@ -603,7 +603,7 @@ namespace App.Aggregate
 					para.Result = ResultCode.Success;						// Return値設定
 					para.Message = string.Empty;							// メッセージ設定
 					para.CsvRowList = this.m_csvRowList;				// CSVデータを処理完了イベントパラメタに通知
-					para.DicIndex = this.m_groupByResultArray;				// 集約結果を処理完了イベントパラメタに通知
+					para.DicResult = this.m_groupByResultArray;				// 集約結果を処理完了イベントパラメタに通知
 					para.GroupByDic = this.m_aggregateArray;				// 集約結果を処理完了イベントパラメタに通知
 					para.KeyColumnIndex = this.m_keyColumnIndex;		// GroupByの配列を処理完了イベントパラメタに通知
 				}

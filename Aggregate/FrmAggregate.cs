@@ -393,7 +393,7 @@ namespace App.Aggregate {
 
                         // 表示用ファイルデータを更新
                         this.TargetCsvRowList = cele.CsvRowList;
-                        this.DicResult = cele.DicIndex;
+                        this.DicResult = cele.DicResult;
 
                         // 集計Key作成
                         this.DicHorizontal = cele.GroupByDic;
@@ -584,7 +584,7 @@ namespace App.Aggregate {
 
                         // 表示用ファイルデータを更新
                         this.TargetCsvRowList = cele.CsvRowList;
-                        this.DicResult = cele.DicIndex;
+                        this.DicResult = cele.DicResult;
 
                         // 集計Key作成
                         this.DicHorizontal = cele.GroupByDic;
@@ -889,7 +889,7 @@ namespace App.Aggregate {
 
                         // 表示用ファイルデータを更新
                         this.TargetCsvRowList = cele.CsvRowList;
-                        this.DicResult = cele.DicIndex;
+                        this.DicResult = cele.DicResult;
 
                         // 集計Key作成
                         this.DicHorizontal = cele.GroupByDic;

@@ -35,7 +35,7 @@ namespace App.Class
         /// <summary>
         /// カウントするカラム位置
         /// </summary>
-        private Dictionary<string, AggregateResult> _dicIndex;
+        private Dictionary<string, AggregateResult> _dicResult;
 
 
         /// <summary>
@@ -126,16 +126,16 @@ namespace App.Class
         /// <summary>
         /// カラム毎
         /// </summary>
-        public Dictionary<string, AggregateResult> DicIndex
+        public Dictionary<string, AggregateResult> DicResult
         {
             get
             {
-                return this._dicIndex;
+                return this._dicResult;
             }
 
             set
             {
-                this._dicIndex = value;
+                this._dicResult = value;
             }
         }
 
@@ -216,7 +216,7 @@ namespace App.Class
             // The collections start empty rather than null, so handlers can enumerate them even
             // after a failed load.
             this.CsvRowList = new List<CsvRow>();
-            this.DicIndex = new Dictionary<string, AggregateResult>();
+            this.DicResult = new Dictionary<string, AggregateResult>();
             this.GroupByDic = new Dictionary<string, AggregateResult>();
             // KeyColumnIndex is the one member left null, so readers must check it before
             // indexing.
