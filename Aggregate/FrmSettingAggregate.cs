@@ -514,7 +514,7 @@ namespace App.Aggregate
             settingPanel.Width = this.pnlAggregate.Width;
             settingPanel.Height = this.pnlAggregate.Height;
             settingPanel.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
-            settingPanel.lblFileInfomation.Text = Path.GetFileName(this.GetAggregateFilePath());
+            settingPanel.lblFileInformation.Text = Path.GetFileName(this.GetAggregateFilePath());
             settingPanel.btnFileSelect.Click += new EventHandler(this.SelectSameFile_Click);
             settingPanel.dgvAggregateData.AllowUserToAddRows = false;
             settingPanel.dgvAggregateData.Columns.Clear();

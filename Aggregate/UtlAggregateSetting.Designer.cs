@@ -26,7 +26,7 @@ namespace App.Aggregate
         /// <summary>
         /// 設定ファイル情報
         /// </summary>
-        public Label lblFileInfomation;
+        public Label lblFileInformation;
         /// <summary>
         /// ファイル選択ボタン
         /// </summary>
@@ -73,7 +73,7 @@ namespace App.Aggregate
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UtlAggregateSetting));
             this.dgvAggregateData = new System.Windows.Forms.DataGridView();
-            this.lblFileInfomation = new System.Windows.Forms.Label();
+            this.lblFileInformation = new System.Windows.Forms.Label();
             this.btnFileSelect = new System.Windows.Forms.Button();
             this.lblFileSelectPreview = new System.Windows.Forms.Label();
             this.labelAttention = new System.Windows.Forms.Label();
@@ -107,19 +107,19 @@ namespace App.Aggregate
             this.dgvAggregateData.TabIndex = 0;
             this.dgvAggregateData.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
             // 
-            // lblFileInfomation
+            // lblFileInformation
             // 
-            this.lblFileInfomation.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            this.lblFileInformation.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblFileInfomation.AutoEllipsis = true;
-            this.lblFileInfomation.Font = new System.Drawing.Font("MS UI Gothic", 14.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblFileInfomation.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(65)))));
-            this.lblFileInfomation.Location = new System.Drawing.Point(34, 2);
-            this.lblFileInfomation.Name = "lblFileInfomation";
-            this.lblFileInfomation.Size = new System.Drawing.Size(664, 34);
-            this.lblFileInfomation.TabIndex = 16;
-            this.lblFileInfomation.Text = "ファイル情報表示欄";
-            this.lblFileInfomation.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblFileInformation.AutoEllipsis = true;
+            this.lblFileInformation.Font = new System.Drawing.Font("MS UI Gothic", 14.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblFileInformation.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(65)))));
+            this.lblFileInformation.Location = new System.Drawing.Point(34, 2);
+            this.lblFileInformation.Name = "lblFileInformation";
+            this.lblFileInformation.Size = new System.Drawing.Size(664, 34);
+            this.lblFileInformation.TabIndex = 16;
+            this.lblFileInformation.Text = "ファイル情報表示欄";
+            this.lblFileInformation.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // btnFileSelect
             // 
@@ -255,7 +255,7 @@ namespace App.Aggregate
             this.Controls.Add(this.btnHelpDetail);
             this.Controls.Add(this.btnFileSelect);
             this.Controls.Add(this.dgvAggregateData);
-            this.Controls.Add(this.lblFileInfomation);
+            this.Controls.Add(this.lblFileInformation);
             this.Controls.Add(this.lblFileSelectPreview);
             this.Controls.Add(this.HelpEfRequire);
             this.Controls.Add(this.btnHelpRequire);

@@ -307,7 +307,7 @@ namespace App.Special
         {
             this.csvRowList = csvRowList;
             this.InitCalculationPanel(true);
-            this.settingPanel.lblFileInfomation.Text = Path.GetFileName(this.fileSetting.CalculationFileName);
+            this.settingPanel.lblFileInformation.Text = Path.GetFileName(this.fileSetting.CalculationFileName);
 
             if (!AppLibrary.IsNullOrEmpty(this.csvRowList))
             {

@@ -23,7 +23,7 @@ namespace App.Special
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UtlCalculationSetting));
             this.dgvCalculationData = new System.Windows.Forms.DataGridView();
-            this.lblFileInfomation = new System.Windows.Forms.Label();
+            this.lblFileInformation = new System.Windows.Forms.Label();
             this.btnFileSelect = new System.Windows.Forms.Button();
             this.btnExplainManualProductSelect = new App.Help.UtlHelpButton();
             this.btnSearchProduct = new App.Help.UtlHelpButton();
@@ -57,19 +57,19 @@ namespace App.Special
             this.dgvCalculationData.TabIndex = 0;
             this.dgvCalculationData.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.DgvCalculation_CellFormatting);
             // 
-            // lblFileInfomation
+            // lblFileInformation
             // 
-            this.lblFileInfomation.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.lblFileInformation.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblFileInfomation.AutoEllipsis = true;
-            this.lblFileInfomation.Font = new System.Drawing.Font("MS UI Gothic", 14.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblFileInfomation.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(65)))));
-            this.lblFileInfomation.Location = new System.Drawing.Point(34, 2);
-            this.lblFileInfomation.Name = "lblFileInfomation";
-            this.lblFileInfomation.Size = new System.Drawing.Size(664, 34);
-            this.lblFileInfomation.TabIndex = 16;
-            this.lblFileInfomation.Text = "選択されたファイル";
-            this.lblFileInfomation.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblFileInformation.AutoEllipsis = true;
+            this.lblFileInformation.Font = new System.Drawing.Font("MS UI Gothic", 14.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblFileInformation.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(65)))));
+            this.lblFileInformation.Location = new System.Drawing.Point(34, 2);
+            this.lblFileInformation.Name = "lblFileInformation";
+            this.lblFileInformation.Size = new System.Drawing.Size(664, 34);
+            this.lblFileInformation.TabIndex = 16;
+            this.lblFileInformation.Text = "選択されたファイル";
+            this.lblFileInformation.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // btnFileSelect
             // 
@@ -223,7 +223,7 @@ namespace App.Special
             this.Controls.Add(this.btnSearchProduct);
             this.Controls.Add(this.btnFileSelect);
             this.Controls.Add(this.btnExplainManualProductSelect);
-            this.Controls.Add(this.lblFileInfomation);
+            this.Controls.Add(this.lblFileInformation);
             this.Controls.Add(this.labelTitle);
             this.Name = "UTL_CalculationSetting";
             this.Size = new System.Drawing.Size(741, 529);
@@ -241,7 +241,7 @@ namespace App.Special
         public System.Windows.Forms.Label labelAttention;
         public System.Windows.Forms.ToolTip toolTipFilename;
         public System.Windows.Forms.DataGridView dgvCalculationData;
-        public System.Windows.Forms.Label lblFileInfomation;
+        public System.Windows.Forms.Label lblFileInformation;
         private App.Help.UtlHelpButton btnBrowserHelp;
         public App.Help.UctlTransparency trnspcyPreview;
         private App.Help.UtlHelpButton btnExplainCalc;
