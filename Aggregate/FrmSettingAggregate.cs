@@ -1538,18 +1538,18 @@ namespace App.Aggregate
         {
             if ((e.ColumnIndex < 0 & e.RowIndex == AppConstAggregate.SETTING_USEDAY_ROW) && (e.PaintParts & DataGridViewPaintParts.Background) == DataGridViewPaintParts.Background)
             {
-                Bitmap imgInfomation = App.Rsc.Properties.Resources.IconInfomation;
+                Bitmap imgInformation = App.Rsc.Properties.Resources.IconInformation;
                 DataGridViewPaintParts paintParts;
 
                 //背景を描画する(Select状態の場合にも行ヘッダーの背景を描画する必要がある)
                 paintParts = e.PaintParts & (DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
                 e.Paint(e.ClipBounds, paintParts);
 
-                //Infomationアイコン描画
+                //Informationアイコン描画
                 int x = e.CellBounds.X + e.CellBounds.Width - 16 - 2;
                 int y = e.CellBounds.Y + e.CellBounds.Height / 2 - 8;
-                e.Graphics.DrawImage(imgInfomation, x, y, 16, 16);
-                imgInfomation.Dispose();
+                e.Graphics.DrawImage(imgInformation, x, y, 16, 16);
+                imgInformation.Dispose();
 
                 //背景以外のPartsを描画する
                 paintParts = e.PaintParts & ~paintParts;

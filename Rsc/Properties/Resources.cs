@@ -10,7 +10,7 @@ namespace App.Rsc.Properties
         /// <summary>
         /// 情報アイコン
         /// </summary>
-        public static Bitmap IconInfomation
+        public static Bitmap IconInformation
         {
             get { return new Bitmap(16, 16); }
         }
