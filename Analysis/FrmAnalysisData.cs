@@ -401,7 +401,7 @@ namespace App.Analysis
                                     column.Name = info.ColumnHeaderName;
                                     column.HeaderText = info.ColumnName;
                                     // Every column binds the same ColVal property.
-                                    // ResultGridView_CellFormatting_1 then picks one array element
+                                    // ResultGridView_CellFormatting then picks one array element
                                     // per column using the column's Tag.
                                     column.DataPropertyName = "ColVal";
                                     // Example: with OutputFlg of true, false, true, two columns
@@ -672,7 +672,7 @@ namespace App.Analysis
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ResultGridView_CellFormatting_1(object sender, DataGridViewCellFormattingEventArgs e)
+        private void ResultGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             try
             {
@@ -707,7 +707,7 @@ namespace App.Analysis
             }
             catch (Exception ex)
             {
-                AppLibrary.ErrLog(Application.ProductName, this.Name + "ResultGridView_CellFormatting_1", ex.Message);
+                AppLibrary.ErrLog(Application.ProductName, this.Name + "ResultGridView_CellFormatting", ex.Message);
 
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -794,7 +794,7 @@ namespace App.Analysis
             this.ResultGridView.RowTemplate.Height = 21;
             this.ResultGridView.Size = new System.Drawing.Size(792, 475);
             this.ResultGridView.TabIndex = 2;
-            this.ResultGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.ResultGridView_CellFormatting_1);
+            this.ResultGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.ResultGridView_CellFormatting);
             // 
             // Column01
             // 
