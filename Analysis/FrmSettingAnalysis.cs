@@ -1201,7 +1201,8 @@ namespace App.Analysis
                     }
                 }
                 // Clears the grid before adding the loaded columns so they do not pile on top of
-                // the current ones.
+                // the current ones, first scrolled back to its left edge as in MoveColumn.
+                this.dgvAnalysisData.CurrentCell = this.dgvAnalysisData[0, 0];
                 this.InitializeView();
                 foreach (ColumnSettingInfo cs in utlSetting.ColumnSettingInfoList)
                 {
@@ -1238,6 +1239,9 @@ namespace App.Analysis
                 columnSettings.Insert(destColumnIndex / 2, columnSettings[sourceColumnIndex / 2]);
                 columnSettings.RemoveAt(sourceColumnIndex > destColumnIndex ? sourceColumnIndex / 2 + 1 : sourceColumnIndex / 2);
                 int csId = _csId;
+                // Making the first cell current scrolls the grid back to its left edge: under Mono a
+                // rebuild of a grid scrolled right selects a cell that no longer exists.
+                dgvAnalysisData.CurrentCell = dgvAnalysisData[0, 0];
                 InitializeView();
                 columnSettings.ForEach(AddColumnSettingInfo);
                 _csId = csId;

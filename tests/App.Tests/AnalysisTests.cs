@@ -360,6 +360,8 @@ namespace App.Tests
         {
             string xml = SettingFile(Setting(JoinTypeCode.INNER_JOIN, "B*2+C"));
             string[][] cells = null;
+            string[][] scrolled = null;
+            string[] reopened = null;
             AnalysisSettingInfo setting = null;
             Drive(() => new FrmSettingAnalysis().BeginForm(null, GetType().Assembly, xml),
                 On<FrmSettingAnalysis>(f =>
@@ -368,8 +370,22 @@ namespace App.Tests
                     Drop(f, new DragDropColumnInfo { DragStartGridView = FunctionCode.Viewer, DragStartColIndex = 9 }, 2);
                     cells = Cells(Settings(f), 6);
                     setting = (AnalysisSettingInfo)Call(f, "GetUtlSetting");
+                    // calc (at 11) onto the spacer before name, with the narrowed grid scrolled right to calc's cell
+                    DataGridView g = Settings(f);
+                    f.Width = 800;
+                    g.CurrentCell = g[11, 0];
+                    Drop(f, new DragDropColumnInfo { DragStartGridView = FunctionCode.Viewer, DragStartColIndex = 11 }, 8);
+                    scrolled = Cells(g, 6);
+                    // the settings file reopened over the grid scrolled the same way (no data reload asked)
+                    g.CurrentCell = g[11, 0];
+                    f.IsContinueFlg = true;
+                    Call(f, "OpenAnalysisInfo", xml);
+                    reopened = Cells(g, 1)[0];
                     f.Close();
                 }));
+            Assert.Equal(new[] { "id", "tel", "qty", "price", "calc", "name" }, scrolled[0]);
+            Assert.Equal("B*2+C", scrolled[5][4]);
+            Assert.Equal(new[] { "id", "qty", "price", "name", "tel", "calc" }, reopened);
             Assert.Equal(new[] { "id", "tel", "qty", "price", "name", "calc" }, cells[0]);
             Assert.Equal(new[] { "False", "True", "False", "False", "False", "False" }, cells[3]);
             Assert.Equal("id", cells[4][0]);
