@@ -38,9 +38,9 @@ namespace App.Lib
                         // シートの中の行を取得
                         Worksheet ws = worksheetPart.Worksheet;
 
-                        // Only rows present in the XML are returned, so a skipped empty row shifts
-                        // later rows up rather than leaving a blank row.
-                        foreach (var row in ws.Descendants<Row>())
+                        // Only rows present in the XML with cells are returned, so a skipped empty
+                        // row shifts later rows up rather than leaving a blank row.
+                        foreach (var row in ws.Descendants<Row>().Where(r => r.Elements<Cell>().Any()))
                         {
                             // The column counter starts at 1. A row whose first cell has column
                             // index 3 gets two leading blanks.
@@ -107,7 +107,7 @@ namespace App.Lib
                         if (worksheetPart != null)
                         {
                             // シートの中の行を取得
-                            foreach (Row row in worksheetPart.Worksheet.Descendants<Row>())
+                            foreach (Row row in worksheetPart.Worksheet.Descendants<Row>().Where(r => r.Elements<Cell>().Any()))
                             {
                                 int index = 1;
                                 CsvRow csvRow = new CsvRow();

@@ -209,6 +209,14 @@ namespace App.Tests
             var r = Run(dialog.CompleteExecuteLoadEvent, () => dialog.BeginDialog(null, path, "売上"));
             Assert.Equal(ResultCode.Success, r.Result);
             Assert.Equal(new[] { "id|name|amount", "1|山田|1200", "2||300" }, r.CsvRowList.Select(x => string.Join("|", x.ColVal)).ToArray());
+
+            // an empty row element (a blank row with a height) is left out, by the load and the wizard's preview alike
+            Func<uint, Row> row = n => new Row(new Cell { CellReference = "A" + n, DataType = CellValues.SharedString, CellValue = new CellValue("0") }) { RowIndex = n };
+            path = Book("blank.xlsx", "売上", row(1), new Row { RowIndex = 2, Height = 20, CustomHeight = true }, row(3));
+            dialog = new DialogLoadXlsx();
+            r = Run(dialog.CompleteExecuteLoadEvent, () => dialog.BeginDialog(null, path, "売上"));
+            Assert.Equal(new[] { "山田", "山田" }, r.CsvRowList.Select(x => string.Join("|", x.ColVal)).ToArray());
+            Assert.Equal(new[] { "山田", "山田" }, OpenXmlLibrary.GetXlsxSheetValues(path).Single().Value.Select(x => string.Join("|", x.ColVal)).ToArray());
         }
 
         [Fact]
